@@ -1,0 +1,10 @@
+using Microsoft.Practices.Prism.Events;
+
+namespace LorvoRix.Modules.Target.BelteTra.Events
+{
+    /// <summary>
+    /// A Prism event whose bool payload gives the lower input state. Subscribers receive it through
+    /// the event aggregator.
+    /// </summary>
+    public class IsLowerInpActiveEvent : CompositePresentationEvent<bool> { }
+}

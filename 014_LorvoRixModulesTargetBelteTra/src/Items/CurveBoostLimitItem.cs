@@ -1,0 +1,50 @@
+using System;
+using System.Runtime.Serialization;
+using LorvoRix.Common;
+
+namespace LorvoRix.Modules.Target.BelteTra.Items
+{
+  /// <summary>
+  /// A single-symbol item. Unlike the list items, it has no deserialization hook, so loaded symbols
+  /// keep their stored state.
+  /// </summary>
+  [DataContract]
+  [KnownType(typeof (CurveBoostLimitItem))]
+  public class CurveBoostLimitItem : Item
+  {
+    private Symbol<float> _curveBoostLimit;
+
+    public CurveBoostLimitItem()
+    {
+      this.Name = "CurveBoostLimitItem";
+    }
+
+    public override void InitFuncList()
+    {
+      base.InitFuncList();
+      this.SymbolFuncList.Add((Func<Symbol>) (() => (Symbol) this.CurveBoostLimit));
+    }
+
+    [DataMember]
+    public Symbol<float> CurveBoostLimit
+    {
+      get
+      {
+        return this._curveBoostLimit;
+      }
+      set
+      {
+        this._curveBoostLimit = value;
+      }
+    }
+
+    /// <summary>
+    /// Throws if CurveBoostLimit has not been assigned, since the symbol is dereferenced without a
+    /// check.
+    /// </summary>
+    public override string ToString()
+    {
+      return string.Format("Name={0}, Value={1}", (object) this._curveBoostLimit.Name, (object) this._curveBoostLimit.Value);
+    }
+  }
+}

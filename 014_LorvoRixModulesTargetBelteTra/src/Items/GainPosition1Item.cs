@@ -1,0 +1,35 @@
+using System.Runtime.Serialization;
+using LorvoRix.Modules.Target.BelteTra.Configuration;
+using LorvoRix.Common;
+
+namespace LorvoRix.Modules.Target.BelteTra.Items
+{
+    /// <summary>
+    /// Carries a single float position gain symbol, enumerated through the inherited getter list.
+    /// </summary>
+    [KnownType(typeof(GainPosition1Item))]
+    [DataContract]
+    public class GainPosition1Item : Common.Item
+    {
+        public GainPosition1Item() : base() { this.Name = "GainPosition1Item"; }
+
+        public override void InitFuncList()
+        {
+            base.InitFuncList();
+            SymbolFuncList.Add(() => { return GainPosition1; });
+        }
+
+        private Symbol<float> _gainPosition1;
+        [DataMember]
+        public Symbol<float> GainPosition1 { get { return _gainPosition1; } set { _gainPosition1 = value; } }
+
+        /// <summary>
+        /// Reads Name and Value straight from the field, so a missing symbol raises an exception
+        /// rather than printing an empty value.
+        /// </summary>
+        public override string ToString()
+        {
+            return string.Format("Name={0}, Value={1}", _gainPosition1.Name, _gainPosition1.Value);
+        }
+    }
+}
