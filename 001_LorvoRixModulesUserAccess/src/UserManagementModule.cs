@@ -1,7 +1,7 @@
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using LorvoRix.Common;
 using LorvoRix.Common.Interfaces;
 using System.Windows.Controls;

@@ -1,7 +1,7 @@
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using LorvoRix.Common;
 
 namespace LorvoRix.Modules.Common.DranoTix

@@ -1,7 +1,8 @@
 namespace LorvoRix.Modules.Communication.Modbus
 {
     using Microsoft.Practices.Prism.Modularity;
-    using Microsoft.Practices.Unity;
+    using Unity;
+    using Unity.Lifetime;
     using LorvoRix.Common.Entities;
     using LorvoRix.Common.Exceptions;
 

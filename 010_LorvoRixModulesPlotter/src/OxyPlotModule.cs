@@ -1,6 +1,6 @@
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using LorvoRix.Modules.Plotter.Views;
 
 namespace LorvoRix.Modules.Plotter

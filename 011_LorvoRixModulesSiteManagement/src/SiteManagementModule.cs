@@ -1,6 +1,7 @@
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using LorvoRix.Modules.SiteManagement.Views;
 using LorvoRix.Modules.SiteManagement.Interfaces;
 using LorvoRix.Common.Interfaces;

@@ -2,7 +2,7 @@
 using System.Collections.Generic;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using LorvoRix.Common;
 using LorvoRix.Modules.Plotter.Interfaces;
 using LorvoRix.Modules.Plotter.ViewModels;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 
 using LorvoRix.Common;
 using LorvoRix.Modules.Target.DranoTixStandAlone.Entities;

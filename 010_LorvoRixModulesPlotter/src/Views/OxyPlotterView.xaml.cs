@@ -6,7 +6,7 @@ using System.Windows.Media;
 using LorvoRix.Common.Interfaces;
 using LorvoRix.Modules.Plotter.Interfaces;
 using LorvoRix.Modules.Plotter.ViewModels;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace LorvoRix.Modules.Plotter.Views
 {

@@ -8,7 +8,7 @@ using LorvoRix.Common.Extensions;
 using LorvoRix.Common.Interfaces;
 using LorvoRix.Modules.Plotter.Interfaces;
 using LorvoRix.Modules.Plotter.ViewModels;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace LorvoRix.Modules.Plotter.Views
 {

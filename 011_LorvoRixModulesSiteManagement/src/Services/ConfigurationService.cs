@@ -4,7 +4,7 @@ using System.Linq;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Xml;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Events;
 using LorvoRix.Common.Entities;

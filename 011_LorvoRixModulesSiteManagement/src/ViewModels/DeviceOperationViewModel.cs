@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using LorvoRix.Common;
 using LorvoRix.Common.Configuration;
 using LorvoRix.Common.Entities;

@@ -2,7 +2,7 @@ using log4net;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.IO;
 using System.Linq;
 using LorvoRix.Common;

@@ -5,7 +5,7 @@ using Microsoft.Practices.Prism;
 using System.Runtime.Serialization;
 using LorvoRix.Common;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using LorvoRix.Modules.WPFMessageBox;
 namespace LorvoRix.Modules.Target.BelteTra.Items
 {

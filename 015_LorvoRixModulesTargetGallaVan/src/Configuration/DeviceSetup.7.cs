@@ -1,7 +1,7 @@
 using System;
 using LorvoRix.Common;
 using LorvoRix.Common.Interfaces.View;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Modularity;
 using LorvoRix.Common.Infrastruct;

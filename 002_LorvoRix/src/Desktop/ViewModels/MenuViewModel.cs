@@ -10,7 +10,7 @@ namespace LorvoRix.Desktop.ViewModels {
     using System.Windows;
     using System.Reflection;
     using System.IO;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Microsoft.Practices.Prism.Regions;
     using Microsoft.Practices.Prism.Commands;
     using Microsoft.Practices.Prism.Events;

@@ -4,7 +4,7 @@ using System.IO;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using LorvoRix.Common;
 using LorvoRix.Common.Interfaces;
 using LorvoRix.Desktop.Interfaces;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using LorvoRix.Common;
 using LorvoRix.Common.Entities;
 using LorvoRix.Common.Interfaces;

@@ -19,7 +19,7 @@ using LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceSetup;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.ViewModel;
-using Microsoft.Practices.Unity;
+using Unity;
 using LorvoRix.Modules.Common.DranoTix.Entities;
 
 namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceOperation

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using LorvoRix.Common;
 using LorvoRix.Common.Entities;
 using LorvoRix.Common.Exceptions;

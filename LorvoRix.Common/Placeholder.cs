@@ -1,0 +1,1 @@
+namespace LorvoRix.Common { internal static class Placeholder {} }
