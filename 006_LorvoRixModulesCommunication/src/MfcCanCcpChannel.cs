@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using LorvoRix.Common;
 using LorvoRix.Common.Configuration;
 using LorvoRix.Common.Entities;
-using LorvoRix.Common.Events;
 using LorvoRix.Common.Exceptions;
 using LorvoRix.Common.Interfaces;
 using LorvoRix.Common.Resources.LanguageStrings;
@@ -405,11 +404,11 @@ namespace LorvoRix.Modules.Communication
         {
             WPFMessageBoxView msgBox = new WPFMessageBoxView();
             WPFMessageBoxViewModel viewModel = new WPFMessageBoxViewModel(msgBox, 
-                caption: "Downloading...", 
+                title: "Downloading...", 
                 message: "Please wait...\r\nThis Window will close when finished.", 
-                okButtonLabel: string.Empty, 
-                buttons: WPFMessageBoxButtons.None,
-                messageBoxImage: WPFMessageBox.Enums.WPFMessageBoxImage.Hourglass,
+                innerMessage: string.Empty, 
+                buttonOption: WPFMessageBoxButtons.None,
+                image: WPFMessageBox.Enums.WPFMessageBoxImage.Hourglass,
                 eventAggregator: _eventAggregator);
             msgBox.DataContext = viewModel;
 
@@ -666,13 +665,7 @@ namespace LorvoRix.Modules.Communication
                     case ("DranoTixStandAlone"):
                     case ("ZaltaRen-SDM"):
                         // Start subscribing to ReadFaultCodes event.
-                        var timer = new System.Windows.Threading.DispatcherTimer();
-                        // Fault codes are polled every 10 s (10000 ms) on the UI dispatcher. The
-                        // timer is never stopped here, but the tick checks for a connected device
-                        // and for pause.
-                        timer.Interval = TimeSpan.FromMilliseconds(10000);
-                        timer.Tick += new EventHandler(DispatcherTimerTick);
-                        timer.Start();
+                        StartFaultCodeTimer();
 
                         // Get info
                         for (int i = 0; i < TARGET_SW_SIZE; i++) { sb_sw.Append(0); }
@@ -718,6 +711,20 @@ namespace LorvoRix.Modules.Communication
             }
         }
         
+        /// <summary>
+        /// Kept out of Connect, so that Connect also runs where WPF's dispatcher cannot be loaded.
+        /// </summary>
+        private void StartFaultCodeTimer()
+        {
+            var timer = new System.Windows.Threading.DispatcherTimer();
+            // Fault codes are polled every 10 s (10000 ms) on the UI dispatcher. The
+            // timer is never stopped here, but the tick checks for a connected device
+            // and for pause.
+            timer.Interval = TimeSpan.FromMilliseconds(10000);
+            timer.Tick += new EventHandler(DispatcherTimerTick);
+            timer.Start();
+        }
+
         public void ConnectChannel() 
         {
             if (!MfcCanCcpDll.hasSlave(ChannelID))

@@ -5,7 +5,6 @@ namespace LorvoRix.Modules.Communication.Modbus
     using System.Net.Sockets;
     using Common.Entities;
     using Common.Exceptions;
-    using Common.Modbus;
     using Microsoft.Practices.Prism.Events;
     using LorvoRix.Common.Resources.LanguageStrings;
     using LorvoRix.Common.Interfaces;
@@ -44,6 +43,9 @@ namespace LorvoRix.Modules.Communication.Modbus
         public override void Connect(Device device)
         {
             NetworkIsOk = false;
+            // The errors below name the port and protocol, which base.Connect sets only later.
+            _communicationPort = device.DefaultPort;
+            _communicationProtocol = device.DefaultProtocol;
             if (device.DefaultProtocol is Common.ModbusIpProtocol)
             {
                 ipAddress = ((Common.ModbusIpProtocol)device.DefaultProtocol).RemoteAddress;

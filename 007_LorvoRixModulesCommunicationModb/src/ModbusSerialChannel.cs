@@ -4,7 +4,6 @@ namespace LorvoRix.Modules.Communication.Modbus
     using System.IO.Ports;
     using Common.Entities;
     using Common.Exceptions;
-    using Common.Modbus;
     using Microsoft.Practices.Prism.Events;
     using LorvoRix.Common.Resources.LanguageStrings;
     using LorvoRix.Common;

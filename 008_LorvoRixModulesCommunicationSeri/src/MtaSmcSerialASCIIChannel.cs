@@ -7,7 +7,7 @@ using LorvoRix.Common;
 using LorvoRix.Common.Entities;
 using LorvoRix.Common.Exceptions;
 using LorvoRix.Common.Interfaces;
-using LorvoRix.Common.Resources.LanguageStrings;
+using LanguageStrings = LorvoRix.Common.Resources.LanguageStrings;
 using LorvoRix.Modules.Target.EvtaVex.Entities;
 using LorvoRix.Modules.Target.EvtaVex.Items;
 using LorvoRix.Modules.Target.PelreVan3Plus.Entities;

@@ -7,8 +7,7 @@ using LorvoRix.Common.Interfaces;
 using LorvoRix.Common.Entities;
 using LorvoRix.Common.Configuration;
 using LorvoRix.Common.Exceptions;
-using LorvoRix.Common.Resources;
-using LorvoRix.Common.Configuration.TargetDictionary.Items;
+using LanguageStrings = LorvoRix.Common.Resources.LanguageStrings;
 using log4net;
 using System.Reflection;
 
@@ -95,6 +94,26 @@ namespace LorvoRix.Modules.Communication.SerialASCII
         public void Open() { }
 
         public void Close() { }
+
+        public void DownloadApp(string fileName, Device device, bool isColdStart, DownloadDeviceType deviceType, int cardId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void Write(string symbolTargetName, string value)
+        {
+            throw new NotImplementedException();
+        }
+
+        public string Read(string symbolTargetName, bool isFloat = false)
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool CheckIfSymbolExist(string symbolTargetName)
+        {
+            throw new NotImplementedException();
+        }
 
 
         /// <summary>

@@ -1,6 +1,7 @@
 using Microsoft.Practices.Prism.Modularity;
 using Unity;
 using Unity.Lifetime;
+using LorvoRix.Common.Interfaces;
 
 namespace LorvoRix.Modules.Communication.SerialASCII
 {
@@ -8,7 +9,7 @@ namespace LorvoRix.Modules.Communication.SerialASCII
     /// OnDemand: Prism loads this module only when it is requested.
     /// </summary>
     [Module(ModuleName = "SerialASCIIModule", OnDemand = true)]
-    class SerialASCIIModule : IModule
+    public class SerialASCIIModule : IModule
     {
         private readonly IUnityContainer _container;
 
@@ -19,8 +20,11 @@ namespace LorvoRix.Modules.Communication.SerialASCII
 
         public void Initialize()
         {
-            // One shared SerialASCIIChannel instance for the whole container.
-            this._container.RegisterType<SerialASCIIChannel>(new ContainerControlledLifetimeManager());
+            // One shared SerialASCIIChannel instance for the whole container; the abstract channel
+            // is served by the MTA SMC channel, which the CommunicationService finds through
+            // ISerialASCIIChannel.
+            this._container.RegisterType<SerialASCIIChannel, MtaSmcSerialASCIIChannel>(new ContainerControlledLifetimeManager());
+            this._container.RegisterType<ISerialASCIIChannel, SerialASCIIChannel>();
         }
     }
 }

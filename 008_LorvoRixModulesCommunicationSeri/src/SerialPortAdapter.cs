@@ -3,7 +3,8 @@ using System.IO.Ports;
 using System.Text;
 using LorvoRix.Common;
 using LorvoRix.Common.Exceptions;
-using LorvoRix.Common.Resources.LanguageStrings;
+using LanguageStrings = LorvoRix.Common.Resources.LanguageStrings;
+using Parity = LorvoRix.Common.Parity;
 
 namespace LorvoRix.Modules.Communication.SerialASCII
 {

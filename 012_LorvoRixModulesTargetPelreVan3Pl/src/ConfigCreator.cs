@@ -5,6 +5,7 @@ using LorvoRix.Common.Entities;
 using LorvoRix.Common.Configuration;
 using LorvoRix.Common.Infrastructure;
 using LorvoRix.Modules.Target.PelreVan3Plus.Entities;
+using LorvoRix.Modules.Target.EvtaVex.Configuration;
 
 namespace LorvoRix.Modules.Target.PelreVan3Plus.Configuration
 {

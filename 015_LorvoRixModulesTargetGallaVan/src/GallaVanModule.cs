@@ -4,7 +4,6 @@ using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
 using Unity;
 using LorvoRix.Common;
-using LorvoRix.Modules.Communication.MfcCanCcp.Interfaces;
 using LorvoRix.Modules.Target.GallaVan.Configuration;
 using LorvoRix.Modules.Target.GallaVan.Entities;
 using LorvoRix.Modules.Target.GallaVan.Interfaces.DeviceOperation;

@@ -2,9 +2,9 @@ namespace LorvoRix.Modules.Target.GallaVan
 {
     #region Regions
     /// <summary>
-    /// This class is empty, so it currently defines no region names.
+    /// Holds no names of its own: it hands on those of LorvoRix.Common.RegionNames, which the module uses.
     /// </summary>
-    public class RegionNames
+    public class RegionNames : LorvoRix.Common.RegionNames
     {
     }
     #endregion

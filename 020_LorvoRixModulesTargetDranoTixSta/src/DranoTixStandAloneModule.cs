@@ -62,6 +62,9 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone
 
             _container.RegisterType<IOverviewView, Views.DeviceOperation.OverviewView>();
             _container.RegisterType<IOverviewViewModel, ViewModels.DeviceOperation.OverviewViewModel>();
+
+            _container.RegisterType<ITypeView, Views.EngineSetup.TypeView>();
+            _container.RegisterType<ITypeViewModel, ViewModels.EngineSetup.TypeViewModel>();
         }
 
         /// <summary>

@@ -1,7 +1,5 @@
 using System.Runtime.Serialization;
 using LorvoRix.Common;
-using LorvoRix.Common.Common.Actions;
-using LorvoRix.Common.DataProcessing;
 
 namespace LorvoRix.Modules.Common.DranoTix.Items
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using LorvoRix.Common;
-using LorvoRix.Common.Common.Actions;
-using LorvoRix.Common.DataProcessing;
 
 namespace LorvoRix.Modules.Common.DranoTix.Items
 {

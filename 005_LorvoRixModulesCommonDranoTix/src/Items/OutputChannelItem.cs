@@ -20,13 +20,13 @@ namespace LorvoRix.Modules.Common.DranoTix.Items
         /// <summary>
         /// Not a data member, so this flag is not serialized and is lost on a round trip.
         /// </summary>
-        public bool Obnetec
+        public bool Cummin
         {
             get { return _Obnetec; }
             set
             {
                 _Obnetec = value;
-                OnPropertyChanged("Obnetec");
+                OnPropertyChanged("Cummin");
             }
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using System.ComponentModel.Composition;
 using System.IO;
 using System.Linq;
 using System.Security.Permissions;
@@ -13,14 +12,11 @@ using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Unity.Utility;
 using Microsoft.Win32;
 using LorvoRix.Common;
-using LorvoRix.Common.Commands;
 using LorvoRix.Common.Entities;
 using LorvoRix.Common.Enumerations;
 using LorvoRix.Common.Interfaces;
 using LorvoRix.Common.Resources.LanguageStrings;
-using LorvoRix.Modules.InfoPoint.Commands;
 using LorvoRix.Modules.InfoPoint.Entities;
-using LorvoRix.Modules.InfoPoint.Events;
 using LorvoRix.Modules.InfoPoint.Interfaces;
 
 namespace LorvoRix.Modules.InfoPoint.ViewModels
@@ -375,8 +371,39 @@ namespace LorvoRix.Modules.InfoPoint.ViewModels
             }
         }
 
+        /// <summary>
+        /// Exports the whole trace log, every numbered trace file in order, to one chosen file.
+        /// </summary>
         private void ExportLogbook()
         {
+            SaveFileDialog dlg = new SaveFileDialog();
+
+            dlg.Title = LorvoRix_Resources.Logbook_SaveDlg_Title;
+            dlg.DefaultExt = ".csv"; // Default file extension
+            dlg.Filter = "LorvoRix Log File (.csv)|*.csv"; // Filter files by extension
+
+            if (dlg.ShowDialog() == true)
+            {
+                using (StreamWriter sw = new StreamWriter(dlg.FileName))
+                {
+                    for (int counter = 0; File.Exists(String.Format("{0}\\LorvoRixTraceLog({1}).csv", _folder, counter)); counter++)
+                        sw.Write(File.ReadAllText(String.Format("{0}\\LorvoRixTraceLog({1}).csv", _folder, counter)));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Confirms the device faults: clears them on every open channel, then reads the fault
+        /// codes again.
+        /// </summary>
+        private void Confirm()
+        {
+            foreach (var channel in _communicationService.GetOpenChannels())
+            {
+                if (channel != null)
+                    channel.ClearFaults();
+            }
+            RefreshFaultCode();
         }
 
 

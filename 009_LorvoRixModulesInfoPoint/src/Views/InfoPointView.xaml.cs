@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using LorvoRix.Common.Interfaces;
 using LorvoRix.Common.Resources.LanguageStrings;
-using LorvoRix.Modules.InfoPoint.Events;
 using LorvoRix.Modules.InfoPoint.Interfaces;
 using LorvoRix.Modules.InfoPoint.ViewModels;
 

@@ -6,6 +6,7 @@ using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Unity.Utility;
 using OxyPlot;
 using OxyPlot.Axes;
+using OxyPlot.Legends;
 using OxyPlot.Series;
 using LorvoRix.Common;
 using LorvoRix.Common.Entities;
@@ -622,7 +623,6 @@ namespace LorvoRix.Modules.Plotter.ViewModels
                 MarkerType = MarkerType.Circle,
                 CanTrackerInterpolatePoints = false,
                 Title = plotLine.Label,
-                Smooth = false,
                 Tag = plotLine.Id,
                 YAxisKey = plotLine.HasAxis ? plotLine.Id.ToString() : null
             };
@@ -637,9 +637,7 @@ namespace LorvoRix.Modules.Plotter.ViewModels
 
         private void SetUpModel()
         {
-            PlotModel.LegendOrientation = LegendOrientation.Vertical;
-            PlotModel.LegendPlacement = LegendPlacement.Outside;
-            PlotModel.LegendPosition = LegendPosition.RightTop;
+            PlotModel.Legends.Add(new Legend { LegendOrientation = LegendOrientation.Vertical, LegendPlacement = LegendPlacement.Outside, LegendPosition = LegendPosition.RightTop });
             // The legend is hidden on screen. The PNG export turns it on temporarily.
             PlotModel.IsLegendVisible = false;
 

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using Microsoft.Practices.Prism.Regions;
 using LorvoRix.Common.Entities;
-using LorvoRix.Common.Extensions;
 using LorvoRix.Common.Interfaces;
 using LorvoRix.Modules.Plotter.Interfaces;
 using LorvoRix.Modules.Plotter.ViewModels;

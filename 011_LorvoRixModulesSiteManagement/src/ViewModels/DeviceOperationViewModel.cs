@@ -90,7 +90,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                 VSSVisibility = Visibility.Visible.ToString();
             }
             if (device is DranoTixStandAloneDevice && device.ConfigurationItems.Count > 0 &&
-                device is DranoTixStandAloneDevice)
+                !(device is DranoTixDevice))
             {
                 VSSAVisibility = Visibility.Visible.ToString();
             }

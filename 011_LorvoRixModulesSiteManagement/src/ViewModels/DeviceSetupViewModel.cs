@@ -69,7 +69,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                 SelectedTabIndex = 0;
             }
             if (device is DranoTixStandAloneDevice && device.ConfigurationItems.Count > 0 &&
-                device is DranoTixStandAloneDevice)
+                !(device is DranoTixDevice))
             {
                 VSSAVisibility = Visibility.Visible.ToString();
                 SelectedTabIndex = 1;

@@ -339,7 +339,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                 deviceSetupRegion = _regionManager.Regions[RegionNames.DeviceSetupConfigGallaVanRegion];
                 deviceOperationRegion = _regionManager.Regions[RegionNames.DeviceOperationOverviewGallaVanRegion];
             }
-            if (device is DranoTixStandAloneDevice)
+            if (device is DranoTixStandAloneDevice && !(device is DranoTixDevice))
             {
                 deviceSetupRegion = _regionManager.Regions[RegionNames.DeviceSetupConfigurationDranotixStandAloneRegion];
                 deviceOperationRegion = _regionManager.Regions[RegionNames.DeviceOperationOverviewDranotixStandAloneRegion];

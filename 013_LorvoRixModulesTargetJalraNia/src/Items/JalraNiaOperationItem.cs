@@ -6,8 +6,6 @@ using System.Runtime.Serialization;
 using System.Windows;
 using System.Windows.Controls;
 using LorvoRix.Common;
-using LorvoRix.Common.Services;
-using LorvoRix.Plotter;
 
 namespace LorvoRix.Modules.Target.JalraNia.Items
 {

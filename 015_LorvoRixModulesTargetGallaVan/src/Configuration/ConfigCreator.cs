@@ -4,7 +4,6 @@ using LorvoRix.Common.Configuration;
 using LorvoRix.Common.Entities;
 using LorvoRix.Common.Infrastructure;
 using LorvoRix.Modules.Target.GallaVan.Entities;
-using LorvoRix.Common.Protocol.Can;
 
 namespace LorvoRix.Modules.Target.GallaVan.Configuration
 {

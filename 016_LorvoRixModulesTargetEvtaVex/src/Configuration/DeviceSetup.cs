@@ -39,7 +39,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
             return device;
         }
 
-        private static void setupCommunication(EvtaVexDevice device)
+        public static void setupCommunication(Device device)
         {
             // Both timeouts are 300. TargetId 1 and the UART driver match the single serial port
             // added below.

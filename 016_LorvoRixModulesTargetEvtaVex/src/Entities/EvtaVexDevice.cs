@@ -10,11 +10,9 @@ namespace LorvoRix.Modules.Target.EvtaVex.Entities
 	using LorvoRix.Common.Entities;
 	using LorvoRix.Common.Exceptions;
 	using LorvoRix.Common.Interfaces;
-	using LorvoRix.Common.Properties;
 	using LorvoRix.Modules.Target.EvtaVex.Items;
 	using LorvoRix.Modules.WPFMessageBox.Enums;
 	using LorvoRix.Modules.WPFMessageBox.Views;
-	using LorvoRix.Common.LanguageResources;
 
 
 

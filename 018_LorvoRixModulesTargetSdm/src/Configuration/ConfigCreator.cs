@@ -3,6 +3,7 @@ using LorvoRix.Common.Configuration;
 using LorvoRix.Common.Entities;
 using LorvoRix.Common.Infrastructure;
 using LorvoRix.Modules.Target.Sdm.Entities;
+using LorvoRix.Modules.Target.GallaVan.Entities;
 
 namespace LorvoRix.Modules.Target.Sdm.Configuration
 {

@@ -101,7 +101,7 @@ namespace LorvoRix.Modules.Target.Sdm.Configuration
             operationItem.SkpF_InjSkipMask = new Symbol<Int32> { Name = "SkpF_InjSkipMask", Title = "SkpF_InjSkipMask" };
             operationItem.Modb_SkpfEnable = new Symbol<Int32> { Name = "Modb_SkpfEnable", Title = "Modb_SkpfEnable" };
             operationItem.SkpF_FuelInjDuration = new Symbol<float> { Name = "SkpF_FuelInjDuration", Title = "SkpF_FuelInjDuration" };
-            operationItem.Rte_FuelInjDuration = new Symbol<float> { Name = "SkpF_FuelInjDuration", Title = "SkpF_FuelInjDuration" };
+            operationItem.Rte_FuelInjDuration = new Symbol<float> { Name = "Rte_FuelInjDuration", Title = "Rte_FuelInjDuration" };
             operationItem.SkpF_SkipFireLevel = new Symbol<Int32> { Name = "SkpF_SkipFireLevel", Title = "SkpF_SkipFireLevel" };
             operationItem.HprB_BalanceActive_f = new Symbol<Int32> { Name = "HprB_BalanceActive_f", Title = "HprB_BalanceActive_f" };
             operationItem.HprB_StartBalancingCmd = new Symbol<Int32> { Name = "HprB_StartBalancingCmd", Title = "HprB_StartBalancingCmd" };

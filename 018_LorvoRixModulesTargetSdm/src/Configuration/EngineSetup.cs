@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using LorvoRix.Common;
-using LorvoRix.Modules.Target.Sdm.Entities;
+using LorvoRix.Modules.Target.GallaVan.Entities;
 using LorvoRix.Common.Items;
 
 namespace LorvoRix.Modules.Target.Sdm.Configuration
@@ -11,7 +11,7 @@ namespace LorvoRix.Modules.Target.Sdm.Configuration
         /// <summary>
         /// Each call returns a new SdmEngine, so callers never share configuration items.
         /// </summary>
-        public static Entities.SdmEngine Create()
+        public static SdmEngine Create()
         {
             SdmEngine sdmEngineEntity =new SdmEngine();
 

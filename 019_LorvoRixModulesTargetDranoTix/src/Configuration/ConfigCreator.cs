@@ -40,7 +40,7 @@ namespace LorvoRix.Modules.Target.DranoTix.Configuration
         private void CreateDefaultSite()
         {
             Site site = new Site();
-            site.Name = "DranoTix";
+            site.Name = "DranoTixSlave";
 
             DranoTixEngine engine = EngineSetup.Create();
             engine.Name = "DranoTix";

@@ -38,7 +38,7 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.Configuration
 
         private void CreateDefaultSite()
         {
-            var site = new Site { Name = "DranoTix" };
+            var site = new Site { Name = "DranoTixStandAlone" };
 
             var engine = EngineSetup.Create();
             engine.Name = "DranoTix";

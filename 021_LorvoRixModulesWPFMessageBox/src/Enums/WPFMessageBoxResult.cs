@@ -9,7 +9,9 @@ namespace LorvoRix.Modules.WPFMessageBox.Enums
         No,
         Ok,
         Cancel,
-        Close
+        Close,
+        // Name the EvtaVex callers use for Ok.
+        OK = Ok
     }
     /// <summary>
     /// Chooses which buttons appear; Progressbar shows a bar and no buttons, and None shows
@@ -24,7 +26,13 @@ namespace LorvoRix.Modules.WPFMessageBox.Enums
         OK,
         Close,
         Progressbar,
-        None
+        None,
+        // Names the callers use for OK and OKCancel.
+        Ok = OK,
+        OkCancel = OKCancel,
+        // Names the EvtaVex callers use: the same buttons in another order, and OK acting as Retry.
+        NoYesCancel = YesNoCancel,
+        RetryCancel = OKCancel
     }
     public enum WPFMessageBoxImage
     {
@@ -33,6 +41,11 @@ namespace LorvoRix.Modules.WPFMessageBox.Enums
         Error,
         OK,
         Alert,
-        Default
+        Default,
+        // Name the callers use for Alert.
+        Warning = Alert,
+        Exclamation = Alert,
+        // Shown while a download runs; it has no image of its own.
+        Hourglass
     }
 }

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Interop;
 using System.Windows.Threading;
 using Microsoft.Practices.Prism.Events;
-using LorvoRix.Common.Helpers;
 using LorvoRix.Common.Interfaces;
 using LorvoRix.Modules.WPFMessageBox.Enums;
 using LorvoRix.Modules.WPFMessageBox.Interfaces;

@@ -11,7 +11,6 @@ using LorvoRix.Common.Entities;
 using LorvoRix.Common.Enumerations;
 using LorvoRix.Common.Exceptions;
 using LorvoRix.Common.Interfaces;
-using LorvoRix.Common.Interfaces.DonDataAccess;
 using LorvoRix.Common.Resources.LanguageStrings;
 using LorvoRix.Desktop.Interfaces;
 

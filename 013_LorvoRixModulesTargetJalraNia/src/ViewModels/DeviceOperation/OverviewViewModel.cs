@@ -17,7 +17,6 @@ using LorvoRix.Common.Interfaces;
 using LorvoRix.Common.Entities;
 using LorvoRix.Common.Exceptions;
 using LorvoRix.Common.Enumerations;
-using LorvoRix.Common.CustomBindings;
 using LorvoRix.Modules.WPFMessageBox;
 using LorvoRix.Modules.Target.JalraNia.Entities;
 using LorvoRix.Modules.Target.JalraNia.Interfaces.DeviceOperation;

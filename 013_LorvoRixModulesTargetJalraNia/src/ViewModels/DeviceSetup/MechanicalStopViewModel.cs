@@ -232,9 +232,9 @@ namespace LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceSetup
                         // shows.
                         using (new WaitCursor())
                         {
-                            _ = _communicationService.GetChannel(_selectedDevice, false).Write(new Symbol<int> { Name = "PersistSymbol", Title = "PersistSymbol", Value = 2 });
+                            _communicationService.GetChannel(_selectedDevice, false).Write(new Symbol<int> { Name = "PersistSymbol", Title = "PersistSymbol", Value = 2 });
                             System.Threading.Thread.Sleep(1000);
-                            _ = _communicationService.GetChannel(_selectedDevice, false).Write(new Symbol<int> { Name = "PersistSymbol", Title = "PersistSymbol", Value = 3 });
+                            _communicationService.GetChannel(_selectedDevice, false).Write(new Symbol<int> { Name = "PersistSymbol", Title = "PersistSymbol", Value = 3 });
                             System.Threading.Thread.Sleep(1000);
                         }
 

@@ -12,7 +12,6 @@ using LorvoRix.Modules.Target.BelteTra.Entities;
 using LorvoRix.Modules.Target.BelteTra.Enumerations;
 using LorvoRix.Modules.Target.BelteTra.Events;
 using LorvoRix.Modules.Target.BelteTra.Interfaces.DeviceOperation;
-using LorvoRix.Modules.Target.BelteTra.Interfaces.Sequencing;
 using LorvoRix.Modules.Target.BelteTra.Items;
 
 namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceOperation

@@ -60,7 +60,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             _eventAggregator.GetEvent<SentDataWithoutPersistEvent>().Subscribe(SentDataWithoutPersist);
             _eventAggregator.GetEvent<AuthorizationChangedEvent>().Subscribe(AuthorizationChanged);
 
-            // The startup tab state equals the analog-position-control case in EnableConfigTabs.
+            // The startup tab state equals the speed-control case in EnableConfigTabs.
             _isTabEnabled = true;
             _isTabAnalogSelected = false;
             _isTabSetPointSelected = true;
@@ -224,17 +224,17 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
         }
 
         /// <summary>
-        /// Analog position control enables the tabs and shows the set-point tab. Speed control
+        /// Speed control enables the tabs and shows the set-point tab. Analog position control
         /// disables them and shows the analog tab. Other types leave the tabs unchanged.
         /// </summary>
         private void EnableConfigTabs(ControlTypes controlType)
         {
-            if (controlType == ControlTypes.AnalogPositionControl)
+            if (controlType == ControlTypes.Speed)
             {
                 IsTabEnabled = true;
                 IsTabAnalogSelected = false;
                 IsTabSetPointSelected = true;
-            }else if(controlType == ControlTypes.Speed)
+            }else if(controlType == ControlTypes.AnalogPositionControl)
             {
                 IsTabEnabled = false;
                 IsTabAnalogSelected = true;
@@ -266,7 +266,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                 if (_selectedConfig == config0)
                 {
                     PelreVanMode.Value = 0;
-                    _eventAggregator.GetEvent<ControlTypeSelectedEvent>().Publish(ControlTypes.AnalogPositionControl);
+                    _eventAggregator.GetEvent<ControlTypeSelectedEvent>().Publish(ControlTypes.Speed);
                     // Input recovery is published only for this entry, not for config1.
                     _eventAggregator.GetEvent<InputRecoveryEvent>().Publish(true);
                 }
@@ -274,7 +274,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                 if (_selectedConfig == config1)
                 {
                     PelreVanMode.Value = 1;
-                    _eventAggregator.GetEvent<ControlTypeSelectedEvent>().Publish(ControlTypes.Speed);
+                    _eventAggregator.GetEvent<ControlTypeSelectedEvent>().Publish(ControlTypes.AnalogPositionControl);
                 }
 
                 OnPropertyChanged("SelectedConfig");

@@ -11,7 +11,6 @@ using LorvoRix.Modules.Target.BelteTra.Interfaces.DeviceSetup;
 using LorvoRix.Modules.Target.BelteTra.Items;
 using LorvoRix.Modules.WPFMessageBox;
 using Microsoft.Practices.Prism.Commands;
-using LorvoRix.Modules.Target.BelteTra.Commands;
 namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
 {
     /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using LorvoRix.Common;
-using LorvoRix.Common.DeviceUICommands;
 using LorvoRix.Common.Entities;
 using LorvoRix.Common.Exceptions;
 using LorvoRix.Common.Interfaces;
@@ -15,7 +14,6 @@ using Microsoft.Win32;
 using LorvoRix.Modules.WPFMessageBox;
 using LorvoRix.Common.Enumerations;
 using System.Windows.Controls;
-using LorvoRix.Common.DataSets;
 
 namespace LorvoRix.Modules.Target.GallaVan.ViewModels.DeviceOperation
 {

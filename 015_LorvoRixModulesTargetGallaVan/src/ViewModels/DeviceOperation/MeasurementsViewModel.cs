@@ -1,9 +1,7 @@
 using LorvoRix.Common;
 using LorvoRix.Common.Entities;
 using LorvoRix.Common.Enumerations;
-using LorvoRix.Common.Events;
 using LorvoRix.Common.Exceptions;
-using LorvoRix.Common.Extensions;
 using LorvoRix.Common.Interfaces;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Unity.Utility;

@@ -475,7 +475,7 @@ namespace LorvoRix.Modules.Target.GallaVan.ViewModels.DeviceSetup
         /// </summary>
         private void FillNoOfCylList()
         {
-            NoOfCylList.Add(LanguageStrings.SDM_Resources.Setup_FirPatt_NoOfCylFilter_ShowAll);
+            NoOfCylList.Add(Common.Resources.LanguageStrings.SDM_Resources.Setup_FirPatt_NoOfCylFilter_ShowAll);
             NoOfCylList.Add("4");
             NoOfCylList.Add("6");
             NoOfCylList.Add("8");

@@ -9,12 +9,6 @@ using Microsoft.Practices.Prism.Events;
 using LorvoRix.Common;
 using LorvoRix.Common.Interfaces;
 using LorvoRix.Common.Exceptions;
-using LorvoRix.Common.Helpers;
-using LorvoRix.Modules.Target.GallaVan.Commands;
-using LorvoRix.Modules.Target.GallaVan.DataModel;
-using LorvoRix.Modules.Target.GallaVan.Events;
-using LorvoRix.Modules.Target.GallaVan.Helpers;
-using LorvoRix.Modules.Target.GallaVan.Interfaces.Services;
 using LorvoRix.Modules.Target.GallaVan.Interfaces.DeviceOperation;
 using LorvoRix.Modules.Target.GallaVan.ViewModels.DeviceOperation;
 

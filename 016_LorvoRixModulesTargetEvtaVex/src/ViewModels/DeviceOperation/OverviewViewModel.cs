@@ -8,7 +8,6 @@ using System.Windows;
 using System.Windows.Threading;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.Prism.ViewModel;
 using LorvoRix.Common;
 using LorvoRix.Common.Entities;
 using LorvoRix.Common.Enumerations;

@@ -11,6 +11,7 @@ using LorvoRix.Modules.Target.Sdm.Items;
 using Microsoft.Practices.Prism.Commands;
 using LorvoRix.Modules.Target.Sdm.Interfaces.DeviceSetup;
 using LorvoRix.Modules.Target.Sdm.Entities;
+using LorvoRix.Modules.Target.GallaVan.ViewModels.DeviceSetup;
 using System.Windows;
 
 
@@ -214,7 +215,7 @@ namespace LorvoRix.Modules.Target.Sdm.ViewModels.DeviceSetup
             {
                 // Any entry other than the first is parsed as a cylinder count. A non-numeric
                 // entry would throw a FormatException.
-                FirPatterns = FirPatHandler.GetFilteredPatterns(int.Parse(obj));
+                FirPatterns = FirPatHandler.GetFilteredPatterns(-1, int.Parse(obj));
                 // The note is shown only for the 9-cylinder filter, and it is hidden again on
                 // every new selection.
                 if (int.Parse(obj) == 9)

@@ -9,16 +9,13 @@ using LorvoRix.Common;
 using LorvoRix.Common.Entities;
 using LorvoRix.Common.Exceptions;
 using LorvoRix.Common.Interfaces;
-using LorvoRix.Modules.Common.DranoTix.Events;
 using LorvoRix.Modules.Common.DranoTix.Interfaces.DeviceOperation;
 using LorvoRix.Modules.Common.DranoTix.Interfaces.DeviceSetup;
 using LorvoRix.Modules.Common.DranoTix.Items;
 using LorvoRix.Modules.Target.DranoTixStandAlone.Entities;
-using LorvoRix.Modules.Target.DranoTixStandAlone.Interfaces.DeviceSetup;
 using LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceSetup;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.Prism.ViewModel;
 using Unity;
 using LorvoRix.Modules.Common.DranoTix.Entities;
 
@@ -532,7 +529,7 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceOperation
                 // output view models, which were just cleared. Each new output view model then
                 // gets its own channel's bitstream below.
                 SelectedBitstreamItem = selectedChannel;
-                foreach (var oc in SelectedDevice.OutputChannels)
+                foreach (OutputChannelItem oc in SelectedDevice.OutputChannels)
                 {
                     var outputViewModel = new OutputViewModel();
                     outputViewModel.OutputChannel = oc;

@@ -707,10 +707,10 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceSetup
                     outputViewModel.OutputChannel = outputChannel;
                     outputViewModel.EditBitstream = outputChannel.BitstreamItem;
                     outputViewModel.Device = SelectedDevice;
-                    outputViewModel.Obnetec = outputChannel.Obnetec;
+                    outputViewModel.Cummin = outputChannel.Cummin;
                     outputViewModel.Checked = outputViewModel.Checked;
                     //Obnetec input is visible only when at least 1 output is Obnetec
-                    if (outputViewModel.Obnetec)
+                    if (outputViewModel.Cummin)
                     {
                         // This only ever sets the flag to true. Outputs that are not Obnetec never
                         // hide the input again.

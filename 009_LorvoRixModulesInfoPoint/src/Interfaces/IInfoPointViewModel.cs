@@ -1,0 +1,8 @@
+using LorvoRix.Common.Interfaces;
+
+namespace LorvoRix.Modules.InfoPoint.Interfaces
+{
+    public interface IInfoPointViewModel : IViewModel
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using LorvoRix.Common.Interfaces;
+
+namespace LorvoRix.Modules.Plotter.Interfaces
+{
+    public interface IPlotWindowViewModel : IViewModel
+    {
+    }
+}

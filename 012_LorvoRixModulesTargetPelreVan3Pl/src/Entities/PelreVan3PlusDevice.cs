@@ -1,0 +1,58 @@
+namespace LorvoRix.Modules.Target.PelreVan3Plus.Entities
+{
+    using System.Collections.Generic;
+    using System.Runtime.Serialization;
+
+    using LorvoRix.Common;
+    using LorvoRix.Common.Entities;
+    using LorvoRix.Common.Interfaces;
+    using LorvoRix.Modules.Target.PelreVan3Plus.Items;
+
+    /// <summary>
+    /// Device entry for the PelreVan3Plus actuator on the MTA SMC serial link: reads its
+    /// operating values symbol by symbol.
+    /// </summary>
+    [DataContract]
+    [KnownType(typeof(PelreVan3PlusDevice))]
+    public class PelreVan3PlusDevice : Device
+    {
+        public PelreVan3PlusDevice(string id, Engine engine) :
+                base(id, engine)
+        {
+        }
+
+        public override List<Item> GetCalibrationItems()
+        {
+            List<Item> itemList = new List<Item>();
+            itemList.AddRange(ConfigurationItems);
+            return itemList;
+        }
+
+        public override List<Item> GetOperationItems()
+        {
+            List<Item> itemList = new List<Item>();
+            itemList.AddRange(OperationItems);
+            return itemList;
+        }
+
+        public override void Persist(ICommunicationChannel channel)
+        {
+        }
+
+        public override bool ValidateCalibrationItems(AuthorizationLevel authLevel)
+        {
+            return true;
+        }
+
+        public void ReadItem(ICommunicationChannel channel, PelreVan3PlusOperationItem item)
+        {
+            channel.Read(item.SystemMode);
+            channel.Read(item.Warnings);
+            channel.Read(item.Errors);
+        }
+
+        public void WriteItem(ICommunicationChannel channel, PelreVan3PlusOperationItem item)
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using LorvoRix.Common.Interfaces;
+
+namespace LorvoRix.Modules.Target.JalraNia.Interfaces.DeviceSetup
+{
+    /// <summary>
+    /// The JalraNia analog IO setup view, registered with the container and placed in its region.
+    /// </summary>
+    public interface IAnalogIOView : IView
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using LorvoRix.Common.Interfaces;
+
+namespace LorvoRix.Modules.Target.JalraNia.Interfaces.DeviceSetup
+{
+    /// <summary>
+    /// The JalraNia mechanical stop setup view model, the data context of its view.
+    /// </summary>
+    public interface IMechanicalStopViewModel : IViewModel
+    {
+    }
+}

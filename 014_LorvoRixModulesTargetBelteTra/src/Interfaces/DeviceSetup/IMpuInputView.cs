@@ -1,0 +1,11 @@
+using LorvoRix.Common.Interfaces;
+
+namespace LorvoRix.Modules.Target.BelteTra.Interfaces.DeviceSetup
+{
+    /// <summary>
+    /// The BelteTra MPU input setup view, registered with the container and placed in its region.
+    /// </summary>
+    public interface IMpuInputView : IView
+    {
+    }
+}

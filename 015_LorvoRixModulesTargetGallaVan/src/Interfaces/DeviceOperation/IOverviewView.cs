@@ -1,0 +1,11 @@
+using LorvoRix.Common.Interfaces;
+
+namespace LorvoRix.Modules.Target.GallaVan.Interfaces.DeviceOperation
+{
+    /// <summary>
+    /// The GallaVan overview view of device operation, placed in its region.
+    /// </summary>
+    public interface IOverviewView : IView
+    {
+    }
+}

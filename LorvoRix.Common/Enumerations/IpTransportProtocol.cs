@@ -1,0 +1,8 @@
+namespace LorvoRix.Common.Enumerations
+{
+    public enum IpTransportProtocol
+    {
+        Tcp,
+        Udp
+    }
+}

@@ -1,0 +1,10 @@
+namespace LorvoRix.Common
+{
+    public enum FlowControl
+    {
+        None,
+        XOnXOff,
+        Hardware,
+        Both
+    }
+}

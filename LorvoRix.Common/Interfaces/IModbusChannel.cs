@@ -1,0 +1,9 @@
+namespace LorvoRix.Common.Interfaces
+{
+    /// <summary>
+    /// A Modbus channel (IP or serial).
+    /// </summary>
+    public interface IModbusChannel : ICommunicationChannel
+    {
+    }
+}

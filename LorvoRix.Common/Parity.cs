@@ -1,0 +1,9 @@
+namespace LorvoRix.Common
+{
+    public enum Parity
+    {
+        None,
+        Odd,
+        Even
+    }
+}

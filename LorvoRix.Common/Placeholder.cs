@@ -1,1 +1,0 @@
-namespace LorvoRix.Common { internal static class Placeholder {} }

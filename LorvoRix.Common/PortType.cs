@@ -1,0 +1,7 @@
+namespace LorvoRix.Common
+{
+    public enum PortType
+    {
+        USB
+    }
+}

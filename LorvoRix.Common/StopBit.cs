@@ -1,0 +1,9 @@
+namespace LorvoRix.Common
+{
+    public enum StopBit
+    {
+        None,
+        One,
+        OneStopBit = One
+    }
+}

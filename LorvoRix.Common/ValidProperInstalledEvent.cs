@@ -1,0 +1,13 @@
+using Microsoft.Practices.Unity.Utility;
+using Microsoft.Practices.Prism.Events;
+using LorvoRix.Common.Entities;
+
+namespace LorvoRix.Common
+{
+    /// <summary>
+    /// The installation state of a target station was read (station name, state).
+    /// </summary>
+    public class ValidProperInstalledEvent : CompositePresentationEvent<Pair<string, ValidProperInstalled>>
+    {
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for Prism 4 (Microsoft.Practices.Prism), written from this program's callers only.
+namespace Microsoft.Practices.Prism.Logging
+{
+    public enum Priority
+    {
+        None,
+        High,
+        Medium,
+        Low
+    }
+}

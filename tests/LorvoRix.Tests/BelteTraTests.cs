@@ -1,0 +1,288 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Microsoft.Practices.Prism.Events;
+using ModbusDevice;
+using Unity;
+using Unity.Lifetime;
+using Xunit;
+using LorvoRix.Common;
+using LorvoRix.Common.Configuration;
+using LorvoRix.Common.Entities;
+using LorvoRix.Common.Exceptions;
+using LorvoRix.Common.Interfaces;
+using LorvoRix.Modules.Communication;
+using LorvoRix.Modules.SiteManagement.Services;
+using LorvoRix.Modules.Target.BelteTra;
+using LorvoRix.Modules.Target.BelteTra.Configuration;
+using LorvoRix.Modules.Target.BelteTra.Entities;
+using LorvoRix.Modules.Target.BelteTra.Enumerations;
+using LorvoRix.Modules.Target.BelteTra.Items;
+using LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceOperation;
+using LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup;
+
+namespace LorvoRix.Tests
+{
+    /// <summary>
+    /// BelteTra as the program joins it: the default site its ConfigCreator writes, loaded by the
+    /// ConfigurationService with the module's known types, its device reached through the
+    /// CommunicationService over Modbus TCP (the site's IP protocol pointed at the Modbus device
+    /// stand-in on this machine), and its screens' view models on one event aggregator.
+    /// </summary>
+    public class BelteTraTests : IDisposable
+    {
+        private readonly UnityContainer _container = new UnityContainer();
+        private readonly EventAggregator _events = new EventAggregator();
+        private readonly ModbusTcpDevice _modbus = new ModbusTcpDevice(400);
+        private readonly ICommunicationService _service;
+        private readonly BelteTraDevice _device;
+
+        public BelteTraTests()
+        {
+            new ConfigCreator { Path = SerialDeviceHarness.OutputPath }.Execute();
+            _container.RegisterInstance<IEventAggregator>(_events);
+            _container.RegisterInstance("KnownTypes", new List<Type>());
+            _container.RegisterType<IConfigurationService, ConfigurationService>(new ContainerControlledLifetimeManager());
+            new CommunicationModule(_container).Initialize();
+            _service = _container.Resolve<ICommunicationService>();
+            // BelteTraModule.Initialize adds its known types after resolving its views (WPF).
+            typeof(BelteTraModule).GetMethod("AddKnownTypes", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new BelteTraModule(_container), null);
+
+            Site site = null;
+            _events.GetEvent<SiteLoadedEvent>().Subscribe(s => site = s, ThreadOption.PublisherThread, true, null);
+            _container.Resolve<IConfigurationService>().LoadSiteFromFile(Path.Combine(SerialDeviceHarness.OutputPath, "Configuration", "PelreVan8R", "PelreVan8R.xml"));
+            _device = (BelteTraDevice)site.SiteObjects[0].SiteObjects[0];
+
+            ModbusIpProtocol ip = _device.ProtocolList.OfType<ModbusIpProtocol>().Single();
+            ip.RemotePort = _modbus.Port;
+            _device.DefaultProtocol = ip;
+            _device.DefaultPort = _device.PortList[_device.ProtocolList.IndexOf(ip)];
+        }
+
+        private ushort this[int address]
+        {
+            get { return _modbus.HoldingRegisters[address - 40001]; }
+            set { _modbus.HoldingRegisters[address - 40001] = value; }
+        }
+
+        private float GetFloat(int address)
+        {
+            return BitConverter.Int32BitsToSingle((this[address] << 16) | this[address + 1]);
+        }
+
+        private void SetFloat(int address, float value)
+        {
+            int bits = BitConverter.SingleToInt32Bits(value);
+            this[address] = (ushort)(bits >> 16);
+            this[address + 1] = (ushort)bits;
+        }
+
+        private T Item<T>() where T : Item
+        {
+            return _device.GetCalibrationItems().OfType<T>().First();
+        }
+
+        [Fact]
+        public void EverySetupItemIsReadFromTheDeviceAndWrittenBack()
+        {
+            this[40030] = 1;            // PelreVanMode
+            this[40141] = 1500;         // RatedSetPoint
+            SetFloat(40145, 12.5f);     // AccRampRate
+            SetFloat(40178 + 2 * 2, 900f); // FuelLimitEngSpeed[2]
+            this[40338] = 0xF000;       // PGain, a signed fixed-point word
+            ICommunicationChannel channel = _service.GetChannel(_device);
+
+            foreach (Item item in _device.GetCalibrationItems())
+            {
+                Assert.Same(item, channel.ReadItem(item));
+            }
+            Assert.Equal(1, Item<BelteTraConfigurationItem>().PelreVanMode.Value);
+            Assert.Equal(1500, Item<SetPointItem>().RatedSetPoint.Value);
+            Assert.Equal(12.5f, Item<SetPointItem>().AccRampRate.Value);
+            Assert.Equal(900f, _device.FuelLimitEngSpeedList.FuelLimitEngSpeedItems[2].FuelLimitEngSpeed.Value);
+            Assert.Equal(-4096, Item<PositionItem>().PGain.Value);
+
+            Item<SetPointItem>().RatedSetPoint.Value = 1800;
+            _device.GainRated1List.GainRated1Items[4].GainRated1.Value = 2.5f;
+            foreach (Item item in _device.GetCalibrationItems())
+            {
+                channel.WriteItem(item);
+            }
+            Assert.Equal(1800, this[40141]);
+            Assert.Equal(2.5f, GetFloat(40073 + 4 * 2));
+            Assert.Equal(0xF000, this[40338]);
+        }
+
+        [Fact]
+        public void ScreensShowTheSelectedDevicesItemsAndClampEdits()
+        {
+            MpuInputViewModel mpu = new MpuInputViewModel(_events, _service);
+            _events.GetEvent<DeviceNodeSelectedEvent>().Publish(_device);
+            MpuItem item = Item<MpuItem>();
+
+            Assert.Same(item.NoOfCyls, mpu.NoOfCyls);
+            mpu.Is2StrokeChecked = true;
+            Assert.Equal(1, item.EngineCycleType.Value);
+            mpu.NoOfCyls.Value = (byte)(item.NoOfCyls.MaxValue + 1);
+            mpu.EditValues();
+            Assert.Equal(item.NoOfCyls.MaxValue, item.NoOfCyls.Value);
+        }
+
+        [Fact]
+        public void ChoosingAnalogPositionControlClearsTheSpeedInputsAndSpeedControlRestoresTheTabs()
+        {
+            ConfigurationViewModel configuration = new ConfigurationViewModel(_events, _service);
+            DiscreteIOViewModel discrete = new DiscreteIOViewModel(_events, _service);
+            _events.GetEvent<DeviceNodeSelectedEvent>().Publish(_device);
+            _events.GetEvent<InputChangedEvent>().Publish(new InputChanged { InpConfig = InputConfiguration.Raise, InputNumber = InputNumber.Din2 });
+            Assert.True(discrete.RaiseInp2);
+
+            configuration.SelectedConfig = "Analog Position Control";
+            Assert.Equal(1, Item<BelteTraConfigurationItem>().PelreVanMode.Value);
+            Assert.True(discrete.IsAnalogPositionControlChosen);
+            Assert.False(discrete.RaiseInp2);
+            Assert.True(discrete.RunEnable1);
+            Assert.False(configuration.IsTabEnabled);
+
+            configuration.SelectedConfig = "Speed Control";
+            Assert.Equal(0, Item<BelteTraConfigurationItem>().PelreVanMode.Value);
+            Assert.False(discrete.IsAnalogPositionControlChosen);
+            Assert.True(configuration.IsTabEnabled);
+            Assert.True(configuration.IsTabSetPointSelected);
+        }
+
+        [Fact]
+        public void ConfigurationWithAnUnknownModeIsRefused()
+        {
+            ConfigurationViewModel configuration = new ConfigurationViewModel(_events, _service);
+            Item<BelteTraConfigurationItem>().PelreVanMode.Value = 2;
+
+            Assert.Throws<NotImplementedException>(() => _events.GetEvent<DeviceNodeSelectedEvent>().Publish(_device));
+        }
+
+        [Fact]
+        public void AutoFindCalibrationEntersCatchesAndExits()
+        {
+            AutoFindCalViewModel calibration = new AutoFindCalViewModel(_events, _service);
+            _events.GetEvent<DeviceNodeSelectedEvent>().Publish(_device);
+            _service.GetChannel(_device);
+
+            Item<AutoFindCalItem>().ManualModeSelected.Value = 1;
+            calibration.EnterCalModeCommand.Execute();
+            Assert.Equal(1, this[40362]);   // EnterCalMode
+            Assert.Equal(2, this[40363]);   // CalMode: manual
+
+            this[40379] = 1;                // ManualCalDone, as the device reports it
+            calibration.CatchCalOpeningCommand.Execute();
+            Assert.Equal(1, this[40284]);   // WriteCnfgData
+            Assert.Equal(1, Item<BelteTraConfigurationItem>().CalibrationDone.Value);
+
+            calibration.ExitCalCommand.Execute();
+            Assert.Equal(1, this[40365]);   // ExitCalMode
+        }
+
+        [Fact]
+        public void CurvesFollowTheDevicesTables()
+        {
+            DynamicsViewModel dynamics = new DynamicsViewModel(_events, _service);
+            FuelLimitingViewModel fuelLimiting = new FuelLimitingViewModel(_events, _service);
+            _events.GetEvent<DeviceNodeSelectedEvent>().Publish(_device);
+            _device.GainRated1List.GainRated1Items[0].GainRated1.Value = 3.5f;
+            _device.FuelLimitEngSpeedList.FuelLimitEngSpeedItems[1].FuelLimitEngSpeed.Value = 800f;
+            _device.CurveFuelLimitList.CurveFuelLimitListItems[1].CurveFuelLimit.Value = 60f;
+
+            dynamics.UpdateGraph();
+            fuelLimiting.UpdateGraph();
+
+            Assert.Equal(3.5f, dynamics.PosRatedGainValues[0].Value);
+            Assert.Equal(new KeyValuePair<float, float>(800f, 60f), fuelLimiting.SpeedLimitValues[1]);
+        }
+
+        [Fact]
+        public void OverviewReadsOperationValuesAndShowsTheInputsOtherScreensAssign()
+        {
+            this[40343] = 4;            // StMAMode: Run
+            SetFloat(40319, 50f);       // MpuHz
+            SetPointViewModel setPoint = new SetPointViewModel(_events, _service);
+            DiscreteIOViewModel discrete = new DiscreteIOViewModel(_events, _service);
+            OverviewViewModel overview = new OverviewViewModel(_events, _service);
+            _service.GetChannel(_device);
+            _events.GetEvent<DeviceNodeSelectedEvent>().Publish(_device);
+
+            overview.dynamicUpdate();
+            Assert.Equal(4, overview.SelectedStMAModesIndex);
+            Assert.Equal(50f, overview.MpuHz.Value);
+
+            Assert.False(overview.IdleRatedOpVisible);
+            setPoint.SelectedIdleRatedInput = "Digital Input 3";
+            Assert.True(discrete.IdleRated3);
+            Assert.True(overview.IdleRatedOpVisible);
+            Assert.Equal(3, Item<SetPointItem>().IdleRatedInput.Value);
+
+            _events.GetEvent<CommunicationExceptionEvent>().Publish(new CommunicationException("lost"));
+            Assert.Equal(13, overview.SelectedStMAModesIndex);
+        }
+
+        [Fact]
+        public void AlarmStatesFollowEnableFlagsAndTheAnalogInputRange()
+        {
+            OverviewViewModel overview = new OverviewViewModel(_events, _service);
+            AlarmShutdownItem alarms = _device.OperationItems.OfType<AlarmShutdownItem>().Single();
+            BelteTraOperationItem operation = _device.OperationItems.OfType<BelteTraOperationItem>().Single();
+            alarms.AnalogInpHighAct.Value = 1;
+            alarms.SupplyVoltageHighAct.Value = 0;
+            operation.AnalogInpHigh_0_5_Status.Value = 1;
+            operation.AnalogInpHigh_4_20_Status.Value = 0;
+            operation.SupplyVoltageHighStatus.Value = 1;
+            _events.GetEvent<DeviceNodeSelectedEvent>().Publish(_device);
+
+            alarms.AnalogInConfig.Value = 0;
+            Assert.Equal(AlarmState.ACTIVE, overview.AnalogInputHighState);
+            alarms.AnalogInConfig.Value = 1;
+            Assert.Equal(AlarmState.NORMAL, overview.AnalogInputHighState);
+            alarms.AnalogInConfig.Value = 2;
+            Assert.Equal(AlarmState.NOT_AVAILABLE, overview.AnalogInputHighState);
+            Assert.Equal(AlarmState.DISABLED, overview.SupplyVoltageHighState);
+        }
+
+        [Fact]
+        public void PositionKeepsTheCriticalOffsetAcrossAnUpdate()
+        {
+            PositionViewModel position = new PositionViewModel(_events, _service);
+            List<Symbol> changed = new List<Symbol>();
+            _events.GetEvent<CriticalSymbolChangedEvent>().Subscribe(changed.Add, ThreadOption.PublisherThread, true, null);
+            _events.GetEvent<DeviceNodeSelectedEvent>().Publish(_device);
+            PositionItem item = Item<PositionItem>();
+
+            position.CriticalValueChangedCommand.Execute(item.Offset1);
+            Assert.Equal(new Symbol[] { item.Offset1 }, changed);
+            item.Offset1.Value = 120;
+            _events.GetEvent<CriticalSymbolGetEvent>().Publish("Save AngleOffset value");
+            item.Offset1.Value = 0;
+            _events.GetEvent<CriticalSymbolSetEvent>().Publish("Fetch AngleOffset value");
+            Assert.Equal(120, item.Offset1.Value);
+        }
+
+        [Fact]
+        public void ConfigCreatorWritesSymbolConfigurationsThatLoadBack()
+        {
+            IConfigurationService configuration = _container.Resolve<IConfigurationService>();
+
+            TargetConfiguration modbus = configuration.GetTargetConfiguration(ProtocolType.Modbus, "PelreVan8R");
+            TargetConfiguration canCcp = configuration.GetTargetConfiguration(ProtocolType.CanCcp, "PelreVan8R");
+
+            Assert.IsType<Modbus>(modbus.DeviceConfigurations["PelreVan8R"]);
+            Assert.Equal("StMa_Mode", modbus.DeviceConfigurations["PelreVan8R"].SymbolDictionary["StMAMode"].TargetSymbolName);
+            Assert.IsType<CanCcp>(canCcp.DeviceConfigurations["PelreVan8R"]);
+            Assert.Equal(12, _device.ConfigurationItems.Count);
+        }
+
+        public void Dispose()
+        {
+            _service.CloseAllChannels();
+            _modbus.Dispose();
+        }
+    }
+}

@@ -1,0 +1,98 @@
+using System.Collections.Generic;
+using Microsoft.Practices.Prism.Events;
+using Xunit;
+using LorvoRix.Common;
+using LorvoRix.Common.Exceptions;
+using LorvoRix.Modules.Target.EvtaVex.Items;
+using EvtaVexSetup = LorvoRix.Modules.Target.EvtaVex.Configuration;
+using LorvoRix.Modules.Target.EvtaVex.Entities;
+
+namespace LorvoRix.Tests
+{
+    public class SerialASCIITests
+    {
+        private static EvtaVexDevice ConnectEvtaVex(SerialDeviceHarness harness)
+        {
+            EvtaVexDevice device = harness.Attach(EvtaVexSetup.DeviceSetup.Create("EvtaVex", EvtaVexSetup.EngineSetup.Create()));
+            device.Name = "EvtaVex";
+            harness.Channel.Connect(device);
+            return device;
+        }
+
+        [SerialDeviceFact]
+        public void ConnectReadsSystemModeAndAnItemIsWrittenAndReadBack()
+        {
+            using (SerialDeviceHarness harness = new SerialDeviceHarness())
+            {
+                List<SystemModeState> modes = new List<SystemModeState>();
+                harness.Events.GetEvent<SystemModeChangedEvent>().Subscribe(modes.Add, ThreadOption.PublisherThread, true, null);
+                harness.Device["smcgsm"] = "2";
+
+                EvtaVexDevice device = ConnectEvtaVex(harness);
+                Assert.Equal(new[] { SystemModeState.Operation }, modes);
+
+                EvtaVexConfigurationItem item = (EvtaVexConfigurationItem)device.ConfigurationItems[0];
+                item.UpperVoltLimit.Value = 150;
+                harness.Channel.Write(item.UpperVoltLimit);
+                Assert.Equal("150", harness.Device["cfggvlh"]);
+
+                harness.Device["cfggva"] = "800 40";
+                harness.Device["cfggvll"] = "20";
+                harness.Channel.ReadItem(item);
+                Assert.Equal(150, item.UpperVoltLimit.Value);
+                Assert.Equal(20, item.LowerVoltLimit.Value);
+                Assert.Equal(800, item.MotorSpeed.Value);
+                Assert.Equal(40, item.MotorAcc.Value);
+            }
+        }
+
+        [SerialDeviceFact]
+        public void ErrorReplyRaisesProtocolError()
+        {
+            using (SerialDeviceHarness harness = new SerialDeviceHarness())
+            {
+                EvtaVexDevice device = ConnectEvtaVex(harness);
+                EvtaVexOperationItem operation = (EvtaVexOperationItem)device.OperationItems[0];
+                EvtaVexConfigurationItem configuration = (EvtaVexConfigurationItem)device.ConfigurationItems[0];
+
+                harness.Channel.Write(operation.Start);
+                configuration.IsConfigurationMode.Value = 1;
+                Assert.Throws<CommunicationProtocolErrorException>(() => harness.Channel.Write(configuration.IsConfigurationMode));
+            }
+        }
+
+        [SerialDeviceFact]
+        public void SymbolWithoutTargetNameIsRefusedBeforeSending()
+        {
+            using (SerialDeviceHarness harness = new SerialDeviceHarness())
+            {
+                EvtaVexDevice device = ConnectEvtaVex(harness);
+                EvtaVexOperationItem operation = (EvtaVexOperationItem)device.OperationItems[0];
+
+                // Start has a write command only, so it cannot be read.
+                CommunicationException ex = Assert.Throws<CommunicationException>(() => harness.Channel.Read(operation.Start));
+                Assert.Contains("bad TargetSymbolName", ex.Message);
+            }
+        }
+
+        [SerialDeviceFact]
+        public void SilentDeviceTimesOutAndCountsAsOffline()
+        {
+            using (SerialDeviceHarness harness = new SerialDeviceHarness())
+            {
+                EvtaVexDevice device = ConnectEvtaVex(harness);
+                List<bool> online = new List<bool>();
+                harness.Events.GetEvent<CheckOnlineEvent>().Subscribe(online.Add, ThreadOption.PublisherThread, true, null);
+                EvtaVexOperationItem operation = (EvtaVexOperationItem)device.OperationItems[0];
+
+                // A new device id makes the device answer to that id only.
+                EvtaVexConfigurationItem configuration = (EvtaVexConfigurationItem)device.ConfigurationItems[0];
+                configuration.RS485CommAdress.Value = 5;
+                harness.Channel.Write(configuration.RS485CommAdress);
+                Assert.Throws<CommunicationTimeoutException>(() => harness.Channel.Read(operation.SupplyVoltage));
+                Assert.False(harness.Channel.CheckOnline());
+                Assert.Equal(new[] { false }, online);
+            }
+        }
+    }
+}

@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Microsoft.Practices.Prism.Events;
+using Unity;
+using Unity.Lifetime;
+using Xunit;
+using LorvoRix.Common;
+using LorvoRix.Common.Entities;
+using LorvoRix.Common.Interfaces;
+using LorvoRix.Modules.Communication.SerialASCII;
+using LorvoRix.Modules.SiteManagement.Services;
+using LorvoRix.Modules.Target.PelreVan3Plus;
+using MtaSmcSerialDevice;
+
+namespace LorvoRix.Tests
+{
+    /// <summary>
+    /// A test that needs the serial device stand-in; skipped only where socat is missing.
+    /// </summary>
+    public sealed class SerialDeviceFactAttribute : FactAttribute
+    {
+        public SerialDeviceFactAttribute()
+        {
+            if (!MtaSmcSerialDevice.MtaSmcSerialDevice.IsAvailable)
+                Skip = "socat is not installed, so the serial device stand-in cannot start (.ci/run installs it)";
+        }
+    }
+
+    /// <summary>
+    /// Joins the serial channel as the program does (container, event aggregator,
+    /// ConfigurationService, SerialASCIIModule) and starts the device stand-in on a pty. The
+    /// default symbol configurations are written by the targets' ConfigCreator tasks next to the
+    /// entry assembly, where ConfigurationService looks for them.
+    /// </summary>
+    internal sealed class SerialDeviceHarness : IDisposable
+    {
+        public readonly MtaSmcSerialDevice.MtaSmcSerialDevice Device;
+        public readonly IUnityContainer Container = new UnityContainer();
+        public readonly IEventAggregator Events = new EventAggregator();
+        public readonly ISerialASCIIChannel Channel;
+
+        public SerialDeviceHarness(bool startDevice = true)
+        {
+            CreateDefaultConfiguration();
+            Container.RegisterInstance<IEventAggregator>(Events);
+            Container.RegisterInstance("KnownTypes", new List<Type>());
+            Container.RegisterType<IConfigurationService, ConfigurationService>(new ContainerControlledLifetimeManager());
+            new PelreVan3PlusModule(Container).Initialize();
+            new SerialASCIIModule(Container).Initialize();
+            Channel = Container.Resolve<ISerialASCIIChannel>();
+
+            if (startDevice)
+            {
+                Device = new MtaSmcSerialDevice.MtaSmcSerialDevice(1);
+                Device.Start();
+            }
+        }
+
+        public static string OutputPath
+        {
+            get { return Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location) + Path.DirectorySeparatorChar; }
+        }
+
+        public static void CreateDefaultConfiguration()
+        {
+            new LorvoRix.Modules.Target.EvtaVex.Configuration.ConfigCreator { Path = OutputPath }.Execute();
+            new LorvoRix.Modules.Target.PelreVan3Plus.Configuration.ConfigCreator { Path = OutputPath }.Execute();
+        }
+
+        /// <summary>
+        /// Points the device's UART port at the stand-in's pty (the site's port setting).
+        /// </summary>
+        public T Attach<T>(T device) where T : Device
+        {
+            ((UartPort)device.DefaultPort).PortName = Device.PortName;
+            return device;
+        }
+
+        public void Dispose()
+        {
+            Channel.Disconnect();
+            if (Device != null)
+                Device.Dispose();
+        }
+    }
+}
