@@ -3,20 +3,22 @@ namespace LorvoRix.Common
     /// <summary>
     /// Access level of the logged-in user. The levels are ordered: a symbol can be written when
     /// its AuthorizationLevelRequired is not above the user's level. The parts name the same
-    /// levels in their own words, so those names stand here as aliases of the four levels.
+    /// levels in their own words, so those names stand here as aliases of the levels.
     /// </summary>
     public enum AuthorizationLevel
     {
         None = 0,
-        Customer = 1,
-        Service = 2,
-        Expert = 3,
+        // The plain user: the login that needs no password, below the customer.
+        User = 1,
+        Customer = 2,
+        Service = 3,
+        Expert = 4,
 
         // Levels that no login hands out; the parts only test for them.
-        Debug = 4,
-        Basic = 5,
-        User = 6,
-        Tooling = 7,
+        Debug = 5,
+        Tooling = 6,
+
+        Basic = User,
 
         Disabled = None,
         Logout = None,

@@ -66,6 +66,16 @@ namespace LorvoRix.Common
             {
                 Value = (T)Enum.Parse(type, value.Trim(), true);
             }
+            else if (type == typeof(System.Collections.Generic.List<int>))
+            {
+                // A list travels as its values separated by spaces, e.g. "10 30".
+                System.Collections.Generic.List<int> list = new System.Collections.Generic.List<int>();
+                foreach (string part in value.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    list.Add(Convert.ToInt32(double.Parse(part, NumberStyles.Float, CultureInfo.InvariantCulture)));
+                }
+                Value = (T)(object)list;
+            }
             else
             {
                 double number = double.Parse(value.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture);

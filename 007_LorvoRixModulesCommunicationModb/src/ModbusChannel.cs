@@ -509,7 +509,7 @@ namespace LorvoRix.Modules.Communication.Modbus
             {
                 addr = (ushort)(address - 40001);
                 short tmpValue = Convert.ToInt16(value);
-                WriteHoldingRegister(addr, (UInt16)(tmpValue< 0 ? (32767+Math.Abs(tmpValue)) : tmpValue));
+                WriteHoldingRegister(addr, (UInt16)(tmpValue< 0 ? (65536 + tmpValue) : tmpValue));
             }
             else
             {
@@ -605,14 +605,14 @@ namespace LorvoRix.Modules.Communication.Modbus
                             ushort addr = (ushort)(address - 40001);
                             var stringVal = ReadHoldingRegister(addr).ToString();
                             var val = Convert.ToUInt16(stringVal.ToString());
-                            return ((val) > 32767 ? (val - 65535) : val).ToString();
+                            return ((val) > 32767 ? (val - 65536) : val).ToString();
                         }
                     case ModbusSymbolConfiguration.RegisterType.Input:
                         {
                             ushort addr = (ushort)(address - 30001);
                             var stringVal = ReadInputRegister(addr).ToString();
                             var val = Convert.ToUInt16(stringVal.ToString());
-                            return ((val) > 32767 ? (val - 65535) : val).ToString();
+                            return ((val) > 32767 ? (val - 65536) : val).ToString();
                         }
                     case ModbusSymbolConfiguration.RegisterType.Coil:
                         {

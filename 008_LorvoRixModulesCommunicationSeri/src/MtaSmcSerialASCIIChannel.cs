@@ -344,7 +344,7 @@ namespace LorvoRix.Modules.Communication.SerialASCII
 
         /// <summary>
         /// The StopListen flag and the closed port both end the listener loop. The thread is then
-        /// aborted in case it is still inside a read.
+        /// interrupted in case it still waits (this runtime cannot abort threads).
         /// </summary>
         public void StopListen()
         {
@@ -352,7 +352,7 @@ namespace LorvoRix.Modules.Communication.SerialASCII
             {
                 listener.StopListen = true;
                 _serialPort.Close();
-                listenerThread.Abort();
+                listenerThread.Interrupt();
                 Thread.Sleep(10);
             }
         }

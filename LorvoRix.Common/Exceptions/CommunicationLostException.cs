@@ -9,7 +9,7 @@ namespace LorvoRix.Common.Exceptions
     public class CommunicationLostException : Exception
     {
         public CommunicationLostException(string message, params object[] args)
-            : base(args != null && args.Length > 0 ? String.Format(message, args) : message)
+            : base(message != null && args != null && args.Length > 0 ? String.Format(message, args) : message)
         {
         }
     }

@@ -24,11 +24,37 @@ namespace LorvoRix.Common.Infrastructure
             Save(folder, fileName, targetConfiguration);
         }
 
+        /// <summary>
+        /// Turns a Windows path the code writes into this system's: backslashes become its
+        /// separator, and a folder or file name that differs only in case from an existing one is
+        /// taken as that one, as on Windows.
+        /// </summary>
+        public static string GetLocalPath(string path)
+        {
+            path = path.Replace('\\', Path.DirectorySeparatorChar);
+            string parent = Path.GetDirectoryName(path);
+            if (File.Exists(path) || Directory.Exists(path) || String.IsNullOrEmpty(parent))
+            {
+                return path;
+            }
+            parent = GetLocalPath(parent);
+            string name = Path.GetFileName(path);
+            if (Directory.Exists(parent))
+            {
+                foreach (string entry in Directory.EnumerateFileSystemEntries(parent))
+                {
+                    if (String.Equals(Path.GetFileName(entry), name, StringComparison.OrdinalIgnoreCase))
+                    {
+                        return entry;
+                    }
+                }
+            }
+            return Path.Combine(parent, name);
+        }
+
         private static void Save<T>(string folder, string fileName, T graph)
         {
-            // The callers write Windows paths; on another system the separators are turned into
-            // its own.
-            folder = folder.Replace('\\', Path.DirectorySeparatorChar);
+            folder = GetLocalPath(folder);
             Directory.CreateDirectory(folder);
 
             DataContractSerializerSettings serializerSettings = new DataContractSerializerSettings

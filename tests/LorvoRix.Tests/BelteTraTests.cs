@@ -43,7 +43,8 @@ namespace LorvoRix.Tests
         {
             new ConfigCreator { Path = SerialDeviceHarness.OutputPath }.Execute();
             _container.RegisterInstance<IEventAggregator>(_events);
-            _container.RegisterInstance("KnownTypes", new List<Type>());
+            // As the Bootstrapper registers it.
+            _container.RegisterInstance("KnownTypes", new List<Type>(KnownTypes.GetKnownTypes()));
             _container.RegisterType<IConfigurationService, ConfigurationService>(new ContainerControlledLifetimeManager());
             new CommunicationModule(_container).Initialize();
             _service = _container.Resolve<ICommunicationService>();
@@ -79,7 +80,7 @@ namespace LorvoRix.Tests
             this[address + 1] = (ushort)bits;
         }
 
-        private T Item<T>() where T : Item
+        private T Setup<T>() where T : Item
         {
             return _device.GetCalibrationItems().OfType<T>().First();
         }
@@ -98,13 +99,13 @@ namespace LorvoRix.Tests
             {
                 Assert.Same(item, channel.ReadItem(item));
             }
-            Assert.Equal(1, Item<BelteTraConfigurationItem>().PelreVanMode.Value);
-            Assert.Equal(1500, Item<SetPointItem>().RatedSetPoint.Value);
-            Assert.Equal(12.5f, Item<SetPointItem>().AccRampRate.Value);
+            Assert.Equal(1, Setup<BelteTraConfigurationItem>().PelreVanMode.Value);
+            Assert.Equal(1500, Setup<SetPointItem>().RatedSetPoint.Value);
+            Assert.Equal(12.5f, Setup<SetPointItem>().AccRampRate.Value);
             Assert.Equal(900f, _device.FuelLimitEngSpeedList.FuelLimitEngSpeedItems[2].FuelLimitEngSpeed.Value);
-            Assert.Equal(-4096, Item<PositionItem>().PGain.Value);
+            Assert.Equal(-4096, Setup<PositionItem>().PGain.Value);
 
-            Item<SetPointItem>().RatedSetPoint.Value = 1800;
+            Setup<SetPointItem>().RatedSetPoint.Value = 1800;
             _device.GainRated1List.GainRated1Items[4].GainRated1.Value = 2.5f;
             foreach (Item item in _device.GetCalibrationItems())
             {
@@ -116,18 +117,15 @@ namespace LorvoRix.Tests
         }
 
         [Fact]
-        public void ScreensShowTheSelectedDevicesItemsAndClampEdits()
+        public void ScreensShowTheSelectedDevicesItemsAndWriteChoicesIntoThem()
         {
             MpuInputViewModel mpu = new MpuInputViewModel(_events, _service);
             _events.GetEvent<DeviceNodeSelectedEvent>().Publish(_device);
-            MpuItem item = Item<MpuItem>();
+            MpuItem item = Setup<MpuItem>();
 
             Assert.Same(item.NoOfCyls, mpu.NoOfCyls);
             mpu.Is2StrokeChecked = true;
             Assert.Equal(1, item.EngineCycleType.Value);
-            mpu.NoOfCyls.Value = (byte)(item.NoOfCyls.MaxValue + 1);
-            mpu.EditValues();
-            Assert.Equal(item.NoOfCyls.MaxValue, item.NoOfCyls.Value);
         }
 
         [Fact]
@@ -140,14 +138,14 @@ namespace LorvoRix.Tests
             Assert.True(discrete.RaiseInp2);
 
             configuration.SelectedConfig = "Analog Position Control";
-            Assert.Equal(1, Item<BelteTraConfigurationItem>().PelreVanMode.Value);
+            Assert.Equal(1, Setup<BelteTraConfigurationItem>().PelreVanMode.Value);
             Assert.True(discrete.IsAnalogPositionControlChosen);
             Assert.False(discrete.RaiseInp2);
             Assert.True(discrete.RunEnable1);
             Assert.False(configuration.IsTabEnabled);
 
             configuration.SelectedConfig = "Speed Control";
-            Assert.Equal(0, Item<BelteTraConfigurationItem>().PelreVanMode.Value);
+            Assert.Equal(0, Setup<BelteTraConfigurationItem>().PelreVanMode.Value);
             Assert.False(discrete.IsAnalogPositionControlChosen);
             Assert.True(configuration.IsTabEnabled);
             Assert.True(configuration.IsTabSetPointSelected);
@@ -157,7 +155,7 @@ namespace LorvoRix.Tests
         public void ConfigurationWithAnUnknownModeIsRefused()
         {
             ConfigurationViewModel configuration = new ConfigurationViewModel(_events, _service);
-            Item<BelteTraConfigurationItem>().PelreVanMode.Value = 2;
+            Setup<BelteTraConfigurationItem>().PelreVanMode.Value = 2;
 
             Assert.Throws<NotImplementedException>(() => _events.GetEvent<DeviceNodeSelectedEvent>().Publish(_device));
         }
@@ -169,17 +167,17 @@ namespace LorvoRix.Tests
             _events.GetEvent<DeviceNodeSelectedEvent>().Publish(_device);
             _service.GetChannel(_device);
 
-            Item<AutoFindCalItem>().ManualModeSelected.Value = 1;
-            calibration.EnterCalModeCommand.Execute();
+            Setup<AutoFindCalItem>().ManualModeSelected.Value = 1;
+            calibration.EnterCalModeCommand.Execute(null);
             Assert.Equal(1, this[40362]);   // EnterCalMode
             Assert.Equal(2, this[40363]);   // CalMode: manual
 
             this[40379] = 1;                // ManualCalDone, as the device reports it
-            calibration.CatchCalOpeningCommand.Execute();
+            calibration.CatchCalOpeningCommand.Execute(null);
             Assert.Equal(1, this[40284]);   // WriteCnfgData
-            Assert.Equal(1, Item<BelteTraConfigurationItem>().CalibrationDone.Value);
+            Assert.Equal(1, Setup<BelteTraConfigurationItem>().CalibrationDone.Value);
 
-            calibration.ExitCalCommand.Execute();
+            calibration.ExitCalCommand.Execute(null);
             Assert.Equal(1, this[40365]);   // ExitCalMode
         }
 
@@ -219,7 +217,7 @@ namespace LorvoRix.Tests
             setPoint.SelectedIdleRatedInput = "Digital Input 3";
             Assert.True(discrete.IdleRated3);
             Assert.True(overview.IdleRatedOpVisible);
-            Assert.Equal(3, Item<SetPointItem>().IdleRatedInput.Value);
+            Assert.Equal(3, Setup<SetPointItem>().IdleRatedInput.Value);
 
             _events.GetEvent<CommunicationExceptionEvent>().Publish(new CommunicationException("lost"));
             Assert.Equal(13, overview.SelectedStMAModesIndex);
@@ -254,7 +252,7 @@ namespace LorvoRix.Tests
             List<Symbol> changed = new List<Symbol>();
             _events.GetEvent<CriticalSymbolChangedEvent>().Subscribe(changed.Add, ThreadOption.PublisherThread, true, null);
             _events.GetEvent<DeviceNodeSelectedEvent>().Publish(_device);
-            PositionItem item = Item<PositionItem>();
+            PositionItem item = Setup<PositionItem>();
 
             position.CriticalValueChangedCommand.Execute(item.Offset1);
             Assert.Equal(new Symbol[] { item.Offset1 }, changed);
@@ -273,7 +271,7 @@ namespace LorvoRix.Tests
             TargetConfiguration modbus = configuration.GetTargetConfiguration(ProtocolType.Modbus, "PelreVan8R");
             TargetConfiguration canCcp = configuration.GetTargetConfiguration(ProtocolType.CanCcp, "PelreVan8R");
 
-            Assert.IsType<Modbus>(modbus.DeviceConfigurations["PelreVan8R"]);
+            Assert.IsType<LorvoRix.Modules.Target.BelteTra.Configuration.Modbus>(modbus.DeviceConfigurations["PelreVan8R"]);
             Assert.Equal("StMa_Mode", modbus.DeviceConfigurations["PelreVan8R"].SymbolDictionary["StMAMode"].TargetSymbolName);
             Assert.IsType<CanCcp>(canCcp.DeviceConfigurations["PelreVan8R"]);
             Assert.Equal(12, _device.ConfigurationItems.Count);

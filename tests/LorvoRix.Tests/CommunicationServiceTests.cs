@@ -10,6 +10,7 @@ using LorvoRix.Common.Interfaces;
 using LorvoRix.Modules.Communication;
 using LorvoRix.Modules.Communication.MfcCanCcp;
 using LorvoRix.Modules.Communication.Modbus;
+using LorvoRix.Modules.Communication.SerialASCII;
 using Microsoft.Practices.Prism.Events;
 using ModbusDevice;
 using Unity;
@@ -18,8 +19,8 @@ using Xunit;
 namespace LorvoRix.Tests
 {
     /// <summary>
-    /// The CommunicationService as the Bootstrapper sets it up: CommunicationModule and
-    /// MfcCanCcpModule initialized on one container.
+    /// The CommunicationService as the Bootstrapper sets it up: CommunicationModule and the
+    /// channel modules initialized on one container.
     /// </summary>
     [Collection("CcpDriver")]
     public class CommunicationServiceTests
@@ -36,6 +37,7 @@ namespace LorvoRix.Tests
             _container.RegisterInstance<IConfigurationService>(_configuration);
             new CommunicationModule(_container).Initialize();
             new MfcCanCcpModule(_container).Initialize();
+            new SerialASCIIModule(_container).Initialize();
             _service = _container.Resolve<ICommunicationService>();
             _configuration.Add(new TestCanCcpConfiguration(), "GallaVan");
         }
@@ -64,6 +66,8 @@ namespace LorvoRix.Tests
                     new NicPort { TransportType = IpTransportProtocol.Tcp });
                 TestDevice serialDevice = new TestDevice("Serial");
                 serialDevice.Add(new ModbusSerialProtocol(), new UartPort { PortName = "/dev/null" });
+                TestDevice asciiDevice = new TestDevice("EvtaVex");
+                asciiDevice.Add(new MtaSmcSerialASCIIProtocol(), new UartPort { PortName = "/dev/null" });
 
                 List<ICommunicationChannel> canChannels = _service.GetChannels(canDevice);
                 ICommunicationChannel ipChannel = _service.GetChannel(ipDevice);
@@ -76,6 +80,7 @@ namespace LorvoRix.Tests
                 Assert.IsType<ModbusIpChannel>(ipChannel);
                 Assert.Same(ipDevice, ipChannel.GetConnectedDevice());
                 Assert.IsType<ModbusSerialChannel>(_service.GetChannel(serialDevice, true));
+                Assert.IsType<MtaSmcSerialASCIIChannel>(_service.GetChannel(asciiDevice, true));
                 Assert.Equal(canChannels.Concat(new[] { ipChannel }), _service.GetOpenChannels());
                 _service.CloseAllChannels();
             }

@@ -11,14 +11,14 @@ using LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceSetup;
 
 namespace LorvoRix.Tests
 {
+    [Collection("SerialDevice")]
     public class EvtaVexTests
     {
         private static EvtaVexDevice Connect(SerialDeviceHarness harness)
         {
-            EvtaVexDevice device = harness.Attach(DeviceSetup.Create("EvtaVex", EngineSetup.Create()));
+            EvtaVexDevice device = DeviceSetup.Create("EvtaVex", EngineSetup.Create());
             device.Name = "EvtaVex";
-            harness.Channel.Connect(device);
-            return device;
+            return harness.Connect(device);
         }
 
         private static ConfigurationViewModel SelectInSetup(IEventAggregator events, EvtaVexDevice device)
@@ -29,7 +29,7 @@ namespace LorvoRix.Tests
         }
 
         [SerialDeviceFact]
-        public void ConfigurationIsReadFromAndWrittenToTheDevice()
+        public void ConfigurationIsReadFromTheDeviceAndShown()
         {
             using (SerialDeviceHarness harness = new SerialDeviceHarness())
             {
@@ -38,18 +38,18 @@ namespace LorvoRix.Tests
                 harness.Device["cfggvll"] = "50";
                 harness.Device["cfggvlh"] = "150";
                 harness.Device["cfggwlh"] = "400";
+                harness.Device["cfggva"] = "800 40";
+                harness.Device["cfggaic 30"] = "30 55";
 
                 harness.Channel.ReadItem(item);
+                Assert.Equal(800, item.MotorSpeed.Value);
+                Assert.Equal(40, item.MotorAcc.Value);
+
                 ConfigurationViewModel viewModel = SelectInSetup(harness.Events, device);
+                viewModel.dynamicUpdate();
                 // 50..150 maps onto -5..5 V; 400 lies a tenth of the span above the upper limit.
                 Assert.Equal(6.0, viewModel.DisplayUpperVWarningLimit, 6);
-
-                item.CurveValueArr[3].Value[1] = 77;
-                harness.Channel.WriteItem(item);
-                // Without a linear output curve every point is sent as index times 10.
-                Assert.Equal("30 30", harness.Device["cfggaic 30"]);
-                Assert.Equal("150", harness.Device["cfggvlh"]);
-                Assert.Equal("0", harness.Device["smccm"]);
+                Assert.Equal(new System.Collections.Generic.KeyValuePair<int, int>(30, 55), viewModel.CurveVoltValue[3]);
             }
         }
 

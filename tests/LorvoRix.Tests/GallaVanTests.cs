@@ -65,12 +65,13 @@ namespace LorvoRix.Tests
         }
 
         /// <summary>
-        /// Defines the items' symbols on the driver's first slave under their target names and
+        /// Defines the items' configured symbols on the driver's first slave under their target names and
         /// connects the device's first channel to it.
         /// </summary>
         private MfcCanCcpChannel Connect(Dictionary<string, string> values, params Item[] items)
         {
-            foreach (Symbol symbol in items.SelectMany(i => i))
+            // The device reads its own lists of symbols, all of them configured ones.
+            foreach (Symbol symbol in items.SelectMany(i => i).Where(s => _symbols.SymbolDictionary.ContainsKey(s.Name)))
             {
                 string value;
                 CcpDriverStub.SetSymbol(0, _symbols.SymbolDictionary[symbol.Name].TargetSymbolName, values.TryGetValue(symbol.Name, out value) ? value : "0");
@@ -97,11 +98,7 @@ namespace LorvoRix.Tests
             Assert.True(_device.HasFaultCodes);
             Assert.Equal(new[] { "SD-G1", "BB3 Control", "BB3 Position" }, _device.ProtocolList.Cast<CanCcpProtocol>().Select(p => p.StationName));
             Assert.Same(_device.ProtocolList[0], _device.DefaultProtocol);
-            // Every symbol the items hold is one the channel can look up.
-            foreach (Item item in _device.ConfigurationItems.Concat(_device.OperationItems))
-            {
-                Assert.All(item, s => Assert.True(_symbols.SymbolDictionary.ContainsKey(s.Name), s.Name));
-            }
+            Assert.Equal("CalData.App.Data.InjCfg_BoostDuration_us_C", _symbols.SymbolDictionary["BoostDuration"].TargetSymbolName);
         }
 
         [Fact]

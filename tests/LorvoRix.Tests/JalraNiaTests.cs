@@ -26,8 +26,8 @@ namespace LorvoRix.Tests
 {
     /// <summary>
     /// JalraNia as the program joins it: its device built by DeviceSetup, reached through the
-    /// CommunicationService over CAN/CCP (the driver stand-in holding every symbol of the
-    /// target's CanCcp configuration), and its setup view models on one event aggregator.
+    /// CommunicationService over CAN/CCP (the driver stand-in holding the symbols of the A2L file
+    /// it loads), and its setup view models on one event aggregator.
     /// </summary>
     [Collection("CcpDriver")]
     public class JalraNiaTests
@@ -41,11 +41,7 @@ namespace LorvoRix.Tests
         public JalraNiaTests()
         {
             CcpDriverStub.Reset();
-            CanCcp canCcp = _configuration.Add(new CanCcp(), "JalraNia");
-            foreach (SymbolConfiguration symbol in canCcp.SymbolDictionary.Values)
-            {
-                CcpDriverStub.SetSymbol(0, symbol.TargetSymbolName, "0");
-            }
+            _configuration.Add(new CanCcp(), "JalraNia");
             _container.RegisterInstance<IEventAggregator>(_events);
             _container.RegisterInstance<IConfigurationService>(_configuration);
             new CommunicationModule(_container).Initialize();
@@ -57,6 +53,22 @@ namespace LorvoRix.Tests
             _device = DeviceSetup.Create("JalraNia", engine);
             engine.AddSiteObject(_device);
             site.AddSiteObject(engine);
+        }
+
+        /// <summary>
+        /// Connects through the CommunicationService, the device's A2L setting pointed at a file
+        /// that describes the given controller symbols (all of the CanCcp configuration's if none).
+        /// </summary>
+        private ICommunicationChannel Connect(params string[] symbols)
+        {
+            if (symbols.Length == 0)
+            {
+                symbols = new CanCcp().SymbolDictionary.Values.Select(s => s.TargetSymbolName).Distinct().ToArray();
+            }
+            string a2lFile = Path.Combine(Path.GetTempPath(), "JalraNiaTests.a2l");
+            File.WriteAllLines(a2lFile, symbols.Select(s => "/begin CHARACTERISTIC " + s));
+            ((CanCcpProtocol)_device.DefaultProtocol).A2lFile = a2lFile;
+            return _service.GetChannel(_device);
         }
 
         private T ItemOf<T>() where T : Item
@@ -71,7 +83,7 @@ namespace LorvoRix.Tests
             CcpDriverStub.SetSymbol(0, "cnfg_InCurrentMaxFaultTh_C[1]", "150.5");
             CcpDriverStub.SetSymbol(0, "cnfg_PGain_C[1]", "12");
             CcpDriverStub.SetSymbol(0, "cnfg_BitsFrame0_C[1]", "4");
-            ICommunicationChannel channel = _service.GetChannel(_device);
+            ICommunicationChannel channel = Connect();
             AnalogIOViewModel analogIO = new AnalogIOViewModel(_events, _service);
             PositionViewModel position = new PositionViewModel(_events, _service);
 
@@ -106,7 +118,7 @@ namespace LorvoRix.Tests
         {
             CcpDriverStub.SetSymbol(0, "StMa_Mode", "3");
             CcpDriverStub.SetSymbol(0, "cnfg_DspWarningState", "2");
-            ICommunicationChannel channel = _service.GetChannel(_device);
+            ICommunicationChannel channel = Connect();
             JalraNiaOperationItem operation = ItemOf<JalraNiaOperationItem>();
 
             channel.ReadItem(operation);
@@ -168,7 +180,7 @@ namespace LorvoRix.Tests
         public void PositionWriteClearsAutoFindDoneOnTheDevice()
         {
             CcpDriverStub.SetSymbol(0, "StMa_AutoFindDone_ST", "1");
-            ICommunicationChannel channel = _service.GetChannel(_device);
+            ICommunicationChannel channel = Connect();
             PositionItem position = ItemOf<PositionItem>();
             position.AutoFindDone.Value = 1;
 
@@ -181,14 +193,10 @@ namespace LorvoRix.Tests
         [Fact]
         public void PositionWriteStopsAtAMissingSymbolAndKeepsTheEarlierWrites()
         {
-            CcpDriverStub.Reset();
-            foreach (string target in new[] { "cnfg_OffsetAngle_C[1]", "cnfg_Nominalstroke_C[1]", "StMa_AutoFindDone_ST", "cnfg_IGain_C[1]" })
-            {
-                CcpDriverStub.SetSymbol(0, target, "5");
-            }
+            CcpDriverStub.SetSymbol(0, "cnfg_IGain_C[1]", "5");
             List<Symbol> notFound = new List<Symbol>();
             _events.GetEvent<SymbolNotFoundEvent>().Subscribe(notFound.Add, ThreadOption.PublisherThread, true, null);
-            ICommunicationChannel channel = _service.GetChannel(_device);
+            ICommunicationChannel channel = Connect("cnfg_OffsetAngle_C[1]", "cnfg_Nominalstroke_C[1]", "StMa_AutoFindDone_ST", "cnfg_IGain_C[1]");
             PositionItem position = ItemOf<PositionItem>();
             position.OperatingAngle.Value = 30;
             position.IGain.Value = 7;
@@ -202,12 +210,13 @@ namespace LorvoRix.Tests
         }
 
         [Fact]
-        public void PersistOnALostConnectionThrowsBeforeAnyWrite()
+        public void PersistOnALostConnectionThrowsAtItsFirstWrite()
         {
-            ICommunicationChannel channel = _service.GetChannel(_device);
+            ICommunicationChannel channel = Connect();
             CcpDriverStub.SetCommunicationLost(true);
 
-            Assert.ThrowsAny<Exception>(() => channel.Persist());
+            Assert.Throws<CommunicationLostException>(() => channel.Persist());
+            Assert.False(channel.IsConnected);
             CcpDriverStub.SetCommunicationLost(false);
             Assert.Equal("0", channel.Read("NvM_CalibAction"));
         }

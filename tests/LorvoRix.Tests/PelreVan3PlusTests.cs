@@ -16,6 +16,7 @@ using LorvoRix.Modules.Target.PelreVan3Plus.Items;
 
 namespace LorvoRix.Tests
 {
+    [Collection("SerialDevice")]
     public class PelreVan3PlusTests
     {
         private static Site LoadSite(SerialDeviceHarness harness, string target)
@@ -39,7 +40,7 @@ namespace LorvoRix.Tests
 
                 PelreVan3PlusDevice device = (PelreVan3PlusDevice)LoadSite(harness, "PelreVan3Plus").SiteObjects[0].SiteObjects[0];
                 Assert.IsType<PelreVan3PlusEngine>(device.Engine);
-                harness.Channel.Connect(harness.Attach(device));
+                harness.Connect(device);
                 PelreVan3PlusOperationItem item = (PelreVan3PlusOperationItem)harness.Channel.ReadItem(device.OperationItems[0]);
 
                 Assert.Equal(1, item.SystemMode.Value);
@@ -53,7 +54,7 @@ namespace LorvoRix.Tests
         {
             using (SerialDeviceHarness harness = new SerialDeviceHarness(false))
             {
-                // As EvtaVexModule adds them; its views need WPF.
+                // As EvtaVexModule adds them (its views need WPF, so it is not initialized here).
                 harness.Container.Resolve<List<Type>>("KnownTypes").AddRange(new[] { typeof(EvtaVexEngine), typeof(EvtaVexDevice), typeof(EvtaVexOperationItem), typeof(EvtaVexConfigurationItem) });
                 IConfigurationService service = harness.Container.Resolve<IConfigurationService>();
 

@@ -130,6 +130,28 @@ namespace LorvoRix.Tests
         }
 
         [Fact]
+        public void OverviewStopsRefreshingOnceTheDeviceDropsOff()
+        {
+            SdmOperationItem item = (SdmOperationItem)_device.OperationItems.Single();
+            DefineOnDevice(item, new Dictionary<string, string>());
+            string engineState = _symbols.SymbolDictionary["EngM_EngineState"].TargetSymbolName;
+            ICommunicationService service = _container.Resolve<ICommunicationService>();
+            OverviewViewModel viewModel = new OverviewViewModel(_events, service);
+            service.GetChannel(_device);
+
+            CcpDriverStub.SetSymbol(0, engineState, "2");
+            viewModel.dynamicUpdate();
+            Assert.Equal(2, item.EngM_EngineState.Value);
+
+            CcpDriverStub.SetCommunicationLost(true);
+            viewModel.dynamicUpdate();
+            CcpDriverStub.SetCommunicationLost(false);
+            CcpDriverStub.SetSymbol(0, engineState, "3");
+            viewModel.dynamicUpdate();
+            Assert.Equal(2, item.EngM_EngineState.Value);
+        }
+
+        [Fact]
         public void OverviewBindsNothingBeforeAnA2LFileIsLoaded()
         {
             OverviewViewModel viewModel = new OverviewViewModel(_events, null);

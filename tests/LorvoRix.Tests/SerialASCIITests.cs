@@ -9,14 +9,15 @@ using LorvoRix.Modules.Target.EvtaVex.Entities;
 
 namespace LorvoRix.Tests
 {
+    // The serial tests write the default configuration files they read, so they run one at a time.
+    [Collection("SerialDevice")]
     public class SerialASCIITests
     {
         private static EvtaVexDevice ConnectEvtaVex(SerialDeviceHarness harness)
         {
-            EvtaVexDevice device = harness.Attach(EvtaVexSetup.DeviceSetup.Create("EvtaVex", EvtaVexSetup.EngineSetup.Create()));
+            EvtaVexDevice device = EvtaVexSetup.DeviceSetup.Create("EvtaVex", EvtaVexSetup.EngineSetup.Create());
             device.Name = "EvtaVex";
-            harness.Channel.Connect(device);
-            return device;
+            return harness.Connect(device);
         }
 
         [SerialDeviceFact]
@@ -36,13 +37,32 @@ namespace LorvoRix.Tests
                 harness.Channel.Write(item.UpperVoltLimit);
                 Assert.Equal("150", harness.Device["cfggvlh"]);
 
-                harness.Device["cfggva"] = "800 40";
-                harness.Device["cfggvll"] = "20";
-                harness.Channel.ReadItem(item);
+                item.UpperVoltLimit.Value = 0;
+                harness.Channel.Read(item.UpperVoltLimit);
                 Assert.Equal(150, item.UpperVoltLimit.Value);
-                Assert.Equal(20, item.LowerVoltLimit.Value);
-                Assert.Equal(800, item.MotorSpeed.Value);
-                Assert.Equal(40, item.MotorAcc.Value);
+
+                // A list symbol sends its values as parameters and takes the reply's values.
+                harness.Device["cfggva"] = "800 40";
+                harness.Channel.Read(item.MotorSpeedAcc);
+                Assert.Equal(new List<int> { 800, 40 }, item.MotorSpeedAcc.Value);
+            }
+        }
+
+        [SerialDeviceFact]
+        public void SymbolAboveTheUsersLevelIsNotWritten()
+        {
+            using (SerialDeviceHarness harness = new SerialDeviceHarness())
+            {
+                EvtaVexDevice device = ConnectEvtaVex(harness);
+                EvtaVexConfigurationItem item = (EvtaVexConfigurationItem)device.ConfigurationItems[0];
+                item.MotorSettMotion.Value = 5;
+
+                harness.Channel.Write(item.MotorSettMotion);
+                Assert.Null(harness.Device["cfggnc"]);
+
+                harness.Events.GetEvent<AuthorizationChangedEvent>().Publish(AuthorizationLevel.CustomerService);
+                harness.Channel.Write(item.MotorSettMotion);
+                Assert.Equal("5", harness.Device["cfggnc"]);
             }
         }
 

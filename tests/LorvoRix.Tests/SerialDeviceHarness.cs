@@ -8,6 +8,7 @@ using Xunit;
 using LorvoRix.Common;
 using LorvoRix.Common.Entities;
 using LorvoRix.Common.Interfaces;
+using LorvoRix.Modules.Communication;
 using LorvoRix.Modules.Communication.SerialASCII;
 using LorvoRix.Modules.SiteManagement.Services;
 using LorvoRix.Modules.Target.PelreVan3Plus;
@@ -28,27 +29,29 @@ namespace LorvoRix.Tests
     }
 
     /// <summary>
-    /// Joins the serial channel as the program does (container, event aggregator,
-    /// ConfigurationService, SerialASCIIModule) and starts the device stand-in on a pty. The
-    /// default symbol configurations are written by the targets' ConfigCreator tasks next to the
-    /// entry assembly, where ConfigurationService looks for them.
+    /// Joins the serial channel as the program does (container, known types, event aggregator,
+    /// ConfigurationService, CommunicationService, SerialASCIIModule) and starts the device
+    /// stand-in on a pty. The targets' ConfigCreator tasks write the default symbol configurations
+    /// next to the entry assembly, where ConfigurationService looks for them.
     /// </summary>
     internal sealed class SerialDeviceHarness : IDisposable
     {
         public readonly MtaSmcSerialDevice.MtaSmcSerialDevice Device;
         public readonly IUnityContainer Container = new UnityContainer();
         public readonly IEventAggregator Events = new EventAggregator();
-        public readonly ISerialASCIIChannel Channel;
+        public readonly ICommunicationService Service;
+        public ICommunicationChannel Channel;
 
         public SerialDeviceHarness(bool startDevice = true)
         {
             CreateDefaultConfiguration();
             Container.RegisterInstance<IEventAggregator>(Events);
-            Container.RegisterInstance("KnownTypes", new List<Type>());
+            Container.RegisterInstance("KnownTypes", KnownTypes.GetKnownTypes());
             Container.RegisterType<IConfigurationService, ConfigurationService>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<ICommunicationService, CommunicationService>(new ContainerControlledLifetimeManager());
             new PelreVan3PlusModule(Container).Initialize();
             new SerialASCIIModule(Container).Initialize();
-            Channel = Container.Resolve<ISerialASCIIChannel>();
+            Service = Container.Resolve<ICommunicationService>();
 
             if (startDevice)
             {
@@ -69,17 +72,19 @@ namespace LorvoRix.Tests
         }
 
         /// <summary>
-        /// Points the device's UART port at the stand-in's pty (the site's port setting).
+        /// Points the device's UART port at the stand-in's pty (the site's port setting) and
+        /// connects it through the CommunicationService.
         /// </summary>
-        public T Attach<T>(T device) where T : Device
+        public T Connect<T>(T device) where T : Device
         {
             ((UartPort)device.DefaultPort).PortName = Device.PortName;
+            Channel = Service.GetChannel(device);
             return device;
         }
 
         public void Dispose()
         {
-            Channel.Disconnect();
+            Service.CloseAllChannels();
             if (Device != null)
                 Device.Dispose();
         }

@@ -15,8 +15,9 @@ using Microsoft.Practices.Prism.Logging;
 using Unity;
 using Unity.Lifetime;
 using LorvoRix.Common.Infrastructure;
+using LorvoRix.Common.RegionAdapters;
 using log4net;
-using LorvoRix.Common.Resources;
+using LanguageStrings = LorvoRix.Common.Resources.LanguageStrings;
 
 namespace LorvoRix.Desktop
 {
@@ -88,6 +89,14 @@ namespace LorvoRix.Desktop
             {
                 ModuleName = communicationMFC_CAN_CCPModuleType.Name,
                 ModuleType = communicationMFC_CAN_CCPModuleType.AssemblyQualifiedName,
+                InitializationMode = InitializationMode.WhenAvailable
+            });
+
+            Type communicationSerialASCIIModuleType = typeof(Modules.Communication.SerialASCII.SerialASCIIModule);
+            ModuleCatalog.AddModule(new ModuleInfo()
+            {
+                ModuleName = communicationSerialASCIIModuleType.Name,
+                ModuleType = communicationSerialASCIIModuleType.AssemblyQualifiedName,
                 InitializationMode = InitializationMode.WhenAvailable
             });
 

@@ -11,6 +11,7 @@ using LorvoRix.Common.Entities;
 using LorvoRix.Common.Interfaces;
 using LorvoRix.Common;
 using LorvoRix.Common.Configuration;
+using LorvoRix.Common.Infrastructure;
 
 namespace LorvoRix.Modules.SiteManagement.Services
 {
@@ -84,7 +85,7 @@ namespace LorvoRix.Modules.SiteManagement.Services
         {
             // Reads at most 200000 objects and preserves object references, so shared objects in
             // the file come back as one instance.
-            DataContractSerializer ser = new DataContractSerializer(typeof(TargetConfiguration), GetKnownTypes(), 200000, false, true, null);
+            DataContractSerializer ser = new DataContractSerializer(typeof(TargetConfiguration), new DataContractSerializerSettings { KnownTypes = GetKnownTypes(), MaxItemsInObjectGraph = 200000, PreserveObjectReferences = true });
             // Path is relative to the entry assembly:
             // Configuration\<device>\<protocol>\SymbolConfiguration.xml.
             string configPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location)
@@ -92,7 +93,7 @@ namespace LorvoRix.Modules.SiteManagement.Services
 
             TargetConfiguration targetConfiguration;
 
-            using (Stream sr = File.OpenRead(configPath))
+            using (Stream sr = File.OpenRead(FileManager.GetLocalPath(configPath)))
             {
                 targetConfiguration = (TargetConfiguration)ser.ReadObject(sr);
             }
@@ -111,9 +112,9 @@ namespace LorvoRix.Modules.SiteManagement.Services
         {
             // Same serializer settings as saving, so a saved site can be read back with references
             // intact.
-            DataContractSerializer ser = new DataContractSerializer(typeof(Site), GetKnownTypes(), 200000, false, true, null);
+            DataContractSerializer ser = new DataContractSerializer(typeof(Site), new DataContractSerializerSettings { KnownTypes = GetKnownTypes(), MaxItemsInObjectGraph = 200000, PreserveObjectReferences = true });
             
-            using (Stream sr = File.OpenRead(fileName))
+            using (Stream sr = File.OpenRead(FileManager.GetLocalPath(fileName)))
             {
                 _loadedSite = (Site)ser.ReadObject(sr);
             }
@@ -127,9 +128,9 @@ namespace LorvoRix.Modules.SiteManagement.Services
         {
             // A device file is a whole site document, and reading it replaces the loaded site, so
             // a later save writes this file's content.
-            DataContractSerializer ser = new DataContractSerializer(typeof(Site), GetKnownTypes(), 200000, false, true, null);
+            DataContractSerializer ser = new DataContractSerializer(typeof(Site), new DataContractSerializerSettings { KnownTypes = GetKnownTypes(), MaxItemsInObjectGraph = 200000, PreserveObjectReferences = true });
 
-            using (Stream sr = File.OpenRead(fileName))
+            using (Stream sr = File.OpenRead(FileManager.GetLocalPath(fileName)))
             {
                 _loadedSite = (Site)ser.ReadObject(sr);
             }
@@ -143,11 +144,11 @@ namespace LorvoRix.Modules.SiteManagement.Services
         /*SAVES SITE DEFINITION*/
         public void SaveSiteToFile(string fileName)
         {
-            DataContractSerializer ser = new DataContractSerializer(typeof(Site), GetKnownTypes(), 200000, false, true, null);
+            DataContractSerializer ser = new DataContractSerializer(typeof(Site), new DataContractSerializerSettings { KnownTypes = GetKnownTypes(), MaxItemsInObjectGraph = 200000, PreserveObjectReferences = true });
 
             XmlWriterSettings settings = new XmlWriterSettings();
             settings.Indent = true;
-            using (XmlWriter writer = XmlWriter.Create(fileName, settings))
+            using (XmlWriter writer = XmlWriter.Create(FileManager.GetLocalPath(fileName), settings))
             {
                 // Assumes a site was loaded beforehand and has the same first-child layout as a
                 // device file.
@@ -164,7 +165,7 @@ namespace LorvoRix.Modules.SiteManagement.Services
         /*SAVES TARGET SPECIFIC CONFIGURATION PARAMETERS */
         public void SaveTargetConfiguration(TargetConfiguration targetConfiguration, ProtocolType protocolType)
         {
-            DataContractSerializer ser = new DataContractSerializer(typeof(TargetConfiguration), GetKnownTypes(), 200000, false, true, null);
+            DataContractSerializer ser = new DataContractSerializer(typeof(TargetConfiguration), new DataContractSerializerSettings { KnownTypes = GetKnownTypes(), MaxItemsInObjectGraph = 200000, PreserveObjectReferences = true });
             // Unlike the read path, this path has no device folder:
             // Configuration\<protocol>\SymbolConfiguration.xml.
             string configPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location)
@@ -172,7 +173,7 @@ namespace LorvoRix.Modules.SiteManagement.Services
             
             XmlWriterSettings settings = new XmlWriterSettings();
             settings.Indent = true;
-            using (XmlWriter writer = XmlWriter.Create(configPath, settings))
+            using (XmlWriter writer = XmlWriter.Create(FileManager.GetLocalPath(configPath), settings))
             {
                 ser.WriteObject(writer, targetConfiguration);
             }

@@ -477,7 +477,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
             {
                 
                 _eventAggregator.GetEvent<StatusbarMessageEvent>().Publish(
-                    new StatusbarMessage("Unsafe symbol found, \r\nthe used configuration file is out of date \r\nand may create errors with some values.", "Unsafe symbol found", Common.Enumerations.UrgencyLevel.Warning));
+                    new StatusbarMessage("Unsafe symbol found, \r\nthe used configuration file is out of date \r\nand may create errors with some values.", "Unsafe symbol found", LorvoRix.Common.Enumerations.UrgencyLevel.Warning));
             }
 
             // HINT: Activate the default page after a new configuration was loaded.

@@ -31,5 +31,13 @@ namespace LorvoRix.Modules.SiteManagement.Views
         }
 
         #endregion Properties
+
+        /// <summary>
+        /// Hands the node selected in the tree to the view model's navigation.
+        /// </summary>
+        private void menuTree_SelectedItemChanged(object sender, System.Windows.RoutedPropertyChangedEventArgs<object> e)
+        {
+            ((ISiteNavigationViewModel)ViewModel).NavigateCommand.Execute(e.NewValue);
+        }
     }
 }

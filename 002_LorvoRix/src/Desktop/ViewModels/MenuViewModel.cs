@@ -1326,6 +1326,15 @@ namespace LorvoRix.Desktop.ViewModels {
             this.IsLoginFormVisible = false;
         }
 
+        /// <summary>
+        /// The A2L file of a CAN connection is chosen in the tool setup view, so loading one starts
+        /// there.
+        /// </summary>
+        public void NavigateToLoadA2L()
+        {
+            this.NavigateToToolSetup();
+        }
+
         public bool CanNavigateToToolSetup()
         {
             return true;

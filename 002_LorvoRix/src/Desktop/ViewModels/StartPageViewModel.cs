@@ -7,6 +7,7 @@ using Microsoft.Practices.Prism.Regions;
 using Unity;
 using LorvoRix.Common;
 using LorvoRix.Common.Interfaces;
+using LorvoRix.Common.TestEngine;
 using LorvoRix.Desktop.Interfaces;
 using LorvoRix.Modules.WPFMessageBox.Enums;
 using LorvoRix.Modules.WPFMessageBox.Views;

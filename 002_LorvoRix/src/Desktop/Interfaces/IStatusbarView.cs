@@ -1,0 +1,8 @@
+using LorvoRix.Common.Interfaces;
+
+namespace LorvoRix.Desktop.Interfaces
+{
+    public interface IStatusbarView : IView
+    {
+    }
+}
