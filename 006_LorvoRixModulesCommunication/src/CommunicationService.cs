@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using LorvoRix.Common;
 using LorvoRix.Common.Entities;
-using LorvoRix.Common.Exceptions;
 using LorvoRix.Common.Interfaces;
 using LorvoRix.Modules.Communication.Modbus;
 using Microsoft.Practices.Prism.Events;
@@ -233,8 +232,9 @@ namespace LorvoRix.Modules.Communication
 
         /// <summary>
         /// Returns true when an A2L file was loaded. A CAN/CCP channel first sets up its own slave,
-        /// as Connect takes the device's default port and protocol; a failed A2L load is published
-        /// and leaves the channel connected.
+        /// as Connect takes the device's default port and protocol, then loads the A2L file its
+        /// protocol names (devices without one, such as DranoTix, connect without); a file that
+        /// fails to load fails the connect with A2LFileExceptionException.
         /// </summary>
         private bool Connect(ICommunicationChannel channel, Device device)
         {
@@ -257,16 +257,8 @@ namespace LorvoRix.Modules.Communication
             {
                 return false;
             }
-            try
-            {
-                canChannel.LoadA2LFile(a2lFile, device);
-                return true;
-            }
-            catch (A2LFileExceptionException ex)
-            {
-                _eventAggregator.GetEvent<A2LFileExceptionExceptionEvent>().Publish(ex);
-                return false;
-            }
+            canChannel.LoadA2LFile(a2lFile, device);
+            return true;
         }
 
         #endregion

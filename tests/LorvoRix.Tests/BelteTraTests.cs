@@ -114,6 +114,9 @@ namespace LorvoRix.Tests
             Assert.Equal(1800, this[40141]);
             Assert.Equal(2.5f, GetFloat(40073 + 4 * 2));
             Assert.Equal(0xF000, this[40338]);
+
+            channel.Persist();
+            Assert.Equal(new ushort[] { 3, 1, 1 }, new[] { this[40265], this[40284], this[40377] });
         }
 
         [Fact]
@@ -171,6 +174,9 @@ namespace LorvoRix.Tests
             calibration.EnterCalModeCommand.Execute(null);
             Assert.Equal(1, this[40362]);   // EnterCalMode
             Assert.Equal(2, this[40363]);   // CalMode: manual
+
+            calibration.CatchCalClosingCommand.Execute(null);
+            Assert.Equal(1, this[40361]);   // CatchCalMode
 
             this[40379] = 1;                // ManualCalDone, as the device reports it
             calibration.CatchCalOpeningCommand.Execute(null);

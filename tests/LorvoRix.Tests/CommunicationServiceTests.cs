@@ -126,16 +126,14 @@ namespace LorvoRix.Tests
         }
 
         [Fact]
-        public void ConnectLoadsTheA2LFileOrPublishesItsError()
+        public void ConnectLoadsTheA2LFileOrFails()
         {
             string a2lFile = Path.Combine(Path.GetTempPath(), "comm-test-" + System.Guid.NewGuid() + ".a2l");
             File.WriteAllText(a2lFile, "/begin PROJECT test\n  /begin MEASUREMENT EngineSpeed \"speed\"\n  /end MEASUREMENT\n/end PROJECT\n");
             TestDevice loaded = TestDevice.CanDevice("GallaVan", new CanCcpProtocol(0x460, 0x760, 6, a2lFile, "SD-G1"));
             TestDevice missing = TestDevice.CanDevice("GallaVan", new CanCcpProtocol(0x460, 0x760, 6, a2lFile.Replace("comm-test-", "missing-"), "SD-G1"));
             List<bool> a2lLoaded = new List<bool>();
-            List<CommunicationException> a2lErrors = new List<CommunicationException>();
             _events.GetEvent<A2LFileLoadedEvent>().Subscribe(b => a2lLoaded.Add(b), ThreadOption.PublisherThread, true, null);
-            _events.GetEvent<A2LFileExceptionExceptionEvent>().Subscribe(e => a2lErrors.Add(e), ThreadOption.PublisherThread, true, null);
             try
             {
                 ICommunicationChannel channel = _service.GetChannel(loaded);
@@ -143,10 +141,9 @@ namespace LorvoRix.Tests
                 Assert.Equal("0", channel.Read("EngineSpeed"));
                 _service.CloseAllChannels();
 
-                _service.GetChannel(missing);
-                Assert.Single(a2lErrors);
+                Assert.Throws<A2LFileExceptionException>(() => _service.GetChannel(missing));
                 Assert.Single(a2lLoaded);
-                Assert.Single(_service.GetOpenChannels());
+                Assert.Empty(_service.GetOpenChannels());
             }
             finally
             {

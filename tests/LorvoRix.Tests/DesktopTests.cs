@@ -5,88 +5,54 @@ using System.Linq;
 using LorvoRix.Common;
 using LorvoRix.Common.Entities;
 using LorvoRix.Common.Interfaces;
-using LorvoRix.Desktop;
 using LorvoRix.Desktop.ViewModels;
-using LorvoRix.Modules.Communication.SerialASCII;
+using LorvoRix.Modules.Communication;
 using LorvoRix.Modules.SiteManagement.Services;
 using LorvoRix.Modules.SiteManagement.ViewModels;
 using LorvoRix.Modules.Target.JalraNia.Entities;
 using LorvoRix.Modules.Target.JalraNia.Items;
 using LorvoRix.Modules.UserAccess;
 using Microsoft.Practices.Prism.Events;
+using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
+using Microsoft.Practices.Prism.UnityExtensions;
 using Unity;
 using Xunit;
 
 namespace LorvoRix.Tests
 {
     /// <summary>
-    /// The desktop program: its start up to the steps that need WPF, the menu and the start page.
+    /// The desktop program's menu and start page, joined to the services as the program joins them.
     /// </summary>
     public class DesktopTests
     {
-        // Runs Bootstrapper.Run's steps up to the shell, which needs WPF.
-        private class StartSteps : Bootstrapper
-        {
-            public StartSteps()
-            {
-                Logger = CreateLogger();
-                ModuleCatalog = CreateModuleCatalog();
-                ConfigureModuleCatalog();
-                Container = CreateContainer();
-                ConfigureContainer();
-            }
-
-            public ModuleCatalog Catalog
-            {
-                get { return ModuleCatalog; }
-            }
-        }
-
-        private readonly StartSteps _start = new StartSteps();
-        private readonly IUnityContainer _container;
-        private readonly IEventAggregator _events;
+        // The Bootstrapper itself cannot be loaded here: its CreateShell override names WPF's
+        // DependencyObject. The container gets what its steps register for these view models.
+        private readonly UnityContainer _container = new UnityContainer();
+        private readonly EventAggregator _events = new EventAggregator();
+        private readonly RegionManager _regionManager = new RegionManager();
 
         public DesktopTests()
         {
-            _container = _start.Container;
-            _events = _container.Resolve<IEventAggregator>();
-            // The modules that register the services and touch no view.
-            IModuleManager moduleManager = _container.Resolve<IModuleManager>();
-            foreach (string module in new[] { "UserManagementModule", "CommunicationModule", "MfcCanCcpModule", "SerialASCIIModule" })
-            {
-                moduleManager.LoadModule(module);
-            }
-        }
-
-        [Fact]
-        public void StartListsEveryModuleToInitializeAndRegistersTheServices()
-        {
-            List<ModuleInfo> modules = _start.Catalog.Modules.ToList();
-
-            Assert.Equal(16, modules.Count);
-            Assert.Equal("UserManagementModule", modules[0].ModuleName);
-            Assert.All(modules, m => Assert.Equal(InitializationMode.WhenAvailable, m.InitializationMode));
-            Assert.All(modules, m => Assert.Equal(m.ModuleName, Type.GetType(m.ModuleType, true).Name));
-            Assert.Contains(typeof(Site), _container.Resolve<List<Type>>("KnownTypes"));
-            Assert.IsType<AuthenticationService>(_container.Resolve<IAuthentication>());
-            Assert.Same(_container.Resolve<ICommunicationService>(), _container.Resolve<ICommunicationService>());
-            Assert.IsType<MtaSmcSerialASCIIChannel>(_container.Resolve<ISerialASCIIChannel>());
+            _container.RegisterInstance<IEventAggregator>(_events);
+            _container.RegisterInstance<IRegionManager>(_regionManager);
+            _container.RegisterInstance("KnownTypes", KnownTypes.GetKnownTypes());
+            new UserManagementModule(_container, _regionManager).Initialize();
+            new CommunicationModule(_container).Initialize();
         }
 
         [Fact]
         public void MenuNavigatesToToolSetupAndShowsLoginOrLogoutByLevel()
         {
-            IRegionManager regionManager = _container.Resolve<IRegionManager>();
             Region content = new Region { Name = RegionNames.ContentRegion };
             Region siteContent = new Region { Name = RegionNames.SiteContentRegion };
-            regionManager.Regions.Add(content);
-            regionManager.Regions.Add(siteContent);
+            _regionManager.Regions.Add(content);
+            _regionManager.Regions.Add(siteContent);
             object siteView = new object(), toolSetupView = new object();
             content.Add(siteView, "SiteView");
             siteContent.Add(toolSetupView, "ToolSetupView");
-            MenuViewModel menu = new MenuViewModel(_container, regionManager, _container.Resolve<IAuthentication>(), _container.Resolve<IModuleManager>(),
+            MenuViewModel menu = new MenuViewModel(_container, _regionManager, _container.Resolve<IAuthentication>(), new ModuleManager(new UnityServiceLocatorAdapter(_container), new ModuleCatalog(), new TextLogger()),
                 _events, _container.Resolve<ICommunicationService>(), new ConfigurationService(_events, _container));
 
             menu.NavigateToToolSetupCommand.Execute(null);
@@ -113,16 +79,22 @@ namespace LorvoRix.Tests
             // As the Bootstrapper and JalraNiaModule list them; the module's views need WPF.
             _container.Resolve<List<Type>>("KnownTypes").AddRange(new[] { typeof(JalraNiaEngine), typeof(JalraNiaDevice), typeof(JalraNiaOperationItem),
                 typeof(JalraNiaConfigurationItem), typeof(AnalogIOItem), typeof(PositionItem), typeof(MechanicalStopItem) });
+            // The Shell's regions that the site navigation shows a loaded JalraNia site in.
+            foreach (string region in new[] { RegionNames.ContentRegion, RegionNames.SiteContentRegion, RegionNames.DeviceSetupConfigurationJalraNiaRegion, RegionNames.DeviceOperationOverviewJalraNiaRegion })
+            {
+                _regionManager.Regions.Add(new Region { Name = region });
+            }
+            object startPageView = new object();
+            _regionManager.Regions[RegionNames.ContentRegion].Add(startPageView, "StartPageView");
             ConfigurationService configurationService = new ConfigurationService(_events, _container);
             ICommunicationService communicationService = _container.Resolve<ICommunicationService>();
-            IRegionManager regionManager = _container.Resolve<IRegionManager>();
-            SiteNavigationViewModel siteNavigation = new SiteNavigationViewModel(regionManager, _events, communicationService, configurationService, _container);
+            SiteNavigationViewModel siteNavigation = new SiteNavigationViewModel(_regionManager, _events, communicationService, configurationService, _container);
             List<string> messages = new List<string>();
             Site site = null;
             _events.GetEvent<StatusbarMessageEvent>().Subscribe(m => messages.Add(m.Message), ThreadOption.PublisherThread, true, null);
             _events.GetEvent<SiteLoadedEvent>().Subscribe(s => site = s, ThreadOption.PublisherThread, true, null);
 
-            StartPageViewModel startPage = new StartPageViewModel(_container, _events, communicationService, regionManager, configurationService);
+            StartPageViewModel startPage = new StartPageViewModel(_container, _events, communicationService, _regionManager, configurationService);
 
             Assert.Contains("Activation Code Missing", messages);
             Assert.False(startPage.JalraNiaVisibility || startPage.PelreVan3PlusVisibility || startPage.EvtaVexVisibility || startPage.BelteTraVisibility
@@ -132,6 +104,8 @@ namespace LorvoRix.Tests
 
             Assert.Equal("JalraNia", site.Name);
             Assert.IsType<JalraNiaDevice>(site.SiteObjects[0].SiteObjects[0]);
+            // No view state chosen yet: the site navigation keeps the start page shown.
+            Assert.Contains(startPageView, _regionManager.Regions[RegionNames.ContentRegion].ActiveViews);
             GC.KeepAlive(siteNavigation);
         }
     }

@@ -163,10 +163,13 @@ namespace LorvoRix.Tests
             SetupHostView setupHost = new SetupHostView();
             OperationHostView operationHost = new OperationHostView();
             regions.Add(RegionNames.SiteContentRegion, Tuple.Create<object, string>(setupHost, "DeviceSetupView"), Tuple.Create<object, string>(operationHost, "DeviceOperationView"));
+            IRegion siteContent = regions.Regions[RegionNames.SiteContentRegion];
+            // As the Bootstrapper leaves them after the modules are initialized.
+            siteContent.Deactivate(setupHost);
+            siteContent.Deactivate(operationHost);
             JalraNiaConfigurationView configurationView = new JalraNiaConfigurationView();
             OtherTargetView otherView = new OtherTargetView();
             regions.Add(RegionNames.DeviceSetupConfigurationJalraNiaRegion, Tuple.Create<object, string>(configurationView, null), Tuple.Create<object, string>(otherView, null));
-            regions.Add(RegionNames.DeviceOperationOverviewJalraNiaRegion);
             SiteNavigationViewModel navigation = new SiteNavigationViewModel(regions, _events, _communication, _configuration, _container);
             Device selected = null;
             _events.GetEvent<DeviceNodeSelectedEvent>().Subscribe(d => selected = d, ThreadOption.PublisherThread, true, null);
@@ -180,7 +183,6 @@ namespace LorvoRix.Tests
             IRegion setupRegion = regions.Regions[RegionNames.DeviceSetupConfigurationJalraNiaRegion];
             Assert.True(setupRegion.ActiveViews.Contains(configurationView));
             Assert.False(setupRegion.ActiveViews.Contains(otherView));
-            IRegion siteContent = regions.Regions[RegionNames.SiteContentRegion];
             Assert.True(siteContent.ActiveViews.Contains(setupHost));
             Assert.False(siteContent.ActiveViews.Contains(operationHost));
 
@@ -192,16 +194,19 @@ namespace LorvoRix.Tests
         }
 
         [Fact]
-        public void ReloadOfTheConnectedDevicesSiteKeepsTheTree()
+        public void ReloadOfTheConnectedDevicesSiteKeepsTheCurrentTree()
         {
             SiteNavigationViewModel navigation = new SiteNavigationViewModel(new TestRegionManager(), _events, _communication, _configuration, _container);
             _configuration.LoadSiteFromFile(_siteFile);
             Site first = _loadedSite;
+            navigation.NavigateToNewConfigurationCommand.Execute(null);
+            Site newSite = navigation.Site;
+            Assert.NotSame(first, newSite);
 
             _events.GetEvent<DeviceConnectedEvent>().Publish(DeviceOf(first));
             _events.GetEvent<SiteLoadedEvent>().Publish(first);
 
-            Assert.Null(navigation.Site);
+            Assert.Same(newSite, navigation.Site);
         }
 
         #region Views and region manager
@@ -231,10 +236,19 @@ namespace LorvoRix.Tests
         {
             private readonly Dictionary<string, IRegion> _regions = new Dictionary<string, IRegion>();
 
+            public TestRegionManager()
+            {
+                foreach (string name in new[] { RegionNames.ContentRegion, RegionNames.SiteContentRegion,
+                    RegionNames.DeviceSetupConfigurationJalraNiaRegion, RegionNames.DeviceOperationOverviewJalraNiaRegion })
+                {
+                    Add(new Region { Name = name });
+                }
+                _regions[RegionNames.ContentRegion].Add(new object(), "StartPageView");
+            }
+
             public void Add(string name, params Tuple<object, string>[] views)
             {
-                Region region = new Region { Name = name };
-                Add(region);
+                IRegion region = _regions[name];
                 foreach (Tuple<object, string> view in views)
                 {
                     region.Add(view.Item1, view.Item2);

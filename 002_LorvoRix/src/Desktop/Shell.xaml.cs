@@ -3,7 +3,7 @@ using System.Windows;
 namespace LorvoRix.Desktop
 {
     /// <summary>
-    /// The main window: declares every region the bootstrapper and the modules fill.
+    /// The main window: declares the menu, status bar and content regions the bootstrapper fills.
     /// </summary>
     public partial class Shell : Window
     {
