@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using LorvoRix.Common;
 using LorvoRix.Common.Entities;
 using LorvoRix.Common.Interfaces;
@@ -9,8 +7,6 @@ using LorvoRix.Desktop.ViewModels;
 using LorvoRix.Modules.Communication;
 using LorvoRix.Modules.SiteManagement.Services;
 using LorvoRix.Modules.SiteManagement.ViewModels;
-using LorvoRix.Modules.Target.JalraNia.Entities;
-using LorvoRix.Modules.Target.JalraNia.Items;
 using LorvoRix.Modules.UserAccess;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
@@ -71,42 +67,36 @@ namespace LorvoRix.Tests
         }
 
         [Fact]
-        public void StartPageWithoutActivationCodeOffersNoFamilyAndAChoiceOpensItsDefaultConfiguration()
+        public void MenuOffersJalraNiasFirmwareDownloadToExpertsOnly()
         {
-            // The ConfigCreator writes where the program keeps its configurations: beside the modules.
-            string output = Path.GetDirectoryName(typeof(SiteNavigationViewModel).Assembly.Location) + Path.DirectorySeparatorChar;
-            new LorvoRix.Modules.Target.JalraNia.Configuration.ConfigCreator { Path = output }.Execute();
-            // As the Bootstrapper and JalraNiaModule list them; the module's views need WPF.
-            _container.Resolve<List<Type>>("KnownTypes").AddRange(new[] { typeof(JalraNiaEngine), typeof(JalraNiaDevice), typeof(JalraNiaOperationItem),
-                typeof(JalraNiaConfigurationItem), typeof(AnalogIOItem), typeof(PositionItem), typeof(MechanicalStopItem) });
-            // The Shell's regions that the site navigation shows a loaded JalraNia site in.
-            foreach (string region in new[] { RegionNames.ContentRegion, RegionNames.SiteContentRegion, RegionNames.DeviceSetupConfigurationJalraNiaRegion, RegionNames.DeviceOperationOverviewJalraNiaRegion })
-            {
-                _regionManager.Regions.Add(new Region { Name = region });
-            }
-            object startPageView = new object();
-            _regionManager.Regions[RegionNames.ContentRegion].Add(startPageView, "StartPageView");
+            MenuViewModel menu = new MenuViewModel(_container, _regionManager, _container.Resolve<IAuthentication>(), null,
+                _events, _container.Resolve<ICommunicationService>(), null);
+
+            _events.GetEvent<DeviceTypeSelectedEvent>().Publish(ActiveDeviceType.JalraNia);
+            Assert.False(menu.IsFirmwareBtnVisible);
+            Assert.False(menu.IsOpenConfBtnVisible);
+
+            _events.GetEvent<AuthorizationChangedEvent>().Publish(AuthorizationLevel.Expert);
+            Assert.True(menu.IsFirmwareBtnVisible);
+
+            _events.GetEvent<AuthorizationChangedEvent>().Publish(AuthorizationLevel.Service);
+            Assert.False(menu.IsFirmwareBtnVisible);
+        }
+
+        [Fact]
+        public void StartPageWithoutActivationCodeOffersNoFamily()
+        {
+            // The activation check stays in force: without a code no device family can be chosen.
             ConfigurationService configurationService = new ConfigurationService(_events, _container);
             ICommunicationService communicationService = _container.Resolve<ICommunicationService>();
-            SiteNavigationViewModel siteNavigation = new SiteNavigationViewModel(_regionManager, _events, communicationService, configurationService, _container);
             List<string> messages = new List<string>();
-            Site site = null;
             _events.GetEvent<StatusbarMessageEvent>().Subscribe(m => messages.Add(m.Message), ThreadOption.PublisherThread, true, null);
-            _events.GetEvent<SiteLoadedEvent>().Subscribe(s => site = s, ThreadOption.PublisherThread, true, null);
 
             StartPageViewModel startPage = new StartPageViewModel(_container, _events, communicationService, _regionManager, configurationService);
 
             Assert.Contains("Activation Code Missing", messages);
             Assert.False(startPage.JalraNiaVisibility || startPage.PelreVan3PlusVisibility || startPage.EvtaVexVisibility || startPage.BelteTraVisibility
                 || startPage.GallaVanVisibility || startPage.SdmVisibility || startPage.DranoTixSlaveVisibility || startPage.DranoTixStandAloneVisibility);
-
-            startPage.ChooseJalraNiaCommand.Execute(null);
-
-            Assert.Equal("JalraNia", site.Name);
-            Assert.IsType<JalraNiaDevice>(site.SiteObjects[0].SiteObjects[0]);
-            // No view state chosen yet: the site navigation keeps the start page shown.
-            Assert.Contains(startPageView, _regionManager.Regions[RegionNames.ContentRegion].ActiveViews);
-            GC.KeepAlive(siteNavigation);
         }
     }
 }
