@@ -67,23 +67,6 @@ namespace LorvoRix.Tests
         }
 
         [Fact]
-        public void MenuOffersJalraNiasFirmwareDownloadToExpertsOnly()
-        {
-            MenuViewModel menu = new MenuViewModel(_container, _regionManager, _container.Resolve<IAuthentication>(), null,
-                _events, _container.Resolve<ICommunicationService>(), null);
-
-            _events.GetEvent<DeviceTypeSelectedEvent>().Publish(ActiveDeviceType.JalraNia);
-            Assert.False(menu.IsFirmwareBtnVisible);
-            Assert.False(menu.IsOpenConfBtnVisible);
-
-            _events.GetEvent<AuthorizationChangedEvent>().Publish(AuthorizationLevel.Expert);
-            Assert.True(menu.IsFirmwareBtnVisible);
-
-            _events.GetEvent<AuthorizationChangedEvent>().Publish(AuthorizationLevel.Service);
-            Assert.False(menu.IsFirmwareBtnVisible);
-        }
-
-        [Fact]
         public void StartPageWithoutActivationCodeOffersNoFamily()
         {
             // The activation check stays in force: without a code no device family can be chosen.

@@ -157,7 +157,7 @@ namespace LorvoRix.Tests
         }
 
         [Fact]
-        public void ChosenFamilyOpensItsDefaultSiteAndSwitchesTheDeviceViews()
+        public void LoadedSiteSelectsItsDeviceAndSwitchesTheDeviceViews()
         {
             TestRegionManager regions = new TestRegionManager();
             SetupHostView setupHost = new SetupHostView();
@@ -175,7 +175,9 @@ namespace LorvoRix.Tests
             _events.GetEvent<DeviceNodeSelectedEvent>().Subscribe(d => selected = d, ThreadOption.PublisherThread, true, null);
 
             _events.GetEvent<ViewStateChangedEvent>().Publish(ViewState.Setup);
-            _events.GetEvent<DeviceTypeSelectedEvent>().Publish(ActiveDeviceType.JalraNia);
+            // Loaded as the menu's load command does: choosing a family's default configuration
+            // on the start page stays behind its activation check.
+            _configuration.LoadSiteFromFile(_siteFile);
 
             Assert.Equal("JalraNia", navigation.Site.Name);
             Assert.Same(navigation.Site, Assert.Single(navigation.SiteRoot));
