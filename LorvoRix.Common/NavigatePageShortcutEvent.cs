@@ -1,5 +1,4 @@
 using Microsoft.Practices.Prism.Events;
-using LorvoRix.Common.Entities;
 
 namespace LorvoRix.Common
 {

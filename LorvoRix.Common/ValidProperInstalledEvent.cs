@@ -1,6 +1,5 @@
 using Microsoft.Practices.Unity.Utility;
 using Microsoft.Practices.Prism.Events;
-using LorvoRix.Common.Entities;
 
 namespace LorvoRix.Common
 {

@@ -13,7 +13,7 @@
 #include <stdlib.h>
 
 #define MAX_SLAVES 16
-#define MAX_SYMBOLS 256
+#define MAX_SYMBOLS 1024
 #define MAX_FAULTS 32
 #define TEXT_SIZE 64
 
@@ -117,7 +117,8 @@ int getSWInfo(char *swInfo) { strcpy(swInfo, "CCPSTUB SW 1.0"); return (int)strl
 int getFpgaInfo(char *fpgaInfo) { strcpy(fpgaInfo, "CCPSTUB FPGA 1.0"); return (int)strlen(fpgaInfo); }
 
 /* The path comes as Latin-1 bytes without a terminator; it ends at a NUL or after ".a2l", and
-   its Windows separators are read as this system's. Every MEASUREMENT and CHARACTERISTIC the file begins is defined on the slave with value 0. */
+   its Windows separators are read as this system's. Every MEASUREMENT and CHARACTERISTIC the
+   file begins is defined on the slave with value 0. */
 int loadA2LFiles(int slaveId, const unsigned char *path)
 {
     char fileName[1024], line[1024], kind[64], name[TEXT_SIZE];

@@ -5,11 +5,12 @@
 //   request: "<server id> <device id> <command> [parameters]" ended by NewLine
 //   reply:   "<device id> <server id> <command> OK|ERROR [values]" ended by NewLine
 // "...g..." commands (cfggdid, smcgsm) read the value that the matching "...s..." command
-// (cfgsdid, smcssm) wrote, release (smcrtp) makes the set position the target position; list reads whose first parameter is an index (curve points) are kept
-// per index. Start (smcs, smcsah) sets the homing status done, stop (smcsp) ends the run, and
-// configuration mode (smccm 1) is refused with ERROR while the device runs, and a new device id
-// (cfgsdid) takes effect from the next request. Requests to another
-// device id get no reply, broadcasts (id 255) are applied without a reply.
+// (cfgsdid, smcssm) wrote; list values whose first parameter is an index (curve points) are kept
+// per index. Release (smcrtp) makes the set position the target position, start (smcs, smcsah)
+// sets the homing status done, stop (smcsp) ends the run, configuration mode (smccm 1) is refused
+// with ERROR while the device runs, and a new device id (cfgsdid) takes effect from the next
+// request. Requests to another device id get no reply, broadcasts (id 255) are applied without a
+// reply.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

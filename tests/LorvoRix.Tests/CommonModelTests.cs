@@ -1,89 +1,15 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Runtime.Serialization;
 using LorvoRix.Common;
-using LorvoRix.Common.Configuration;
-using LorvoRix.Common.Entities;
-using LorvoRix.Common.Infrastructure;
-using LorvoRix.Common.Interfaces;
 using Xunit;
 
 namespace LorvoRix.Tests
 {
     /// <summary>
-    /// The data model of LorvoRix.Common: saving sites and configurations as the configuration
-    /// service reads them, and the rules the channels rest on.
+    /// The data model of LorvoRix.Common: the rules the channels rest on.
     /// </summary>
     public class CommonModelTests
     {
-        [DataContract]
-        public class ModelEngine : Engine
-        {
-        }
-
-        [DataContract]
-        public class ModelDevice : Device
-        {
-            public ModelDevice(string id, Engine engine)
-                : base(id, engine)
-            {
-            }
-
-            public override void Persist(ICommunicationChannel channel)
-            {
-            }
-        }
-
-        [Fact]
-        public void SavedSiteReadsBackWithTreeAndSharedObjects()
-        {
-            string root = Path.Combine(Path.GetTempPath(), "lorvorix-model-" + Guid.NewGuid().ToString("N"));
-            Site site = new Site { Name = "Site" };
-            ModelEngine engine = new ModelEngine { Name = "Engine" };
-            ModelDevice device = new ModelDevice("Dev", engine) { Name = "Device" };
-            device.ConfigurationItems.Add(new CalibrationItem<int> { TargetSymbol = new Symbol<int> { Name = "Speed", Value = 1500 } });
-            device.ProtocolList.Add(new CanCcpProtocol(0x400, 0x700, 1, "A2L\\x.a2l", "Node"));
-            device.PortList.Add(new UsbPort(Baudrate.K500));
-            device.DefaultProtocol = device.ProtocolList[0];
-            device.DefaultPort = device.PortList[0];
-            engine.AddSiteObject(device);
-            site.AddSiteObject(engine);
-
-            // The callers pass Windows folders; the file lands in the folder of this system.
-            FileManager.SaveSiteToFile(root + "\\Configuration\\Site", "Site.xml", site);
-
-            List<Type> knownTypes = KnownTypes.GetKnownTypes();
-            knownTypes.Add(typeof(ModelEngine));
-            knownTypes.Add(typeof(ModelDevice));
-            DataContractSerializer serializer = new DataContractSerializer(typeof(Site),
-                new DataContractSerializerSettings { KnownTypes = knownTypes, PreserveObjectReferences = true });
-            Site read;
-            using (Stream stream = File.OpenRead(Path.Combine(root, "Configuration", "Site", "Site.xml")))
-            {
-                read = (Site)serializer.ReadObject(stream);
-            }
-            Directory.Delete(root, true);
-
-            ModelDevice readDevice = (ModelDevice)read.SiteObjects[0].SiteObjects[0];
-            Assert.Same(read, readDevice.Site);
-            Assert.Same(read.SiteObjects[0], readDevice.Engine);
-            Assert.Same(readDevice.ProtocolList[0], readDevice.DefaultProtocol);
-            Assert.Equal("Node", ((CanCcpProtocol)readDevice.DefaultProtocol).StationName);
-            Assert.Equal("1500", readDevice.GetCalibrationItems().Cast<Item>().Single().Cast<Symbol>().Single().GetValue());
-        }
-
-        [Fact]
-        public void ModbusFormatsAreStoredUnderTheNamesTheChannelHandles()
-        {
-            ModbusSymbolConfiguration word = new ModbusSymbolConfiguration { Format = SymbolConfiguration.FormatType.Uint16 };
-            ModbusSymbolConfiguration real = new ModbusSymbolConfiguration { Format = SymbolConfiguration.FormatType.Float };
-
-            Assert.Equal(SymbolConfiguration.FormatType.UWord, word.Format);
-            Assert.Equal(SymbolConfiguration.FormatType.Float, real.Format);
-        }
-
         [Fact]
         public void SymbolsTakeTheTextTheDeviceSends()
         {

@@ -244,7 +244,7 @@ namespace LorvoRix.Tests
         [Fact]
         public void ConfigCreatorsWriteSitesAndSymbolConfigurationsThatLoadBack()
         {
-            string output = Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location) + Path.DirectorySeparatorChar;
+            string output = SerialDeviceHarness.OutputPath;
             new LorvoRix.Modules.Target.DranoTix.Configuration.ConfigCreator { Path = output }.Execute();
             new LorvoRix.Modules.Target.DranoTixStandAlone.Configuration.ConfigCreator { Path = output }.Execute();
             UnityContainer container = new UnityContainer();

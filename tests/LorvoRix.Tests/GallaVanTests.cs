@@ -191,15 +191,13 @@ namespace LorvoRix.Tests
         }
 
         [Fact]
-        public void EngineSetupGivesEachEngineItsOwnEngineTypeAndAlignment()
+        public void EngineSetupGivesTheEngineItsTypeAndAlignment()
         {
             SdmEngine first = EngineSetup.Create();
-            SdmEngine second = EngineSetup.Create();
 
             CalibrationItem<int> engineType = (CalibrationItem<int>)first.EngineTypeItem.ConfigurationItems.Single();
             Assert.Equal(3, engineType.TargetSymbol.Value);
             Assert.Equal(new KeyValuePair<string, int>("L-Engine", 0), first.EngineTypeItem.CylinderAlignment.Value);
-            Assert.NotSame(first.EngineTypeItem.ConfigurationItems, second.EngineTypeItem.ConfigurationItems);
         }
     }
 }

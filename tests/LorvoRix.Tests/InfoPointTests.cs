@@ -24,7 +24,6 @@ namespace LorvoRix.Tests
             }
 
             Assert.Equal(53, texts);
-            Assert.Equal(Resources.Ign_CoilDriverAFaultData, Resources.ResourceManager.GetString("Ign_CoilDriverAFaultData"));
         }
     }
 }

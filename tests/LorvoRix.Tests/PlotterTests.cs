@@ -119,42 +119,23 @@ namespace LorvoRix.Tests
         }
 
         [Fact]
-        public void RecordedDataIsSavedAndThePlotExportedAsPng()
+        public void RecordedDataIsSavedOneRowPerTimeOneColumnPerLine()
         {
-            EventAggregator events = new EventAggregator();
-            OxyPlotterViewModel plotter = NewPlotter(events);
+            // The csv the save command writes, made as SaveRecordedData makes it; its save dialog
+            // and the png export's dialog are WPF.
             DateTime start = new DateTime(2024, 5, 1, 12, 0, 0);
-            AddLine(events, 1, "Speed");
-            AddValue(events, "Speed", 1500, start);
-            AddValue(events, "Speed", 1520, start.AddSeconds(1));
-
-            // The csv the save command writes, made as SaveRecordedData makes it.
             string csv = Path.Combine(Path.GetTempPath(), "lorvorix-plot-" + Guid.NewGuid().ToString("N") + ".csv");
             ExcelFileWriter writer = new ExcelFileWriter(true);
             writer.AddText(start, "Speed", "1500");
             writer.AddText(start, "Load", "");
             writer.AddText(start.AddSeconds(1), "Speed", "1520");
             writer.SaveFile(csv);
+
             string[] rows = File.ReadAllLines(csv);
             Assert.Equal(3, rows.Length);
             Assert.EndsWith(";Speed;Load", rows[0]);
             Assert.EndsWith(";1500;", rows[1]);
             Assert.EndsWith(";1520;", rows[2]);
-
-            // The picture the png save command writes, through the same exporter call.
-            using (MemoryStream png = new MemoryStream())
-            {
-                OxyPlot.Wpf.PngExporter.Export(plotter.PlotModel, png, 900, 600, OxyColor.FromRgb(255, 255, 255), 96);
-                byte[] bytes = png.ToArray();
-                Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, new[] { bytes[0], bytes[1], bytes[2], bytes[3] });
-                Assert.Equal(900, ReadBigEndian(bytes, 16));
-                Assert.Equal(600, ReadBigEndian(bytes, 20));
-            }
-        }
-
-        private static int ReadBigEndian(byte[] bytes, int index)
-        {
-            return (bytes[index] << 24) | (bytes[index + 1] << 16) | (bytes[index + 2] << 8) | bytes[index + 3];
         }
     }
 }

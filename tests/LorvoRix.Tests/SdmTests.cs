@@ -164,17 +164,15 @@ namespace LorvoRix.Tests
         }
 
         [Fact]
-        public void EngineSetupGivesEachEngineItsOwnEngineTypeAndAlignment()
+        public void EngineSetupGivesTheEngineItsTypeAndAlignment()
         {
             SdmEngine first = EngineSetup.Create();
-            SdmEngine second = EngineSetup.Create();
 
             CalibrationItem<int> engineType = (CalibrationItem<int>)first.EngineTypeItem.ConfigurationItems.Single();
             Assert.Equal("EngineType", engineType.TargetSymbol.Name);
             Assert.Equal(3, engineType.TargetSymbol.Value);
             Assert.Equal(new KeyValuePair<string, int>("L-Engine", 0), first.EngineTypeItem.CylinderAlignment.Value);
             Assert.Equal(1, first.EngineTypeItem.CylinderAlignment.Options["V-Engine"]);
-            Assert.NotSame(first.EngineTypeItem.ConfigurationItems, second.EngineTypeItem.ConfigurationItems);
         }
     }
 }

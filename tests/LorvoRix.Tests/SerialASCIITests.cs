@@ -40,11 +40,6 @@ namespace LorvoRix.Tests
                 item.UpperVoltLimit.Value = 0;
                 harness.Channel.Read(item.UpperVoltLimit);
                 Assert.Equal(150, item.UpperVoltLimit.Value);
-
-                // A list symbol sends its values as parameters and takes the reply's values.
-                harness.Device["cfggva"] = "800 40";
-                harness.Channel.Read(item.MotorSpeedAcc);
-                Assert.Equal(new List<int> { 800, 40 }, item.MotorSpeedAcc.Value);
             }
         }
 

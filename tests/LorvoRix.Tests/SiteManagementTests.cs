@@ -261,7 +261,6 @@ namespace LorvoRix.Tests
             public IRegionCollection Regions { get { return this; } }
             public IRegion this[string regionName] { get { return _regions[regionName]; } }
             public void Add(IRegion region) { _regions.Add(region.Name, region); region.RegionManager = this; }
-            public bool ContainsRegionWithName(string regionName) { return _regions.ContainsKey(regionName); }
             public IEnumerator<IRegion> GetEnumerator() { return _regions.Values.GetEnumerator(); }
             IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
             public void RequestNavigate(string regionName, Uri source) { _regions[regionName].RequestNavigate(source); }

@@ -13,8 +13,6 @@ namespace LorvoRix.Tests
     /// </summary>
     public class UserAccessTests
     {
-        private static readonly object AppDataLock = new object();
-
         // Runs the credentials program (Program.Main) as its own process, with the answers on its
         // standard input and its application-data folder in a temporary folder.
         private static string RunCredentialsProgram(params string[] answers)
@@ -70,32 +68,29 @@ namespace LorvoRix.Tests
             events.GetEvent<AuthorizationChangedEvent>().Subscribe(onChanged);
             AuthenticationService auth = new AuthenticationService(events);
 
-            lock (AppDataLock)
+            string previous = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
+            try
             {
-                string previous = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
-                try
-                {
-                    Assert.True(auth.Login("expert", "ex-pw", AuthorizationLevel.Administrator));
-                    Assert.Equal(AuthorizationLevel.Administrator, published);
-                    Assert.True(auth.Login("service", "se-pw", AuthorizationLevel.Service));
-                    Assert.Equal(AuthorizationLevel.Service, auth.GetAuthorization());
-                    Assert.True(auth.Login("customer", "cu-pw", AuthorizationLevel.Guest));
-                    Assert.Equal(AuthorizationLevel.Guest, published);
+                Assert.True(auth.Login("expert", "ex-pw", AuthorizationLevel.Administrator));
+                Assert.Equal(AuthorizationLevel.Administrator, published);
+                Assert.True(auth.Login("service", "se-pw", AuthorizationLevel.Service));
+                Assert.Equal(AuthorizationLevel.Service, auth.GetAuthorization());
+                Assert.True(auth.Login("customer", "cu-pw", AuthorizationLevel.Guest));
+                Assert.Equal(AuthorizationLevel.Guest, published);
 
-                    // A wrong password, or another level's names, are refused and change nothing.
-                    Assert.False(auth.Login("expert", "wrong", AuthorizationLevel.Administrator));
-                    Assert.False(auth.Login("expert", "ex-pw", AuthorizationLevel.Service));
-                    Assert.Equal(AuthorizationLevel.Guest, auth.GetAuthorization());
+                // A wrong password, or another level's names, are refused and change nothing.
+                Assert.False(auth.Login("expert", "wrong", AuthorizationLevel.Administrator));
+                Assert.False(auth.Login("expert", "ex-pw", AuthorizationLevel.Service));
+                Assert.Equal(AuthorizationLevel.Guest, auth.GetAuthorization());
 
-                    // Basic needs no check.
-                    Assert.True(auth.Login("", "", AuthorizationLevel.Basic));
-                    Assert.Equal(AuthorizationLevel.Basic, published);
-                }
-                finally
-                {
-                    Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", previous);
-                }
+                // Basic needs no check.
+                Assert.True(auth.Login("", "", AuthorizationLevel.Basic));
+                Assert.Equal(AuthorizationLevel.Basic, published);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", previous);
             }
 
             auth.Logout();

@@ -1,9 +1,7 @@
 namespace LorvoRix.Modules.Target.PelreVan3Plus.Entities
 {
-    using System.Collections.Generic;
     using System.Runtime.Serialization;
 
-    using LorvoRix.Common;
     using LorvoRix.Common.Entities;
     using LorvoRix.Common.Interfaces;
     using LorvoRix.Modules.Target.PelreVan3Plus.Items;
@@ -21,27 +19,8 @@ namespace LorvoRix.Modules.Target.PelreVan3Plus.Entities
         {
         }
 
-        public override List<Item> GetCalibrationItems()
-        {
-            List<Item> itemList = new List<Item>();
-            itemList.AddRange(ConfigurationItems);
-            return itemList;
-        }
-
-        public override List<Item> GetOperationItems()
-        {
-            List<Item> itemList = new List<Item>();
-            itemList.AddRange(OperationItems);
-            return itemList;
-        }
-
         public override void Persist(ICommunicationChannel channel)
         {
-        }
-
-        public override bool ValidateCalibrationItems(AuthorizationLevel authLevel)
-        {
-            return true;
         }
 
         public void ReadItem(ICommunicationChannel channel, PelreVan3PlusOperationItem item)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using LorvoRix.Common;
+using LorvoRix.Modules.Target.Sdm.Entities;
 using LorvoRix.Modules.Target.GallaVan.Entities;
 using LorvoRix.Common.Items;
 

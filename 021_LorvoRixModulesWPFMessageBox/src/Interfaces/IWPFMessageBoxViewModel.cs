@@ -7,6 +7,5 @@ namespace LorvoRix.Modules.WPFMessageBox.Interfaces
     /// </summary>
     public interface IWPFMessageBoxViewModel : IViewModel
     {
-        void CloseWindow();
     }
 }

@@ -25,8 +25,6 @@ namespace Microsoft.Practices.Prism.Regions
 
         void Add(object view, string viewName);
 
-        void Remove(object view);
-
         void Activate(object view);
 
         void Deactivate(object view);

@@ -11,7 +11,5 @@ namespace Microsoft.Practices.Prism.Regions
         IRegion this[string regionName] { get; }
 
         void Add(IRegion region);
-
-        bool ContainsRegionWithName(string regionName);
     }
 }

@@ -6,6 +6,5 @@ namespace Microsoft.Practices.Prism.Regions
 {
     public interface IViewsCollection : IEnumerable<object>, INotifyCollectionChanged
     {
-        bool Contains(object value);
     }
 }

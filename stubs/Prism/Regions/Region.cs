@@ -49,14 +49,6 @@ namespace Microsoft.Practices.Prism.Regions
             views.Add(view);
         }
 
-        public void Remove(object view)
-        {
-            CheckContains(view);
-            activeViews.Remove(view);
-            views.Remove(view);
-            viewNames.Remove(view);
-        }
-
         public virtual void Activate(object view)
         {
             CheckContains(view);

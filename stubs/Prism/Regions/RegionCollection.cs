@@ -45,7 +45,7 @@ namespace Microsoft.Practices.Prism.Regions
             regionManager.AddRegisteredViews(region);
         }
 
-        public bool ContainsRegionWithName(string regionName)
+        internal bool ContainsRegionWithName(string regionName)
         {
             IRegion region;
             return TryGetRegion(regionName, out region);

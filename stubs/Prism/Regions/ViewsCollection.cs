@@ -14,7 +14,7 @@ namespace Microsoft.Practices.Prism.Regions
 
         public event NotifyCollectionChangedEventHandler CollectionChanged;
 
-        public bool Contains(object value)
+        internal bool Contains(object value)
         {
             return items.Contains(value);
         }
