@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using Microsoft.Practices.Prism.Events;
 using ModbusDevice;
 using Unity;
-using Unity.Lifetime;
 using Xunit;
 using LorvoRix.Common;
 using LorvoRix.Common.Configuration;
@@ -14,7 +12,6 @@ using LorvoRix.Common.Entities;
 using LorvoRix.Common.Exceptions;
 using LorvoRix.Common.Interfaces;
 using LorvoRix.Modules.Communication;
-using LorvoRix.Modules.SiteManagement.Services;
 using LorvoRix.Modules.Target.BelteTra;
 using LorvoRix.Modules.Target.BelteTra.Configuration;
 using LorvoRix.Modules.Target.BelteTra.Entities;
@@ -42,19 +39,13 @@ namespace LorvoRix.Tests
         public BelteTraTests()
         {
             new ConfigCreator { Path = SerialDeviceHarness.OutputPath }.Execute();
-            _container.RegisterInstance<IEventAggregator>(_events);
-            // As the Bootstrapper registers it.
-            _container.RegisterInstance("KnownTypes", new List<Type>(KnownTypes.GetKnownTypes()));
-            _container.RegisterType<IConfigurationService, ConfigurationService>(new ContainerControlledLifetimeManager());
+            IConfigurationService configuration = TargetSite.Register(_container, _events);
             new CommunicationModule(_container).Initialize();
             _service = _container.Resolve<ICommunicationService>();
             // BelteTraModule.Initialize adds its known types after resolving its views (WPF).
             typeof(BelteTraModule).GetMethod("AddKnownTypes", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new BelteTraModule(_container), null);
 
-            Site site = null;
-            _events.GetEvent<SiteLoadedEvent>().Subscribe(s => site = s, ThreadOption.PublisherThread, true, null);
-            _container.Resolve<IConfigurationService>().LoadSiteFromFile(Path.Combine(SerialDeviceHarness.OutputPath, "Configuration", "PelreVan8R", "PelreVan8R.xml"));
-            _device = (BelteTraDevice)site.SiteObjects[0].SiteObjects[0];
+            _device = (BelteTraDevice)TargetSite.DeviceOf(TargetSite.Load(configuration, _events, "PelreVan8R"));
 
             ModbusIpProtocol ip = _device.ProtocolList.OfType<ModbusIpProtocol>().Single();
             ip.RemotePort = _modbus.Port;

@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using CcpDriver;
 using LorvoRix.Common;
@@ -13,7 +10,6 @@ using LorvoRix.Modules.Common.DranoTix.Configuration;
 using LorvoRix.Modules.Common.DranoTix.Items;
 using LorvoRix.Modules.Communication;
 using LorvoRix.Modules.Communication.MfcCanCcp;
-using LorvoRix.Modules.SiteManagement.Services;
 using LorvoRix.Modules.Target.DranoTix.Entities;
 using LorvoRix.Modules.Target.DranoTixStandAlone.Configuration;
 using LorvoRix.Modules.Target.DranoTixStandAlone.Entities;
@@ -247,22 +243,16 @@ namespace LorvoRix.Tests
             string output = SerialDeviceHarness.OutputPath;
             new LorvoRix.Modules.Target.DranoTix.Configuration.ConfigCreator { Path = output }.Execute();
             new LorvoRix.Modules.Target.DranoTixStandAlone.Configuration.ConfigCreator { Path = output }.Execute();
-            UnityContainer container = new UnityContainer();
             // As the Bootstrapper and the two modules add them; the modules' views need WPF.
-            List<Type> knownTypes = KnownTypes.GetKnownTypes();
-            container.RegisterInstance("KnownTypes", knownTypes);
-            knownTypes.AddRange(new[] { typeof(DranoTixEngine), typeof(DranoTixDevice), typeof(DranoTixStandAloneEngine), typeof(DranoTixStandAloneDevice),
+            IConfigurationService service = TargetSite.Register(new UnityContainer(), _events,
+                typeof(DranoTixEngine), typeof(DranoTixDevice), typeof(DranoTixStandAloneEngine), typeof(DranoTixStandAloneDevice),
                 typeof(BitstreamItem), typeof(SparkPulseItem), typeof(BitstreamMapItem), typeof(IgnitionOrderItem), typeof(IgnitionModeItem), typeof(IgnitionFilteredItem),
                 typeof(IgnitionVarianceItem), typeof(IgnitionDiagSampleItem), typeof(IgnitionDiagCurrItem), typeof(IgnitionCoilCurrItem), typeof(SparkVoltageItem),
-                typeof(ConfigurationItem), typeof(OperationItem), typeof(EngineConfigItem), typeof(DiagnosticItem), typeof(OutputChannelItem), typeof(CanCcp) });
-            ConfigurationService service = new ConfigurationService(_events, container);
-            Site site = null;
-            _events.GetEvent<SiteLoadedEvent>().Subscribe(s => site = s, ThreadOption.PublisherThread, true, null);
+                typeof(ConfigurationItem), typeof(OperationItem), typeof(EngineConfigItem), typeof(DiagnosticItem), typeof(OutputChannelItem), typeof(CanCcp));
 
             foreach (string target in new[] { "DranoTixSlave", "DranoTixStandAlone" })
             {
-                service.LoadSiteFromFile(Path.Combine(output, "Configuration", target, target + ".xml"));
-                DranoTixStandAloneDevice device = (DranoTixStandAloneDevice)site.SiteObjects[0].SiteObjects[0];
+                DranoTixStandAloneDevice device = (DranoTixStandAloneDevice)TargetSite.DeviceOf(TargetSite.Load(service, _events, target));
                 Assert.Equal(target == "DranoTixSlave", device is DranoTixDevice);
                 Assert.Same(device, device.Engine.CylinderConfiguration);
                 Assert.Equal(8, device.BitstreamList.BitstreamItems.Count);

@@ -14,13 +14,6 @@ namespace LorvoRix.Tests
     [Collection("SerialDevice")]
     public class EvtaVexTests
     {
-        private static EvtaVexDevice Connect(SerialDeviceHarness harness)
-        {
-            EvtaVexDevice device = DeviceSetup.Create("EvtaVex", EngineSetup.Create());
-            device.Name = "EvtaVex";
-            return harness.Connect(device);
-        }
-
         private static ConfigurationViewModel SelectInSetup(IEventAggregator events, EvtaVexDevice device)
         {
             ConfigurationViewModel viewModel = new ConfigurationViewModel(events, null);
@@ -33,7 +26,7 @@ namespace LorvoRix.Tests
         {
             using (SerialDeviceHarness harness = new SerialDeviceHarness())
             {
-                EvtaVexDevice device = Connect(harness);
+                EvtaVexDevice device = harness.ConnectEvtaVex();
                 EvtaVexConfigurationItem item = (EvtaVexConfigurationItem)device.ConfigurationItems[0];
                 harness.Device["cfggvll"] = "50";
                 harness.Device["cfggvlh"] = "150";
@@ -86,7 +79,7 @@ namespace LorvoRix.Tests
         {
             using (SerialDeviceHarness harness = new SerialDeviceHarness())
             {
-                EvtaVexDevice device = Connect(harness);
+                EvtaVexDevice device = harness.ConnectEvtaVex();
                 EvtaVexOperationItem operation = (EvtaVexOperationItem)device.OperationItems[0];
                 EvtaVexConfigurationItem configuration = (EvtaVexConfigurationItem)device.ConfigurationItems[0];
 
@@ -108,7 +101,7 @@ namespace LorvoRix.Tests
         {
             using (SerialDeviceHarness harness = new SerialDeviceHarness())
             {
-                EvtaVexDevice device = Connect(harness);
+                EvtaVexDevice device = harness.ConnectEvtaVex();
                 EvtaVexOperationItem operation = (EvtaVexOperationItem)device.OperationItems[0];
 
                 Assert.True(new TestStepSetTargetPosition(operation.SetPosition, 25, 4000, TestStepSetTargetPosition.PositionUnit.Procent).PerformCommand(harness.Channel));

@@ -7,9 +7,9 @@ using CcpDriver;
 using LorvoRix.Common;
 using LorvoRix.Common.Configuration;
 using LorvoRix.Common.Entities;
+using LorvoRix.Common.Interfaces;
 using LorvoRix.Common.Items;
 using LorvoRix.Modules.Communication;
-using LorvoRix.Modules.SiteManagement.Services;
 using LorvoRix.Modules.Target.GallaVan.Configuration;
 using LorvoRix.Modules.Target.GallaVan.Entities;
 using LorvoRix.Modules.Target.GallaVan.Items;
@@ -39,22 +39,15 @@ namespace LorvoRix.Tests
         public GallaVanTests()
         {
             CcpDriverStub.Reset();
-            string output = SerialDeviceHarness.OutputPath;
-            new ConfigCreator { Path = output }.Execute();
+            new ConfigCreator { Path = SerialDeviceHarness.OutputPath }.Execute();
 
             // As the Bootstrapper and GallaVanModule fill the known types; the module's views need WPF.
-            UnityContainer container = new UnityContainer();
-            List<Type> knownTypes = new List<Type>(KnownTypes.GetKnownTypes());
-            knownTypes.AddRange(new[] { typeof(SdmEngine), typeof(GallaVanDevice), typeof(GallaVanOperationItem), typeof(GallaVanConfigurationItem),
+            IConfigurationService service = TargetSite.Register(new UnityContainer(), _events,
+                typeof(SdmEngine), typeof(GallaVanDevice), typeof(GallaVanOperationItem), typeof(GallaVanConfigurationItem),
                 typeof(GallaVanBB2CtrlSetupItem), typeof(GallaVanBB2CtrlOpItem), typeof(GallaVanBB2PosSetupItem), typeof(GallaVanBB2PosOpItem),
                 typeof(GallaVanMeasurementsItem), typeof(GallaVanInternalMeasurementsItem), typeof(GallaVanDiagnosticsItem), typeof(GallaVanTestModeItem),
-                typeof(GallaVanTuneEpccMeasurementsItem), typeof(CanCcp) });
-            container.RegisterInstance("KnownTypes", knownTypes);
-            ConfigurationService service = new ConfigurationService(_events, container);
-            Site site = null;
-            _events.GetEvent<SiteLoadedEvent>().Subscribe(s => site = s, ThreadOption.PublisherThread, true, null);
-            service.LoadSiteFromFile(Path.Combine(output, "Configuration", Target, Target + ".xml"));
-            _device = (GallaVanDevice)site.SiteObjects[0].SiteObjects[0];
+                typeof(GallaVanTuneEpccMeasurementsItem), typeof(CanCcp));
+            _device = (GallaVanDevice)TargetSite.DeviceOf(TargetSite.Load(service, _events, Target));
             _symbols = (CanCcpDeviceConfiguration)service.GetTargetConfiguration(ProtocolType.CanCcp, Target).DeviceConfigurations[Target];
             _configuration.Add(_symbols, Target);
         }

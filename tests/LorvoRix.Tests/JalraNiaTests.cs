@@ -6,7 +6,6 @@ using System.Reflection;
 using CcpDriver;
 using Microsoft.Practices.Prism.Events;
 using Unity;
-using Unity.Lifetime;
 using Xunit;
 using LorvoRix.Common;
 using LorvoRix.Common.Configuration;
@@ -15,7 +14,6 @@ using LorvoRix.Common.Exceptions;
 using LorvoRix.Common.Interfaces;
 using LorvoRix.Modules.Communication;
 using LorvoRix.Modules.Communication.MfcCanCcp;
-using LorvoRix.Modules.SiteManagement.Services;
 using LorvoRix.Modules.Target.JalraNia;
 using LorvoRix.Modules.Target.JalraNia.Configuration;
 using LorvoRix.Modules.Target.JalraNia.Entities;
@@ -154,20 +152,14 @@ namespace LorvoRix.Tests
         public void ConfigCreatorWritesASiteAndSymbolConfigurationThatLoadBack()
         {
             UnityContainer container = new UnityContainer();
-            container.RegisterInstance<IEventAggregator>(_events);
-            container.RegisterInstance("KnownTypes", KnownTypes.GetKnownTypes());
-            container.RegisterType<IConfigurationService, ConfigurationService>(new ContainerControlledLifetimeManager());
+            IConfigurationService service = TargetSite.Register(container, _events);
             // JalraNiaModule.Initialize adds its known types after resolving its views (WPF).
             typeof(JalraNiaModule).GetMethod("AddKnownTypes", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new JalraNiaModule(container), null);
-            IConfigurationService service = container.Resolve<IConfigurationService>();
-            Site site = null;
-            _events.GetEvent<SiteLoadedEvent>().Subscribe(s => site = s, ThreadOption.PublisherThread, true, null);
 
             new ConfigCreator { Path = SerialDeviceHarness.OutputPath }.Execute();
-            service.LoadSiteFromFile(Path.Combine(SerialDeviceHarness.OutputPath, "Configuration", "JalraNia", "JalraNia.xml"));
+            JalraNiaDevice device = (JalraNiaDevice)TargetSite.DeviceOf(TargetSite.Load(service, _events, "JalraNia"));
             TargetConfiguration configuration = service.GetTargetConfiguration(ProtocolType.CanCcp, "JalraNia");
 
-            JalraNiaDevice device = (JalraNiaDevice)site.SiteObjects[0].SiteObjects[0];
             Assert.IsType<JalraNiaEngine>(device.Engine);
             Assert.Equal(4, device.GetCalibrationItems().Count);
             Assert.Equal(128f, device.ConfigurationItems.OfType<AnalogIOItem>().Single().CurrentIntPValue10.Value);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using Microsoft.Practices.Prism.Events;
 using Unity;
 using Xunit;
@@ -21,11 +20,7 @@ namespace LorvoRix.Tests
     {
         private static Site LoadSite(SerialDeviceHarness harness, string target)
         {
-            Site site = null;
-            harness.Events.GetEvent<SiteLoadedEvent>().Subscribe(s => site = s, ThreadOption.PublisherThread, true, null);
-            harness.Container.Resolve<IConfigurationService>().LoadSiteFromFile(
-                Path.Combine(SerialDeviceHarness.OutputPath, "Configuration", target, target + ".xml"));
-            return site;
+            return TargetSite.Load(harness.Container.Resolve<IConfigurationService>(), harness.Events, target);
         }
 
         [SerialDeviceFact]

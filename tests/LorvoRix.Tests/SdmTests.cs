@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using CcpDriver;
 using LorvoRix.Common;
@@ -10,7 +8,6 @@ using LorvoRix.Common.Interfaces;
 using LorvoRix.Common.Items;
 using LorvoRix.Modules.Communication;
 using LorvoRix.Modules.Communication.MfcCanCcp;
-using LorvoRix.Modules.SiteManagement.Services;
 using LorvoRix.Modules.Target.GallaVan.Entities;
 using LorvoRix.Modules.Target.Sdm.Configuration;
 using LorvoRix.Modules.Target.Sdm.Entities;
@@ -39,19 +36,12 @@ namespace LorvoRix.Tests
         public SdmTests()
         {
             CcpDriverStub.Reset();
-            string output = SerialDeviceHarness.OutputPath;
-            new ConfigCreator { Path = output }.Execute();
+            new ConfigCreator { Path = SerialDeviceHarness.OutputPath }.Execute();
 
             // As the Bootstrapper and SdmModule fill the known types; the module's views need WPF.
-            List<Type> knownTypes = new List<Type>(KnownTypes.GetKnownTypes());
-            knownTypes.AddRange(new[] { typeof(SdmEngine), typeof(SdmDevice), typeof(SdmConfigurationItem), typeof(SdmOperationItem), typeof(CanCcp) });
-            _container.RegisterInstance("KnownTypes", knownTypes);
-            _container.RegisterInstance<IEventAggregator>(_events);
-            ConfigurationService service = new ConfigurationService(_events, _container);
-            Site site = null;
-            _events.GetEvent<SiteLoadedEvent>().Subscribe(s => site = s, ThreadOption.PublisherThread, true, null);
-            service.LoadSiteFromFile(Path.Combine(output, "Configuration", "SDM", "SDM.xml"));
-            _device = (SdmDevice)site.SiteObjects[0].SiteObjects[0];
+            IConfigurationService service = TargetSite.Register(_container, _events,
+                typeof(SdmEngine), typeof(SdmDevice), typeof(SdmConfigurationItem), typeof(SdmOperationItem), typeof(CanCcp));
+            _device = (SdmDevice)TargetSite.DeviceOf(TargetSite.Load(service, _events, "SDM"));
             // ConfigCreator names the folder Sdm, the site SDM: one folder on Windows only.
             _symbols = (CanCcpDeviceConfiguration)service.GetTargetConfiguration(ProtocolType.CanCcp, "Sdm").DeviceConfigurations["SDM"];
 

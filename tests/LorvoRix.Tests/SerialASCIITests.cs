@@ -4,7 +4,6 @@ using Xunit;
 using LorvoRix.Common;
 using LorvoRix.Common.Exceptions;
 using LorvoRix.Modules.Target.EvtaVex.Items;
-using EvtaVexSetup = LorvoRix.Modules.Target.EvtaVex.Configuration;
 using LorvoRix.Modules.Target.EvtaVex.Entities;
 
 namespace LorvoRix.Tests
@@ -13,13 +12,6 @@ namespace LorvoRix.Tests
     [Collection("SerialDevice")]
     public class SerialASCIITests
     {
-        private static EvtaVexDevice ConnectEvtaVex(SerialDeviceHarness harness)
-        {
-            EvtaVexDevice device = EvtaVexSetup.DeviceSetup.Create("EvtaVex", EvtaVexSetup.EngineSetup.Create());
-            device.Name = "EvtaVex";
-            return harness.Connect(device);
-        }
-
         [SerialDeviceFact]
         public void ConnectReadsSystemModeAndAnItemIsWrittenAndReadBack()
         {
@@ -29,7 +21,7 @@ namespace LorvoRix.Tests
                 harness.Events.GetEvent<SystemModeChangedEvent>().Subscribe(modes.Add, ThreadOption.PublisherThread, true, null);
                 harness.Device["smcgsm"] = "2";
 
-                EvtaVexDevice device = ConnectEvtaVex(harness);
+                EvtaVexDevice device = harness.ConnectEvtaVex();
                 Assert.Equal(new[] { SystemModeState.Operation }, modes);
 
                 EvtaVexConfigurationItem item = (EvtaVexConfigurationItem)device.ConfigurationItems[0];
@@ -48,7 +40,7 @@ namespace LorvoRix.Tests
         {
             using (SerialDeviceHarness harness = new SerialDeviceHarness())
             {
-                EvtaVexDevice device = ConnectEvtaVex(harness);
+                EvtaVexDevice device = harness.ConnectEvtaVex();
                 EvtaVexConfigurationItem item = (EvtaVexConfigurationItem)device.ConfigurationItems[0];
                 item.MotorSettMotion.Value = 5;
 
@@ -66,7 +58,7 @@ namespace LorvoRix.Tests
         {
             using (SerialDeviceHarness harness = new SerialDeviceHarness())
             {
-                EvtaVexDevice device = ConnectEvtaVex(harness);
+                EvtaVexDevice device = harness.ConnectEvtaVex();
                 EvtaVexOperationItem operation = (EvtaVexOperationItem)device.OperationItems[0];
                 EvtaVexConfigurationItem configuration = (EvtaVexConfigurationItem)device.ConfigurationItems[0];
 
@@ -81,7 +73,7 @@ namespace LorvoRix.Tests
         {
             using (SerialDeviceHarness harness = new SerialDeviceHarness())
             {
-                EvtaVexDevice device = ConnectEvtaVex(harness);
+                EvtaVexDevice device = harness.ConnectEvtaVex();
                 EvtaVexOperationItem operation = (EvtaVexOperationItem)device.OperationItems[0];
 
                 // Start has a write command only, so it cannot be read.
@@ -95,7 +87,7 @@ namespace LorvoRix.Tests
         {
             using (SerialDeviceHarness harness = new SerialDeviceHarness())
             {
-                EvtaVexDevice device = ConnectEvtaVex(harness);
+                EvtaVexDevice device = harness.ConnectEvtaVex();
                 List<bool> online = new List<bool>();
                 harness.Events.GetEvent<CheckOnlineEvent>().Subscribe(online.Add, ThreadOption.PublisherThread, true, null);
                 EvtaVexOperationItem operation = (EvtaVexOperationItem)device.OperationItems[0];

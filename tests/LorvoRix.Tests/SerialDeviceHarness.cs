@@ -10,9 +10,10 @@ using LorvoRix.Common.Entities;
 using LorvoRix.Common.Interfaces;
 using LorvoRix.Modules.Communication;
 using LorvoRix.Modules.Communication.SerialASCII;
-using LorvoRix.Modules.SiteManagement.Services;
+using LorvoRix.Modules.Target.EvtaVex.Entities;
 using LorvoRix.Modules.Target.PelreVan3Plus;
 using MtaSmcSerialDevice;
+using EvtaVexSetup = LorvoRix.Modules.Target.EvtaVex.Configuration;
 
 namespace LorvoRix.Tests
 {
@@ -45,9 +46,7 @@ namespace LorvoRix.Tests
         public SerialDeviceHarness(bool startDevice = true)
         {
             CreateDefaultConfiguration();
-            Container.RegisterInstance<IEventAggregator>(Events);
-            Container.RegisterInstance("KnownTypes", KnownTypes.GetKnownTypes());
-            Container.RegisterType<IConfigurationService, ConfigurationService>(new ContainerControlledLifetimeManager());
+            TargetSite.Register(Container, Events);
             Container.RegisterType<ICommunicationService, CommunicationService>(new ContainerControlledLifetimeManager());
             new PelreVan3PlusModule(Container).Initialize();
             new SerialASCIIModule(Container).Initialize();
@@ -80,6 +79,14 @@ namespace LorvoRix.Tests
             ((UartPort)device.DefaultPort).PortName = Device.PortName;
             Channel = Service.GetChannel(device);
             return device;
+        }
+
+        /// <summary>Connects an EvtaVex device as its DeviceSetup builds it, named as its site names it.</summary>
+        public EvtaVexDevice ConnectEvtaVex()
+        {
+            EvtaVexDevice device = EvtaVexSetup.DeviceSetup.Create("EvtaVex", EvtaVexSetup.EngineSetup.Create());
+            device.Name = "EvtaVex";
+            return Connect(device);
         }
 
         public void Dispose()

@@ -21,7 +21,6 @@ using LorvoRix.Modules.Target.JalraNia.Entities;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 using Unity;
-using Unity.Lifetime;
 using Xunit;
 using JalraNiaSetupView = LorvoRix.Modules.Target.JalraNia.Interfaces.DeviceSetup.IConfigurationView;
 
@@ -47,23 +46,15 @@ namespace LorvoRix.Tests
         {
             CcpDriverStub.Reset();
             new ConfigCreator { Path = SerialDeviceHarness.OutputPath }.Execute();
-            _container.RegisterInstance<IEventAggregator>(_events);
-            _container.RegisterInstance("KnownTypes", KnownTypes.GetKnownTypes(), new ContainerControlledLifetimeManager());
-            _container.RegisterType<IConfigurationService, ConfigurationService>(new ContainerControlledLifetimeManager());
+            _configuration = TargetSite.Register(_container, _events);
             // JalraNiaModule.Initialize runs these after adding its views (WPF).
             JalraNiaModule module = new JalraNiaModule(_container);
             typeof(JalraNiaModule).GetMethod("AddKnownTypes", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(module, null);
             typeof(JalraNiaModule).GetMethod("MapViews", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(module, null);
             new CommunicationModule(_container).Initialize();
             new MfcCanCcpModule(_container).Initialize();
-            _configuration = _container.Resolve<IConfigurationService>();
             _communication = _container.Resolve<ICommunicationService>();
             _events.GetEvent<SiteLoadedEvent>().Subscribe(s => _loadedSite = s, ThreadOption.PublisherThread, true, null);
-        }
-
-        private static Device DeviceOf(Site site)
-        {
-            return (Device)site.SiteObjects[0].SiteObjects[0];
         }
 
         /// <summary>Points the device's CAN/CCP node at an A2L file describing all its symbols.</summary>
@@ -78,7 +69,7 @@ namespace LorvoRix.Tests
         public void SiteIsLoadedSavedAndReadBackWithItsTargetConfiguration()
         {
             _configuration.LoadSiteFromFile(_siteFile);
-            Device device = DeviceOf(_loadedSite);
+            Device device = TargetSite.DeviceOf(_loadedSite);
             Assert.IsType<JalraNiaDevice>(device);
             Assert.Same(_loadedSite.SiteObjects[0], device.Parent);
 
@@ -122,7 +113,7 @@ namespace LorvoRix.Tests
             ToolSetupViewModel toolSetup = new ToolSetupViewModel(_events, _communication, _configuration);
             Assert.Same(_configuration.GetToolSettings(), toolSetup.Settings);
             _configuration.LoadSiteFromFile(_siteFile);
-            Device device = DeviceOf(_loadedSite);
+            Device device = TargetSite.DeviceOf(_loadedSite);
             UsbPort port = (UsbPort)device.DefaultPort;
             GiveA2lFile(device);
 
@@ -181,7 +172,7 @@ namespace LorvoRix.Tests
 
             Assert.Equal("JalraNia", navigation.Site.Name);
             Assert.Same(navigation.Site, Assert.Single(navigation.SiteRoot));
-            Assert.Same(DeviceOf(navigation.Site), selected);
+            Assert.Same(TargetSite.DeviceOf(navigation.Site), selected);
             IRegion setupRegion = regions.Regions[RegionNames.DeviceSetupConfigurationJalraNiaRegion];
             Assert.True(setupRegion.ActiveViews.Contains(configurationView));
             Assert.False(setupRegion.ActiveViews.Contains(otherView));
@@ -205,7 +196,7 @@ namespace LorvoRix.Tests
             Site newSite = navigation.Site;
             Assert.NotSame(first, newSite);
 
-            _events.GetEvent<DeviceConnectedEvent>().Publish(DeviceOf(first));
+            _events.GetEvent<DeviceConnectedEvent>().Publish(TargetSite.DeviceOf(first));
             _events.GetEvent<SiteLoadedEvent>().Publish(first);
 
             Assert.Same(newSite, navigation.Site);
