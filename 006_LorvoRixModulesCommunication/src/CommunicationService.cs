@@ -51,7 +51,8 @@ namespace LorvoRix.Modules.Communication
 
         /// <summary>
         /// Connects the channels of the device that are not open for it yet, unless withoutConnect
-        /// is set, and publishes DeviceConnectedEvent and OnlineEvent when it connected any. A
+        /// is set, and publishes DeviceConnectedEvent and OnlineEvent when it connected any; a
+        /// channel whose connect fails is disconnected before the exception goes on. A
         /// CAN/CCP channel also loads its protocol's A2L file; A2LFileLoadedEvent follows when one
         /// loaded.
         /// </summary>
@@ -77,7 +78,17 @@ namespace LorvoRix.Modules.Communication
             bool a2lFileLoaded = false;
             foreach (ICommunicationChannel channel in channels.Where(c => !_openChannels.Contains(c) || c.GetConnectedDevice() != device))
             {
-                a2lFileLoaded |= Connect(channel, device);
+                try
+                {
+                    a2lFileLoaded |= Connect(channel, device);
+                }
+                catch
+                {
+                    // A failed channel lets go of its port (a serial channel's listener holds it
+                    // open), so that the next connect opens it anew.
+                    channel.Disconnect();
+                    throw;
+                }
                 if (!_openChannels.Contains(channel))
                 {
                     _openChannels.Add(channel);
@@ -129,8 +140,8 @@ namespace LorvoRix.Modules.Communication
         }
 
         /// <summary>
-        /// Disconnects every open channel (each publishes DeviceDisconnectedEvent) and forgets the
-        /// channels made, so the next request connects anew.
+        /// Disconnects every open channel (each publishes DeviceDisconnectedEvent), forgets the
+        /// channels made, so the next request connects anew, and publishes OfflineEvent.
         /// </summary>
         public void CloseAllChannels()
         {
@@ -141,6 +152,7 @@ namespace LorvoRix.Modules.Communication
             {
                 channel.Disconnect();
             }
+            _eventAggregator.GetEvent<OfflineEvent>().Publish(false);
         }
 
         /// <summary>

@@ -5,12 +5,13 @@
 //   request: "<server id> <device id> <command> [parameters]" ended by NewLine
 //   reply:   "<device id> <server id> <command> OK|ERROR [values]" ended by NewLine
 // "...g..." commands (cfggdid, smcgsm) read the value that the matching "...s..." command
-// (cfgsdid, smcssm) wrote; list values whose first parameter is an index (curve points) are kept
-// per index. Release (smcrtp) makes the set position the target position, start (smcs, smcsah)
-// sets the homing status done, stop (smcsp) ends the run, configuration mode (smccm 1) is refused
-// with ERROR while the device runs, and a new device id (cfgsdid) takes effect from the next
-// request. Requests to another device id get no reply, broadcasts (id 255) are applied without a
-// reply.
+// (cfgsdid, smcssm) wrote; the curve points (cfgsaic, cfggaic), whose first parameter is their
+// index, are kept per index, and a point never written reads back as requested; other list
+// values (cfgsva 800 40) are kept whole. Release (smcrtp) makes the set position the target
+// position, a set with release (smcstpr) sets both, start (smcs, smcsah) sets the homing status
+// done, stop (smcsp) ends the run, configuration mode (smccm 1) is refused with ERROR while the
+// device runs, and a new device id (cfgsdid) takes effect from the next request. Requests to
+// another device id get no reply, broadcasts (id 255) are applied without a reply.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -23,6 +24,7 @@ namespace MtaSmcSerialDevice
     public class MtaSmcSerialDevice : IDisposable
     {
         private const string BroadcastId = "255";
+        private const string CurveKey = "cfgaic";
         private static int _count;
 
         private readonly Dictionary<string, string> _values = new Dictionary<string, string>();
@@ -177,6 +179,12 @@ namespace MtaSmcSerialDevice
                     // the device answers to its new id from the next request on
                     DeviceId = parameters[0];
                 }
+                if (command == "smcstpr")
+                {
+                    // set and release at once
+                    _values[Key("smcgtp")] = _values[Key("smcgrtp")] = joined;
+                    return string.Empty;
+                }
                 if (command == "smcrtp")
                 {
                     // release: the set position becomes the target position
@@ -191,16 +199,14 @@ namespace MtaSmcSerialDevice
                 }
 
                 string key = Key(command);
+                if (key == CurveKey && parameters.Length > 0)
+                    key += " " + parameters[0];
                 string value;
                 if (IsWrite(command))
                 {
                     _values[key] = joined;
-                    if (parameters.Length > 1)
-                        _values[key + " " + parameters[0]] = joined;
                     return string.Empty;
                 }
-                if (parameters.Length > 1 && _values.TryGetValue(key + " " + parameters[0], out value))
-                    return value;
                 if (_values.TryGetValue(key, out value) && value.Length > 0)
                     return value;
                 return parameters.Length > 0 ? joined : "0";

@@ -11,10 +11,12 @@ using LorvoRix.Modules.Communication;
 using LorvoRix.Modules.Communication.MfcCanCcp;
 using LorvoRix.Modules.Communication.Modbus;
 using LorvoRix.Modules.Communication.SerialASCII;
+using LorvoRix.Modules.Target.EvtaVex.Entities;
 using Microsoft.Practices.Prism.Events;
 using ModbusDevice;
 using Unity;
 using Xunit;
+using EvtaVexSetup = LorvoRix.Modules.Target.EvtaVex.Configuration;
 
 namespace LorvoRix.Tests
 {
@@ -110,7 +112,9 @@ namespace LorvoRix.Tests
         {
             TestDevice device = ThreeSlaveDevice();
             List<Device> disconnected = new List<Device>();
+            List<bool> offline = new List<bool>();
             _events.GetEvent<DeviceDisconnectedEvent>().Subscribe(d => disconnected.Add(d), ThreadOption.PublisherThread, true, null);
+            _events.GetEvent<OfflineEvent>().Subscribe(offline.Add, ThreadOption.PublisherThread, true, null);
             Assert.False(_service.GetIsOnline());
 
             _service.GetChannels(device);
@@ -122,7 +126,31 @@ namespace LorvoRix.Tests
             _service.CloseAllChannels();
             Assert.Empty(_service.GetOpenChannels());
             Assert.Equal(3, disconnected.Count(d => d == device));
+            Assert.Equal(new[] { false }, offline);
             Assert.False(_service.GetIsOnline());
+        }
+
+        [SerialDeviceFact]
+        public void SerialConnectRetriedAfterAFailureConnects()
+        {
+            using (SerialDeviceHarness harness = new SerialDeviceHarness())
+            {
+                EvtaVexDevice device = EvtaVexSetup.DeviceSetup.Create("EvtaVex", EvtaVexSetup.EngineSetup.Create());
+                device.Name = "EvtaVex";
+                MtaSmcSerialASCIIProtocol protocol = (MtaSmcSerialASCIIProtocol)device.DefaultProtocol;
+                protocol.ReadTimeout = 100;
+                // What a failed connect leaves behind breaks a retry only now and then: ten tries.
+                for (int i = 0; i < 10; i++)
+                {
+                    // The stand-in answers as device 1 only.
+                    protocol.TargetId = 2;
+                    Assert.Throws<CommunicationException>(() => harness.Connect(device));
+                    protocol.TargetId = 1;
+                    harness.Connect(device);
+                    Assert.Same(device, Assert.Single(harness.Service.GetOpenChannels()).GetConnectedDevice());
+                    harness.Service.CloseAllChannels();
+                }
+            }
         }
 
         [Fact]

@@ -105,12 +105,34 @@ namespace LorvoRix.Tests
                 EvtaVexOperationItem operation = (EvtaVexOperationItem)device.OperationItems[0];
 
                 Assert.True(new TestStepSetTargetPosition(operation.SetPosition, 25, 4000, TestStepSetTargetPosition.PositionUnit.Procent).PerformCommand(harness.Channel));
-                Assert.Equal("1000", harness.Device["smcgtpr"]);
+                harness.Channel.Read(operation.TargetPosition);
+                Assert.Equal(1000, operation.TargetPosition.Value);
                 Assert.True(new TestStepSetTargetPosition(operation.SetPosition, 45, 4000, TestStepSetTargetPosition.PositionUnit.Degree).PerformCommand(harness.Channel));
-                Assert.Equal("2000", harness.Device["smcgtpr"]);
+                harness.Channel.Read(operation.TargetPosition);
+                Assert.Equal(2000, operation.TargetPosition.Value);
                 // Steps beyond the travel range are capped.
                 Assert.True(new TestStepSetTargetPosition(operation.SetPosition, 5000, 4000, TestStepSetTargetPosition.PositionUnit.Step).PerformCommand(harness.Channel));
-                Assert.Equal("4000", harness.Device["smcgtpr"]);
+                harness.Channel.Read(operation.TargetPosition);
+                Assert.Equal(4000, operation.TargetPosition.Value);
+            }
+        }
+
+        [SerialDeviceFact]
+        public void CurvePointsAreReadBackEachAsWritten()
+        {
+            using (SerialDeviceHarness harness = new SerialDeviceHarness())
+            {
+                EvtaVexDevice device = harness.ConnectEvtaVex();
+                EvtaVexConfigurationItem item = (EvtaVexConfigurationItem)device.ConfigurationItems[0];
+                item.CurveValueArr[6].Value[1] = 70;
+                harness.Channel.Write(item.CurveValueArr[6]);
+
+                harness.Channel.Read(item.CurveValueArr[5]);
+                item.CurveValueArr[6].Value[1] = 0;
+                harness.Channel.Read(item.CurveValueArr[6]);
+
+                Assert.Equal(new[] { 50, 50 }, item.CurveValueArr[5].Value);
+                Assert.Equal(new[] { 60, 70 }, item.CurveValueArr[6].Value);
             }
         }
     }

@@ -104,6 +104,31 @@ namespace LorvoRix.Tests
             Assert.Null(_channel.GetConnectedDevice());
         }
 
+        [SerialDeviceFact]
+        public void SerialChannelReadsAndWritesInRtuAndAsciiFraming()
+        {
+            foreach (ModbusMode mode in new[] { ModbusMode.Rtu, ModbusMode.Ascii })
+            {
+                using (ModbusSerialDevice serialDevice = new ModbusSerialDevice(100, 1, mode == ModbusMode.Ascii))
+                {
+                    TestDevice device = new TestDevice("PelreVan8R");
+                    device.Add(new ModbusSerialProtocol { Mode = mode, SlaveId = 1, ReadTimeout = 2000, Retries = 0 },
+                        new UartPort { PortName = serialDevice.PortName, UartBaudrate = "38400", DataBit = DataBit.DataBit8, Parity = Parity.None, StopBit = StopBit.One, ParityReplace = "0" });
+                    ModbusSerialChannel channel = new ModbusSerialChannel(new EventAggregator(), _configuration);
+                    serialDevice.HoldingRegisters[10] = 1234;
+                    Symbol<int> speed = new Symbol<int> { Name = "Speed" };
+
+                    channel.Connect(device);
+                    channel.ReadItem(TestDevice.ItemOf(speed));
+                    channel.WriteItem(TestDevice.ItemOf(new Symbol<float> { Name = "Setpoint", Value = 12.5f }));
+                    channel.Close();
+
+                    Assert.Equal(1234, speed.Value);
+                    Assert.Equal(new ushort[] { 0x4148, 0x0000 }, new[] { serialDevice.HoldingRegisters[20], serialDevice.HoldingRegisters[21] });
+                }
+            }
+        }
+
         public void Dispose()
         {
             _channel.Close();

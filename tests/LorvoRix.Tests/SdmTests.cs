@@ -164,5 +164,16 @@ namespace LorvoRix.Tests
             Assert.Equal(new KeyValuePair<string, int>("L-Engine", 0), first.EngineTypeItem.CylinderAlignment.Value);
             Assert.Equal(1, first.EngineTypeItem.CylinderAlignment.Options["V-Engine"]);
         }
+
+        [Fact]
+        public void SaveWritesTheSaveCommandOnTheDevice()
+        {
+            CcpDriverStub.SetSymbol(0, "SaveCalDataCommand", "0");
+            ICommunicationChannel channel = _container.Resolve<ICommunicationService>().GetChannel(_device);
+
+            channel.Persist();
+
+            Assert.Equal("3", channel.Read("SaveCalDataCommand"));
+        }
     }
 }

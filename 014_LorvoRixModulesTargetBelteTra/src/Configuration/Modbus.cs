@@ -186,9 +186,9 @@ namespace LorvoRix.Modules.Target.BelteTra.Configuration
             this.AddSymbol("CurrOutpMin", "Inp_AnalogInMin_Perc_C", LorvoRix.Common.Configuration.ModbusSymbolConfiguration.FormatType.Float, 40321, Common.Configuration.ModbusSymbolConfiguration.RegisterType.Holding);
             this.AddSymbol("CurrOutpMax", "Inp_AnalogInMax_Perc_C", LorvoRix.Common.Configuration.ModbusSymbolConfiguration.FormatType.Float, 40323, Common.Configuration.ModbusSymbolConfiguration.RegisterType.Holding);
             // The bracketed index is part of the device symbol name and is stored verbatim. These
-            // Int16 entries step by 2, 40310 and 40312, even though each needs only one register.
-            this.AddSymbol("PosMin", "cnfg_MinControlPos_per_C[1]", LorvoRix.Common.Configuration.ModbusSymbolConfiguration.FormatType.Int16, 40310, Common.Configuration.ModbusSymbolConfiguration.RegisterType.Holding);
-            this.AddSymbol("PosMax", "cnfg_MaxControlPos_per_C[1]", LorvoRix.Common.Configuration.ModbusSymbolConfiguration.FormatType.Int16, 40312, Common.Configuration.ModbusSymbolConfiguration.RegisterType.Holding);
+            // Uint16 entries step by 2, 40310 and 40312, even though each needs only one register.
+            this.AddSymbol("PosMin", "cnfg_MinControlPos_per_C[1]", LorvoRix.Common.Configuration.ModbusSymbolConfiguration.FormatType.Uint16, 40310, Common.Configuration.ModbusSymbolConfiguration.RegisterType.Holding);
+            this.AddSymbol("PosMax", "cnfg_MaxControlPos_per_C[1]", LorvoRix.Common.Configuration.ModbusSymbolConfiguration.FormatType.Uint16, 40312, Common.Configuration.ModbusSymbolConfiguration.RegisterType.Holding);
             // SpeedMin is at 40279 and SpeedMax at 40278, so the higher address holds the minimum.
             this.AddSymbol("SpeedMin", "ActuC_minSpeed_C", LorvoRix.Common.Configuration.ModbusSymbolConfiguration.FormatType.Int16, 40279, Common.Configuration.ModbusSymbolConfiguration.RegisterType.Holding);
             this.AddSymbol("SpeedMax", "ActuC_maxSpeed_C", LorvoRix.Common.Configuration.ModbusSymbolConfiguration.FormatType.Int16, 40278, Common.Configuration.ModbusSymbolConfiguration.RegisterType.Holding);

@@ -18,11 +18,12 @@ namespace LorvoRix.Modules.Target.Sdm.Entities
         }
 
         /// <summary>
-        /// The Sdm symbol configuration names no command that stores the calibration on the unit,
-        /// so there is nothing to write.
+        /// Saves the calibration on the unit by writing its save command, as GallaVan saves its
+        /// SD-G1 card (the same controller). Exceptions of the write reach the caller.
         /// </summary>
         public override void Persist(ICommunicationChannel channel)
         {
+            channel.Write("SaveCalDataCommand", "3");
         }
     }
 }
