@@ -46,6 +46,7 @@ namespace LorvoRix.Common
         public const string DeviceSetupPositionACRegion = "DeviceSetupPositionACRegion";
         public const string DeviceSetupPositionJalraNiaRegion = "DeviceSetupPositionJalraNiaRegion";
         public const string DeviceSetupSetPointACRegion = "DeviceSetupSetPointACRegion";
+        public const string EngineSetupRegion = "EngineSetupRegion";
         public const string EvtaVexPlotRegion = "EvtaVexPlotRegion";
         public const string JalraNiaPlotRegion = "JalraNiaPlotRegion";
         public const string MenuRegion = "MenuRegion";

@@ -20,7 +20,7 @@ namespace LorvoRix.Modules.UserAccess
   public class AuthenticationService : IAuthentication
   {
     private IEventAggregator _eventAggregator;
-    AuthorizationLevel _authorizationLevel = AuthorizationLevel.Disabled;
+    AuthorizationLevel _authorizationLevel = AuthorizationLevel.None;
 
     // Key phrase used by the encryption function
     private string _inputKey = "INPUT_KEY_PLACEHOLDER";
@@ -73,7 +73,7 @@ namespace LorvoRix.Modules.UserAccess
 
       switch(level)
       {
-        case AuthorizationLevel.Administrator:
+        case AuthorizationLevel.Expert:
           
           // Look at index 0 and 1 -> Administrator | -> Expert
           DecryptString(values[0]);
@@ -92,14 +92,14 @@ namespace LorvoRix.Modules.UserAccess
           }
           break;
 
-        case AuthorizationLevel.Guest:
+        case AuthorizationLevel.Customer:
           // Look at index 4 and 5 -> Guest | -> Customer
           if (username == DecryptString(values[4]) && password == DecryptString(values[5]))
           {
             returnValue = true;
           }
           break;
-        case AuthorizationLevel.Basic:
+        case AuthorizationLevel.User:
           returnValue = true;
           break;
       }
@@ -116,8 +116,8 @@ namespace LorvoRix.Modules.UserAccess
 
     public void Logout()
     {
-      _authorizationLevel = AuthorizationLevel.Disabled;
-      _eventAggregator.GetEvent<AuthorizationChangedEvent>().Publish(AuthorizationLevel.Disabled);
+      _authorizationLevel = AuthorizationLevel.None;
+      _eventAggregator.GetEvent<AuthorizationChangedEvent>().Publish(AuthorizationLevel.None);
     }
 
     public AuthorizationLevel GetAuthorization()

@@ -75,6 +75,9 @@ namespace LorvoRix.Modules.SiteManagement
             siteContentRegion.Add(_container.Resolve<IDeviceSetupView>(), "DeviceSetupView");
             siteContentRegion.Add(_container.Resolve<IDeviceOperationView>(), "DeviceOperationView");
             siteContentRegion.Add(_container.Resolve<IToolSetupView>(), "ToolSetupView");
+            siteContentRegion.Add(_container.Resolve<SiteSetupView>(), "SiteSetupView");
+            siteContentRegion.Add(_container.Resolve<EngineSetupView>(), "EngineSetupView");
+            siteContentRegion.Add(_container.Resolve<EngineOperationView>(), "EngineOperationView");
         } 
     }
 }

@@ -116,6 +116,9 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone
             IRegion overviewDranotixRegion = regionmanager.Regions[LorvoRix.Common.RegionNames.DeviceOperationOverviewDranotixStandAloneRegion];
             overviewDranotixRegion.Add(_container.Resolve<IOverviewView>(), "DeviceOperationOverviewDranoTixStandAloneView");
 
+            IRegion engineSetupRegion = regionmanager.Regions[LorvoRix.Common.RegionNames.EngineSetupRegion];
+            engineSetupRegion.Add(_container.Resolve<ITypeView>(), "EngineSetupTypeDranoTixStandAloneView");
+
         }
 
         /// <summary>

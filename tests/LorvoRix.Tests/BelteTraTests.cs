@@ -146,6 +146,23 @@ namespace LorvoRix.Tests
         }
 
         [Fact]
+        public void SelectedSpeedControlDeviceRecoversTheDynamicsInputAfterTheDynamicsScreenHasTheDevice()
+        {
+            // Built in the order BelteTraModule.AddViews resolves their views.
+            ConfigurationViewModel configuration = new ConfigurationViewModel(_events, _service);
+            DynamicsViewModel dynamics = new DynamicsViewModel(_events, _service);
+            List<InputChanged> changes = new List<InputChanged>();
+            _events.GetEvent<InputChangedEvent>().Subscribe(changes.Add, ThreadOption.PublisherThread, true, null);
+
+            _events.GetEvent<DeviceNodeSelectedEvent>().Publish(_device);
+
+            Assert.Equal("Speed Control", configuration.SelectedConfig);
+            InputChanged change = Assert.Single(changes);
+            Assert.Equal(InputConfiguration.RangeInput, change.InpConfig);
+            Assert.Equal((InputNumber)dynamics.DynamicsType.Value, change.InputNumber);
+        }
+
+        [Fact]
         public void ConfigurationWithAnUnknownModeIsRefused()
         {
             ConfigurationViewModel configuration = new ConfigurationViewModel(_events, _service);
@@ -272,6 +289,21 @@ namespace LorvoRix.Tests
             Assert.Equal("StMa_Mode", modbus.DeviceConfigurations["PelreVan8R"].SymbolDictionary["StMAMode"].TargetSymbolName);
             Assert.IsType<CanCcp>(canCcp.DeviceConfigurations["PelreVan8R"]);
             Assert.Equal(12, _device.ConfigurationItems.Count);
+        }
+
+        [Fact]
+        public void WriteSendsEveryValueOfTheDefaultSite()
+        {
+            ICommunicationChannel channel = _service.GetChannel(_device);
+
+            foreach (Item item in _device.GetCalibrationItems())
+            {
+                channel.WriteItem(item);
+            }
+
+            // PosMax lies above the signed 16-bit range; GainRated2[4] is the last value written.
+            Assert.Equal(new ushort[] { 26118, 36610 }, new[] { this[40310], this[40312] });
+            Assert.Equal(0.1f, GetFloat(40106 + 4 * 2));
         }
 
         public void Dispose()

@@ -59,6 +59,7 @@ namespace LorvoRix.Tests
             Assert.True(menu.RadBtnSelected[(int)ViewState.Tool]);
             Assert.True(menu.IsLogoutButtonVisible);
             Assert.False(menu.IsLoginButtonVisible);
+            Assert.Equal("Logout from Expert mode.", menu.LogoutCommandTooltip);
 
             menu.LogoutCommand.Execute(null);
 

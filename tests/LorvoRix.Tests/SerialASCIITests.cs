@@ -47,7 +47,7 @@ namespace LorvoRix.Tests
                 harness.Channel.Write(item.MotorSettMotion);
                 Assert.Null(harness.Device["cfggnc"]);
 
-                harness.Events.GetEvent<AuthorizationChangedEvent>().Publish(AuthorizationLevel.CustomerService);
+                harness.Events.GetEvent<AuthorizationChangedEvent>().Publish(AuthorizationLevel.Customer);
                 harness.Channel.Write(item.MotorSettMotion);
                 Assert.Equal("5", harness.Device["cfggnc"]);
             }

@@ -15,6 +15,7 @@ using LorvoRix.Modules.Communication.MfcCanCcp;
 using LorvoRix.Modules.SiteManagement.Interfaces;
 using LorvoRix.Modules.SiteManagement.Services;
 using LorvoRix.Modules.SiteManagement.ViewModels;
+using LorvoRix.Modules.Common.DranoTix.Interfaces.EngineSetup;
 using LorvoRix.Modules.Target.JalraNia;
 using LorvoRix.Modules.Target.JalraNia.Configuration;
 using LorvoRix.Modules.Target.JalraNia.Entities;
@@ -22,6 +23,8 @@ using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 using Unity;
 using Xunit;
+using DranoTixStandAloneModule = LorvoRix.Modules.Target.DranoTixStandAlone.DranoTixStandAloneModule;
+using DranoTixStandAloneEngineSetup = LorvoRix.Modules.Target.DranoTixStandAlone.Configuration.EngineSetup;
 using JalraNiaSetupView = LorvoRix.Modules.Target.JalraNia.Interfaces.DeviceSetup.IConfigurationView;
 
 namespace LorvoRix.Tests
@@ -187,6 +190,38 @@ namespace LorvoRix.Tests
         }
 
         [Fact]
+        public void SelectedEngineShowsItsPageWithItsMappedViewsAndClearingTheSelectionHidesThePages()
+        {
+            TestRegionManager regions = new TestRegionManager();
+            OtherTargetView deviceSetup = new OtherTargetView(), engineSetup = new OtherTargetView();
+            regions.Add(RegionNames.SiteContentRegion, Tuple.Create<object, string>(deviceSetup, "DeviceSetupView"), Tuple.Create<object, string>(new OtherTargetView(), "DeviceOperationView"),
+                Tuple.Create<object, string>(new OtherTargetView(), "SiteSetupView"), Tuple.Create<object, string>(engineSetup, "EngineSetupView"), Tuple.Create<object, string>(new OtherTargetView(), "EngineOperationView"));
+            TypeScreen typeView = new TypeScreen();
+            OtherTargetView otherView = new OtherTargetView();
+            regions.Add(RegionNames.EngineSetupRegion, Tuple.Create<object, string>(typeView, null), Tuple.Create<object, string>(otherView, null));
+            DranoTixStandAloneModule module = new DranoTixStandAloneModule(_container);
+            typeof(DranoTixStandAloneModule).GetMethod("MapViews", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(module, null);
+            SiteNavigationViewModel navigation = new SiteNavigationViewModel(regions, _events, _communication, _configuration, _container);
+            // TypeViewModel, which takes the engine from this event, builds WPF collection views.
+            Engine selected = null;
+            _events.GetEvent<EngineNodeSelectedEvent>().Subscribe(e => selected = e, ThreadOption.PublisherThread, true, null);
+            _events.GetEvent<ViewStateChangedEvent>().Publish(ViewState.Setup);
+            Engine engine = DranoTixStandAloneEngineSetup.Create();
+
+            navigation.Navigate(engine);
+
+            Assert.Same(engine, selected);
+            IRegion engineRegion = regions.Regions[RegionNames.EngineSetupRegion];
+            Assert.True(engineRegion.ActiveViews.Contains(typeView));
+            Assert.False(engineRegion.ActiveViews.Contains(otherView));
+            IRegion siteContent = regions.Regions[RegionNames.SiteContentRegion];
+            Assert.Same(engineSetup, Assert.Single(siteContent.ActiveViews));
+
+            navigation.Navigate(null);
+            Assert.Empty(siteContent.ActiveViews);
+        }
+
+        [Fact]
         public void ReloadOfTheConnectedDevicesSiteKeepsTheCurrentTree()
         {
             SiteNavigationViewModel navigation = new SiteNavigationViewModel(new TestRegionManager(), _events, _communication, _configuration, _container);
@@ -224,6 +259,11 @@ namespace LorvoRix.Tests
             public IViewModel ViewModel { get; set; }
         }
 
+        private class TypeScreen : ITypeView
+        {
+            public IViewModel ViewModel { get; set; }
+        }
+
         /// <summary>Holds regions as the Shell's would after their views were added and activated.</summary>
         private class TestRegionManager : IRegionManager, IRegionCollection
         {
@@ -231,11 +271,13 @@ namespace LorvoRix.Tests
 
             public TestRegionManager()
             {
-                foreach (string name in new[] { RegionNames.ContentRegion, RegionNames.SiteContentRegion,
+                foreach (string name in new[] { RegionNames.ContentRegion, RegionNames.EngineSetupRegion,
                     RegionNames.DeviceSetupConfigurationJalraNiaRegion, RegionNames.DeviceOperationOverviewJalraNiaRegion })
                 {
                     Add(new Region { Name = name });
                 }
+                // Hosted by a ContentControl: one page at a time.
+                Add(new SingleActiveRegion { Name = RegionNames.SiteContentRegion });
                 _regions[RegionNames.ContentRegion].Add(new object(), "StartPageView");
             }
 

@@ -63,7 +63,7 @@ namespace LorvoRix.Tests
         {
             string configHome = RunCredentialsProgram("expert", "ex-pw", "service", "se-pw", "customer", "cu-pw");
             EventAggregator events = new EventAggregator();
-            AuthorizationLevel published = AuthorizationLevel.Disabled;
+            AuthorizationLevel published = AuthorizationLevel.None;
             Action<AuthorizationLevel> onChanged = level => published = level;
             events.GetEvent<AuthorizationChangedEvent>().Subscribe(onChanged);
             AuthenticationService auth = new AuthenticationService(events);
@@ -72,21 +72,21 @@ namespace LorvoRix.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
             try
             {
-                Assert.True(auth.Login("expert", "ex-pw", AuthorizationLevel.Administrator));
-                Assert.Equal(AuthorizationLevel.Administrator, published);
+                Assert.True(auth.Login("expert", "ex-pw", AuthorizationLevel.Expert));
+                Assert.Equal(AuthorizationLevel.Expert, published);
                 Assert.True(auth.Login("service", "se-pw", AuthorizationLevel.Service));
                 Assert.Equal(AuthorizationLevel.Service, auth.GetAuthorization());
-                Assert.True(auth.Login("customer", "cu-pw", AuthorizationLevel.Guest));
-                Assert.Equal(AuthorizationLevel.Guest, published);
+                Assert.True(auth.Login("customer", "cu-pw", AuthorizationLevel.Customer));
+                Assert.Equal(AuthorizationLevel.Customer, published);
 
                 // A wrong password, or another level's names, are refused and change nothing.
-                Assert.False(auth.Login("expert", "wrong", AuthorizationLevel.Administrator));
+                Assert.False(auth.Login("expert", "wrong", AuthorizationLevel.Expert));
                 Assert.False(auth.Login("expert", "ex-pw", AuthorizationLevel.Service));
-                Assert.Equal(AuthorizationLevel.Guest, auth.GetAuthorization());
+                Assert.Equal(AuthorizationLevel.Customer, auth.GetAuthorization());
 
                 // Basic needs no check.
-                Assert.True(auth.Login("", "", AuthorizationLevel.Basic));
-                Assert.Equal(AuthorizationLevel.Basic, published);
+                Assert.True(auth.Login("", "", AuthorizationLevel.User));
+                Assert.Equal(AuthorizationLevel.User, published);
             }
             finally
             {
@@ -94,8 +94,8 @@ namespace LorvoRix.Tests
             }
 
             auth.Logout();
-            Assert.Equal(AuthorizationLevel.Disabled, published);
-            Assert.Equal(AuthorizationLevel.Disabled, auth.GetAuthorization());
+            Assert.Equal(AuthorizationLevel.None, published);
+            Assert.Equal(AuthorizationLevel.None, auth.GetAuthorization());
         }
 
         [Fact]

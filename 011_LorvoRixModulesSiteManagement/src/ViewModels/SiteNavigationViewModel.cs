@@ -204,6 +204,28 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     }
                 }
 
+                if (obj is Engine)
+                {
+                    Engine engine = obj as Engine;
+                    ActivateEngineViews(engine);
+                    _eventAggregator.GetEvent<EngineNodeSelectedEvent>().Publish(engine);
+                    IView contentEngineRegionItem = null;
+                    switch (_currentViewState)
+                    {
+                        case ViewState.Setup:
+                            contentEngineRegionItem = (IView)contentSiteRegion.GetView("EngineSetupView");
+                            break;
+                        case ViewState.Operational:
+                            contentEngineRegionItem = (IView)contentSiteRegion.GetView("EngineOperationView");
+                            break;
+                    }
+
+                    if (null != contentEngineRegionItem)
+                    {
+                        contentSiteRegion.Activate(contentEngineRegionItem);
+                    }
+                }
+
                 if (obj is Device)
                 {
                     // HINT: The device node was selected.
@@ -372,7 +394,8 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
         }
 
         /// <summary>
-        /// Computes the mapped view types but activates nothing with them.
+        /// Activates the engine's mapped views in the engine page's region and deactivates the
+        /// others, as ActivateDeviceViews does for a device.
         /// </summary>
         private void ActivateEngineViews(Engine engine)
         {
@@ -385,6 +408,8 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
             {
                 targetViewInterfaceTypes = viewMapper.MappedViews.ToList();
             }
+
+            ActivateTargetViews(_regionManager.Regions[RegionNames.EngineSetupRegion], engine, targetViewInterfaceTypes);
         }
 
         /// <summary>

@@ -1752,7 +1752,7 @@ namespace LorvoRix.Modules.Target.BelteTra.Configuration
                 Name = "Offset1",
                 Title = "Offset1",
                 Value = 0,
-                AuthorizationLevelRequired = AuthorizationLevel.Level_3
+                AuthorizationLevelRequired = AuthorizationLevel.Expert
             };
 
             positionItem.OperatingAngle = new Symbol<int>()
@@ -1760,7 +1760,7 @@ namespace LorvoRix.Modules.Target.BelteTra.Configuration
                 Name = "OperatingAngle",
                 Title = "OperatingAngle",
                 Value = 0,
-                AuthorizationLevelRequired = AuthorizationLevel.Level_1
+                AuthorizationLevelRequired = AuthorizationLevel.Customer
             };
 
             positionItem.PGain = new Symbol<int>()

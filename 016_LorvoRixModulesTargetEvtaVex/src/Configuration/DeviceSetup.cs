@@ -261,7 +261,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 MinValue = 0,
                 MaxValue = 600,
                 UseMinMaxLimit = true,
-                AuthorizationLevelRequired = AuthorizationLevel.CustomerService
+                AuthorizationLevelRequired = AuthorizationLevel.Customer
             };
 
             configurationItem.LowerVWarningLimit = new Symbol<int>()
@@ -272,7 +272,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 MinValue = 0,
                 MaxValue = 600,
                 UseMinMaxLimit = true,
-                AuthorizationLevelRequired = AuthorizationLevel.CustomerService
+                AuthorizationLevelRequired = AuthorizationLevel.Customer
             };
 
             configurationItem.UpperVErrorLimit = new Symbol<int>()
@@ -283,7 +283,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 MinValue = 0,
                 MaxValue = 600,
                 UseMinMaxLimit = true,
-                AuthorizationLevelRequired = AuthorizationLevel.CustomerService
+                AuthorizationLevelRequired = AuthorizationLevel.Customer
             };
 
             configurationItem.LowerVErrorLimit = new Symbol<int>()
@@ -294,7 +294,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 MinValue = 0,
                 MaxValue = 600,
                 UseMinMaxLimit = true,
-                AuthorizationLevelRequired = AuthorizationLevel.CustomerService
+                AuthorizationLevelRequired = AuthorizationLevel.Customer
             };
 
             configurationItem.Is420Controlling = new Symbol<byte>()
@@ -317,7 +317,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 MinValue = 0,
                 MaxValue = 600,
                 UseMinMaxLimit = true,
-                AuthorizationLevelRequired = AuthorizationLevel.CustomerService
+                AuthorizationLevelRequired = AuthorizationLevel.Customer
             };
 
             configurationItem.LowerCWarningLimit = new Symbol<int>()
@@ -328,7 +328,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 MinValue = 0,
                 MaxValue = 600,
                 UseMinMaxLimit = true,
-                AuthorizationLevelRequired = AuthorizationLevel.CustomerService
+                AuthorizationLevelRequired = AuthorizationLevel.Customer
             };
 
             configurationItem.UpperCErrorLimit = new Symbol<int>()
@@ -339,7 +339,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 MinValue = 0,
                 MaxValue = 600,
                 UseMinMaxLimit = true,
-                AuthorizationLevelRequired = AuthorizationLevel.CustomerService
+                AuthorizationLevelRequired = AuthorizationLevel.Customer
             };
 
             configurationItem.LowerCErrorLimit = new Symbol<int>()
@@ -350,7 +350,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 MinValue = 0,
                 MaxValue = 600,
                 UseMinMaxLimit = true,
-                AuthorizationLevelRequired = AuthorizationLevel.CustomerService
+                AuthorizationLevelRequired = AuthorizationLevel.Customer
             };
 
             configurationItem.StartSource = new Symbol<byte>()
@@ -372,7 +372,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 Name = "DebounceTime",
                 Title = "DebounceTime",
                 Value = 0,
-                AuthorizationLevelRequired = AuthorizationLevel.CustomerService
+                AuthorizationLevelRequired = AuthorizationLevel.Customer
             };
 
             // The curve has exactly 11 points. Each point's value is a list of two ints, { i * 10,
@@ -439,7 +439,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 MinValue = 1,
                 MaxValue = 8,
                 UseMinMaxLimit = true,
-                AuthorizationLevelRequired = AuthorizationLevel.CustomerService
+                AuthorizationLevelRequired = AuthorizationLevel.Customer
             };
 
             configurationItem.MotorSettIdle = new Symbol<byte>()
@@ -450,7 +450,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 MinValue = 1,
                 MaxValue = 8,
                 UseMinMaxLimit = true,
-                AuthorizationLevelRequired = AuthorizationLevel.CustomerService
+                AuthorizationLevelRequired = AuthorizationLevel.Customer
             };
 
             configurationItem.MSStepMode = new Symbol<int>()
@@ -461,7 +461,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 MinValue = 0,
                 MaxValue = 64,
                 UseMinMaxLimit = true,
-                AuthorizationLevelRequired = AuthorizationLevel.CustomerService
+                AuthorizationLevelRequired = AuthorizationLevel.Customer
             };
 
             configurationItem.MotorSpeed = new Symbol<int>()
@@ -472,7 +472,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 MinValue = 1,
                 MaxValue = 1500,
                 UseMinMaxLimit = true,
-                AuthorizationLevelRequired = AuthorizationLevel.CustomerService
+                AuthorizationLevelRequired = AuthorizationLevel.Customer
             };
 
             configurationItem.MotorAcc = new Symbol<int>()
@@ -483,7 +483,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 MinValue = 1,
                 MaxValue = 1500,
                 UseMinMaxLimit = true,
-                AuthorizationLevelRequired = AuthorizationLevel.CustomerService
+                AuthorizationLevelRequired = AuthorizationLevel.Customer
             };
 
             // The pair is copied from MotorSpeed and MotorAcc as they stand at this point, so
@@ -504,7 +504,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 MinValue = 0,
                 MaxValue = 500,
                 UseMinMaxLimit = true,
-                AuthorizationLevelRequired = AuthorizationLevel.CustomerService
+                AuthorizationLevelRequired = AuthorizationLevel.Customer
             };
 
             configurationItem.InpFilterDeadRange = new Symbol<int>()
@@ -591,7 +591,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 MinValue = 0,
                 MaxValue = 255,
                 UseMinMaxLimit = true,
-                AuthorizationLevelRequired = AuthorizationLevel.TechnicalSupport
+                AuthorizationLevelRequired = AuthorizationLevel.Service
             };
 
             configurationItem.PosFeedSource = new Symbol<byte>()
@@ -602,7 +602,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 MinValue = 0,
                 MaxValue = 255,
                 UseMinMaxLimit = true,
-                AuthorizationLevelRequired = AuthorizationLevel.TechnicalSupport
+                AuthorizationLevelRequired = AuthorizationLevel.Service
             };
 
             configurationItem.PNDevice = new Symbol<int>()
@@ -610,7 +610,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 Name = "PNDevice",
                 Title = "PNDevice",
                 Value = 0,
-                AuthorizationLevelRequired = AuthorizationLevel.TechnicalSupport
+                AuthorizationLevelRequired = AuthorizationLevel.Service
             };
 
             configurationItem.SNDevice = new Symbol<int>()
@@ -618,7 +618,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 Name = "SNDevice",
                 Title = "SNDevice",
                 Value = 0,
-                AuthorizationLevelRequired = AuthorizationLevel.TechnicalSupport
+                AuthorizationLevelRequired = AuthorizationLevel.Service
             };
 
             configurationItem.StepMotorType = new Symbol<byte>()
@@ -629,7 +629,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 MinValue = 0,
                 MaxValue = 2,
                 UseMinMaxLimit = true,
-                AuthorizationLevelRequired = AuthorizationLevel.TechnicalSupport
+                AuthorizationLevelRequired = AuthorizationLevel.Service
             };
 
             configurationItem.RefRunType = new Symbol<byte>()
@@ -640,7 +640,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 MinValue = 0,
                 MaxValue = 1,
                 UseMinMaxLimit = true,
-                AuthorizationLevelRequired = AuthorizationLevel.TechnicalSupport
+                AuthorizationLevelRequired = AuthorizationLevel.Service
             };
 
             configurationItem.RefRunDir = new Symbol<byte>()
@@ -651,7 +651,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 MinValue = 0,
                 MaxValue = 1,
                 UseMinMaxLimit = true,
-                AuthorizationLevelRequired = AuthorizationLevel.TechnicalSupport
+                AuthorizationLevelRequired = AuthorizationLevel.Service
             };
 
             configurationItem.MotorSpdRefRun = new Symbol<int>()
@@ -662,7 +662,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 MinValue = 1,
                 MaxValue = 1500,
                 UseMinMaxLimit = true,
-                AuthorizationLevelRequired = AuthorizationLevel.TechnicalSupport
+                AuthorizationLevelRequired = AuthorizationLevel.Service
             };
 
             configurationItem.MotorAccRefRun = new Symbol<int>()
@@ -673,7 +673,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 MinValue = 1,
                 MaxValue = 1500,
                 UseMinMaxLimit = true,
-                AuthorizationLevelRequired = AuthorizationLevel.TechnicalSupport
+                AuthorizationLevelRequired = AuthorizationLevel.Service
             };
 
             // The same snapshot rule applies here: the list is built from MotorSpdRefRun and
@@ -695,7 +695,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 MinValue = 0,
                 MaxValue = 64255,
                 UseMinMaxLimit = true,
-                AuthorizationLevelRequired = AuthorizationLevel.TechnicalSupport
+                AuthorizationLevelRequired = AuthorizationLevel.Service
             };
         }
 

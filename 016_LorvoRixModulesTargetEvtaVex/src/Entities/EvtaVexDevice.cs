@@ -83,7 +83,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Entities
 
 			// Administrators skip the travel distance check; the digital input check runs for
 			// everyone.
-			if (authLevel != AuthorizationLevel.Administrator)
+			if (authLevel != AuthorizationLevel.Expert)
 			{
 				ValidateMaxTravelDistSteps(authLevel, configItem, faultArray);
 			}

@@ -46,6 +46,8 @@ namespace Microsoft.Practices.Prism.Events
                 subscriptions.RemoveAll(s => s.GetAction() == null);
                 current = new List<Subscription>(subscriptions);
             }
+            // The newest subscription is called first.
+            current.Reverse();
             foreach (Subscription subscription in current)
             {
                 Action<TPayload> action = subscription.GetAction();

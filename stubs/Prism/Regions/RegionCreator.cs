@@ -85,6 +85,8 @@ namespace Microsoft.Practices.Prism.Regions
                 {
                     foreach (DependencyObject view in e.NewItems.OfType<DependencyObject>())
                     {
+                        // The regions a view declares are created once it is added, shown or not.
+                        RegionManager.SetRegionManager(view, regionManager);
                         RegionContext.GetObservableContext(view).Value = region.Context;
                     }
                 }

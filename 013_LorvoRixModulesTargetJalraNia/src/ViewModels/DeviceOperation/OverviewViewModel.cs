@@ -1627,7 +1627,7 @@ namespace LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceOperation
         {
             switch (level)
             {
-                case AuthorizationLevel.ExpertUser:
+                case AuthorizationLevel.Expert:
                     ExpertUserAccess = true;
                     break;
                 default:

@@ -86,13 +86,13 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                         CustomerUserAccess = true;
                     }
                     break;
-                case AuthorizationLevel.HardwareAccess:
+                case AuthorizationLevel.Service:
                     {
                         ServiceUserAccess = true;
                         CustomerUserAccess = true;
                     }
                     break;
-                case AuthorizationLevel.Admin:
+                case AuthorizationLevel.Expert:
                     {
                         ExpertUserAccess = true;
                         ServiceUserAccess = true;

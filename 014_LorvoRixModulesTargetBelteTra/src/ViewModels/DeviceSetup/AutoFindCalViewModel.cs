@@ -309,14 +309,14 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                     ServiceUserAccess = false;
                     CustomerUserAccess = false;
                     break;
-                case AuthorizationLevel.UserCanEdit:
+                case AuthorizationLevel.Customer:
                     CustomerUserAccess = true;
                     break;
-                case AuthorizationLevel.UserCanEditAndForce:
+                case AuthorizationLevel.Service:
                     ServiceUserAccess = true;
                     CustomerUserAccess = true;
                     break;
-                case AuthorizationLevel.UserCanDownload:
+                case AuthorizationLevel.Expert:
                     ExpertUserAccess = true;
                     ServiceUserAccess = true;
                     CustomerUserAccess = true;

@@ -405,25 +405,25 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
         {
             switch (level)
             {
-                case AuthorizationLevel.NoAuthorization:
+                case AuthorizationLevel.None:
                     {
                         ExpertUserAccess = false;
                         ServiceUserAccess = false;
                         CustomerUserAccess = false;
                         break;
                     }
-                case AuthorizationLevel.CustomerAuthorization:
+                case AuthorizationLevel.Customer:
                     {
                         CustomerUserAccess = true;
                         break;
                     }
-                case AuthorizationLevel.ServiceAuthorization:
+                case AuthorizationLevel.Service:
                     {
                         ServiceUserAccess = true;
                         CustomerUserAccess = true;
                         break;
                     }
-                case AuthorizationLevel.ExpertAuthorization:
+                case AuthorizationLevel.Expert:
                     {
                         ExpertUserAccess = true;
                         ServiceUserAccess = true;

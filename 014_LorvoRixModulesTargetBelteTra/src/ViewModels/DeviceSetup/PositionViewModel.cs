@@ -73,7 +73,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
 
             // Starts with every access flag false, so nothing is editable until an
             // AuthorizationChangedEvent arrives.
-            AuthorizationChanged(AuthorizationLevel.Logout);
+            AuthorizationChanged(AuthorizationLevel.None);
         }
         #endregion
 
@@ -87,7 +87,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
         {
             switch (level)
             {
-                case AuthorizationLevel.Logout:
+                case AuthorizationLevel.None:
                     ExpertUserAccess = false;
                     ServiceUserAccess = false;
                     CustomerUserAccess = false;

@@ -432,14 +432,14 @@ namespace LorvoRix.Modules.Target.GallaVan.ViewModels.DeviceSetup
                     break;
                 // Only sets the customer flag; it does not clear service or expert flags granted
                 // earlier.
-                case AuthorizationLevel.ConfiguirationAccess:
+                case AuthorizationLevel.Customer:
                     CustomerUserAccess = true;
                     break;
-                case AuthorizationLevel.ServiceAccess:
+                case AuthorizationLevel.Service:
                     ServiceUserAccess = true;
                     CustomerUserAccess = true;
                     break;
-                case AuthorizationLevel.AdminiastrativeAccess:
+                case AuthorizationLevel.Expert:
                     ExpertUserAccess = true;
                     ServiceUserAccess = true;
                     CustomerUserAccess = true;

@@ -2105,13 +2105,13 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceOperation
         {
             switch (level)
             {
-                case AuthorizationLevel.unautorized:
+                case AuthorizationLevel.None:
                     ExpertUserAccess = false;
                     break;
-                case AuthorizationLevel.FieldService:
+                case AuthorizationLevel.Service:
                     ExpertUserAccess = false;
                     break;
-                case AuthorizationLevel.Production:
+                case AuthorizationLevel.Customer:
                     ExpertUserAccess = false;
                     break;
                 case AuthorizationLevel.Tooling:
@@ -2259,7 +2259,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceOperation
             {
                 ScaleFactor = 1;
                 Offset = 0;
-                MinAuthorizationLevel = AuthorizationLevel.unautorized;
+                MinAuthorizationLevel = AuthorizationLevel.None;
                 IsPositionUnitDependant = false;
             }
 
