@@ -1,6 +1,8 @@
 using System.Windows.Controls;
+using LorvoRix.Common;
 using LorvoRix.Common.Interfaces;
 using LorvoRix.Modules.SiteManagement.Interfaces;
+using LorvoRix.Modules.SiteManagement.ViewModels;
 
 namespace LorvoRix.Modules.SiteManagement.Views
 {
@@ -37,6 +39,20 @@ namespace LorvoRix.Modules.SiteManagement.Views
         /// </summary>
         private void UserControl_Loaded(object sender, System.Windows.RoutedEventArgs e)
         {
+        }
+
+        /// <summary>
+        /// Runs on the user's pick only: the view model also sets the device and channel itself
+        /// while it refills the connections, and the command writes the CAN config file.
+        /// </summary>
+        private void CanDeviceComboBox_DropDownClosed(object sender, System.EventArgs e)
+        {
+            ((ToolSetupViewModel)ViewModel).CanInterfaceSelectedCommand.Execute((CanDevice)((ComboBox)sender).SelectedItem);
+        }
+
+        private void CanChannelComboBox_DropDownClosed(object sender, System.EventArgs e)
+        {
+            ((ToolSetupViewModel)ViewModel).CanChannelSelectedCommand.Execute(((ComboBox)sender).SelectedItem);
         }
     }
 }

@@ -51,6 +51,11 @@ namespace LorvoRix.Modules.Target.BelteTra.Views.DeviceSetup
             _timer.Start();          
         }
 
+        private void ConfigsComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            ((ConfigurationViewModel)ViewModel).ConfigsSelectedCommand.Execute((string)((ComboBox)sender).SelectedItem);
+        }
+
         private void DispatcherTimerTick(object sender, EventArgs e)
         {
             // The tick needs the concrete ConfigurationViewModel, not just the interface, or every

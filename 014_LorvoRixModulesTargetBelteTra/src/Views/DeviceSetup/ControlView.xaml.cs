@@ -18,6 +18,10 @@ namespace LorvoRix.Modules.Target.BelteTra.Views.DeviceSetup {
             ((ControlViewModel)ViewModel).EditValues();
         }
 
+        private void RunEnableInputComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e) {
+            ((ControlViewModel)ViewModel).InputRunEnableSelectedCommand.Execute((string)((ComboBox)sender).SelectedItem);
+        }
+
         public IViewModel ViewModel {
             get { return (IControlViewModel)DataContext; }
             set { DataContext = value; }

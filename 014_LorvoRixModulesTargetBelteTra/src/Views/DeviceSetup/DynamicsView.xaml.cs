@@ -86,6 +86,16 @@ namespace LorvoRix.Modules.Target.BelteTra.Views.DeviceSetup
 
 
 
+        private void AltDynInput_SelectionChanged(object sender, SelectionChangedEventArgs e)
+
+        {
+
+            ((DynamicsViewModel)ViewModel).AltDynInputSelectedCommand.Execute((string)((ComboBox)sender).SelectedItem);
+
+        }
+
+
+
         private void Gain1_LostFocus(object sender, RoutedEventArgs e)
 
         {

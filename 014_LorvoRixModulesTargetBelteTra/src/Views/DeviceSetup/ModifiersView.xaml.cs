@@ -40,6 +40,21 @@ namespace LorvoRix.Modules.Target.BelteTra.Views.DeviceSetup
             model.EditValues();
         }
         
+        private void IsoDroopInput_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            ((ModifiersViewModel)ViewModel).IsoDroopInputSelectedCommand.Execute((string)((ComboBox)sender).SelectedItem);
+        }
+
+        private void RaiseInput_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            ((ModifiersViewModel)ViewModel).RaiseInputSelectedCommand.Execute((string)((ComboBox)sender).SelectedItem);
+        }
+
+        private void LowerInput_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            ((ModifiersViewModel)ViewModel).LowerInputSelectedCommand.Execute((string)((ComboBox)sender).SelectedItem);
+        }
+        
         public IViewModel ViewModel
 		{
 			get

@@ -18,6 +18,14 @@ namespace LorvoRix.Modules.Target.BelteTra.Views.DeviceSetup {
             ((SetPointViewModel)ViewModel).EditValues();
         }
 
+        private void IdleRatedInputComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e) {
+            ((SetPointViewModel)ViewModel).InputIdleRatedSelectedCommand.Execute((string)((ComboBox)sender).SelectedItem);
+        }
+
+        private void RatedInputComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e) {
+            ((SetPointViewModel)ViewModel).InputRatedSelectedCommand.Execute((string)((ComboBox)sender).SelectedItem);
+        }
+
         public IViewModel ViewModel {
             get { return (ISetPointViewModel)DataContext; }
             set { DataContext = value; }

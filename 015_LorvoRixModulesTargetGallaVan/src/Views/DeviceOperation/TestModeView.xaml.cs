@@ -116,6 +116,15 @@ namespace LorvoRix.Modules.Target.GallaVan.Views.DeviceOperation
             }
         }
 
+        /// <summary>
+        /// Only the user's pick sets the injector: the selection that the binding makes on creation
+        /// (before a device is read) and after a device read leaves it alone.
+        /// </summary>
+        private void SelectTestInj_DropDownClosed(object sender, EventArgs e)
+        {
+            ((TestModeViewModel)ViewModel).NoOfCylSelectedCommand.Execute((string)((ComboBox)sender).SelectedItem);
+        }
+
         #endregion
 
         /// <summary>

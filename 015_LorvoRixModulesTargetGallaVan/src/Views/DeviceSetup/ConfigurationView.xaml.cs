@@ -1,5 +1,6 @@
 namespace LorvoRix.Modules.Target.GallaVan.Views.DeviceSetup
 {
+    using System;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
@@ -140,6 +141,43 @@ namespace LorvoRix.Modules.Target.GallaVan.Views.DeviceSetup
         private void FirePatternListView_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             this.FirePatternListView.ScrollIntoView(this.FirePatternListView.SelectedItem);
+        }
+
+        private void NoCylCB_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            ((ConfigurationViewModel)this.ViewModel).NoOfCylSelectedCommand.Execute((string)((ComboBox)sender).SelectedItem);
+        }
+
+        private void SdmFiringPattern_LostFocus(object sender, RoutedEventArgs e)
+        {
+            ((ConfigurationViewModel)this.ViewModel).FirPatternChangedCommand.Execute(((TextBox)sender).Text);
+            this.LostControlFocus(sender, e);
+        }
+
+        /// <summary>
+        /// Only the user's pick applies a preset: the selection that follows ValveType
+        /// when a device is read, or when an edit marks it Custom, leaves the values as they are.
+        /// </summary>
+        private void CalibrationCB_DropDownClosed(object sender, EventArgs e)
+        {
+            ((ConfigurationViewModel)this.ViewModel).CalibrationSelectedCommand.Execute(null);
+        }
+
+        private void CalibrationBCB_DropDownClosed(object sender, EventArgs e)
+        {
+            ((ConfigurationViewModel)this.ViewModel).CalibrationBSelectedCommand.Execute(null);
+        }
+
+        private void CalibrationValue_LostFocus(object sender, RoutedEventArgs e)
+        {
+            ((ConfigurationViewModel)this.ViewModel).CalibrationChangedCommand.Execute(((TextBox)sender).Text);
+            this.LostControlFocus(sender, e);
+        }
+
+        private void CalibrationBValue_LostFocus(object sender, RoutedEventArgs e)
+        {
+            ((ConfigurationViewModel)this.ViewModel).CalibrationBChangedCommand.Execute(((TextBox)sender).Text);
+            this.LostControlFocus(sender, e);
         }
         #endregion
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using System.Windows.Threading;
 
 using LorvoRix.Common.Exceptions;
@@ -115,6 +116,10 @@ namespace LorvoRix.Modules.Target.EvtaVex.Views.DeviceSetup
         {
             ConfigurationViewModel parent = (ConfigurationViewModel)ViewModel;
             parent.MotorTypeSelctionChanged();
+        }
+        private void VoltLimit_SourceUpdated(object sender, DataTransferEventArgs e)
+        {
+            ((ConfigurationViewModel)ViewModel).VoltLimitChangedCommand.Execute(null);
         }
     }
 }

@@ -148,6 +148,38 @@ namespace LorvoRix.Modules.Target.Sdm.Views.DeviceSetup {
             }
         }
 
+        private void FuncModeCB_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            ((Modules.Target.Sdm.ViewModels.DeviceSetup.ConfigurationViewModel)this.ViewModel).FuncModeSelectedCommand.Execute((string)((ComboBox)sender).SelectedItem);
+        }
+
+        private void NoCylCB_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            ((Modules.Target.Sdm.ViewModels.DeviceSetup.ConfigurationViewModel)this.ViewModel).NoOfCylSelectedCommand.Execute((string)((ComboBox)sender).SelectedItem);
+        }
+
+        private void CalibrationCB_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            ((Modules.Target.Sdm.ViewModels.DeviceSetup.ConfigurationViewModel)this.ViewModel).CalibrationSelectedCommand.Execute((string)((ComboBox)sender).SelectedItem);
+        }
+
+        private void CalibrationBCB_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            ((Modules.Target.Sdm.ViewModels.DeviceSetup.ConfigurationViewModel)this.ViewModel).CalibrationBSelectedCommand.Execute((string)((ComboBox)sender).SelectedItem);
+        }
+
+        private void CalibrationValue_LostFocus(object sender, RoutedEventArgs e)
+        {
+            ((Modules.Target.Sdm.ViewModels.DeviceSetup.ConfigurationViewModel)this.ViewModel).CalibrationChangedCommand.Execute(((TextBox)sender).Text);
+            LostControlFocus(sender, e);
+        }
+
+        private void CalibrationBValue_LostFocus(object sender, RoutedEventArgs e)
+        {
+            ((Modules.Target.Sdm.ViewModels.DeviceSetup.ConfigurationViewModel)this.ViewModel).CalibrationBChangedCommand.Execute(((TextBox)sender).Text);
+            LostControlFocus(sender, e);
+        }
+
         #endregion
         #region Methods
 

@@ -77,6 +77,16 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.Views.DeviceOperation
             }
         }
 
+        private void OutputCheckBox_Checked(object sender, RoutedEventArgs e)
+        {
+            ((OverviewViewModel)ViewModel).OutputSelectedCommand.Execute(((CheckBox)sender).DataContext);
+        }
+
+        private void OutputCheckBox_Unchecked(object sender, RoutedEventArgs e)
+        {
+            ((OverviewViewModel)ViewModel).OutputUnselectedCommand.Execute(((CheckBox)sender).DataContext);
+        }
+
         public IViewModel ViewModel
         {
             get {return (IOverviewViewModel)this.DataContext;}

@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using LorvoRix.ChartControls;
 using LorvoRix.Common.Interfaces;
 using LorvoRix.Modules.Common.DranoTix.Interfaces.DeviceSetup;
+using LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceSetup;
 
 namespace LorvoRix.Modules.Target.DranoTixStandAlone.Views.DeviceSetup
 {
@@ -30,6 +31,16 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.Views.DeviceSetup
         private void PulseDoubleClick(object sender, RoutedEventArgs e)
         {
             ((IBitstreamViewModel)ViewModel).RemovePulseItem(((PulseDoubleClickEventArgs)e).PulseItem);
+        }
+
+        private void OutputCheckBox_Checked(object sender, RoutedEventArgs e)
+        {
+            ((BitstreamViewModel)ViewModel).OutputSelectedCommand.Execute(((CheckBox)sender).DataContext);
+        }
+
+        private void OutputCheckBox_Unchecked(object sender, RoutedEventArgs e)
+        {
+            ((BitstreamViewModel)ViewModel).OutputUnselectedCommand.Execute(((CheckBox)sender).DataContext);
         }
 
         public IViewModel ViewModel
