@@ -10,6 +10,7 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Threading;
+using MtaSmcSerialDevice;
 
 namespace ModbusDevice
 {
@@ -27,7 +28,7 @@ namespace ModbusDevice
             SlaveId = slaveId;
             _ascii = ascii;
             PortName = Path.Combine(Path.GetTempPath(), "lorvorix-modbus-" + Process.GetCurrentProcess().Id + "-" + Interlocked.Increment(ref _count));
-            StartSocat();
+            _socat = SocatPty.Start(PortName);
             new Thread(Serve) { IsBackground = true, Name = "ModbusSerialDevice" }.Start();
         }
 
@@ -37,20 +38,6 @@ namespace ModbusDevice
         public string PortName { get; private set; }
 
         public byte SlaveId { get; private set; }
-
-        private void StartSocat()
-        {
-            ProcessStartInfo info = new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + PortName + " STDIO");
-            info.RedirectStandardInput = true;
-            info.RedirectStandardOutput = true;
-            info.RedirectStandardError = true;
-            info.UseShellExecute = false;
-            _socat = Process.Start(info);
-            for (int i = 0; i < 100 && !File.Exists(PortName); i++)
-                Thread.Sleep(50);
-            if (!File.Exists(PortName))
-                throw new IOException("socat made no pseudo-terminal at " + PortName);
-        }
 
         /// <summary>
         /// Answers frame by frame; socat is started again when the port side ends it, so the
@@ -81,7 +68,7 @@ namespace ModbusDevice
                     _socat.StandardInput.BaseStream.Flush();
                 }
                 if (!_stopped)
-                    StartSocat();
+                    _socat = SocatPty.Start(PortName);
             }
         }
 

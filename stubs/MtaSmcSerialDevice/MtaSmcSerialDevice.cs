@@ -78,7 +78,7 @@ namespace MtaSmcSerialDevice
         public void Start()
         {
             _thread = new Thread(Serve) { IsBackground = true, Name = "MtaSmcSerialDevice" };
-            StartSocat();
+            _socat = SocatPty.Start(PortName);
             _thread.Start();
         }
 
@@ -87,20 +87,6 @@ namespace MtaSmcSerialDevice
             _stopped = true;
             try { if (_socat != null && !_socat.HasExited) _socat.Kill(); } catch (InvalidOperationException) { }
             if (File.Exists(PortName)) File.Delete(PortName);
-        }
-
-        private void StartSocat()
-        {
-            ProcessStartInfo info = new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + PortName + " STDIO");
-            info.RedirectStandardInput = true;
-            info.RedirectStandardOutput = true;
-            info.RedirectStandardError = true;
-            info.UseShellExecute = false;
-            _socat = Process.Start(info);
-            for (int i = 0; i < 100 && !File.Exists(PortName); i++)
-                Thread.Sleep(50);
-            if (!File.Exists(PortName))
-                throw new IOException("socat made no pseudo-terminal at " + PortName);
         }
 
         /// <summary>
@@ -130,7 +116,7 @@ namespace MtaSmcSerialDevice
                     }
                 }
                 if (!_stopped)
-                    StartSocat();
+                    _socat = SocatPty.Start(PortName);
             }
         }
 
