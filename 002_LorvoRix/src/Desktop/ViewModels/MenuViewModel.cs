@@ -1010,8 +1010,25 @@ namespace LorvoRix.Desktop.ViewModels {
                         JalraNiaDevice device = _connectedDevice as JalraNiaDevice;
                         // SingleOrDefault throws when more than one item of this type exists and
                         // returns null when there is none.
-                        JalraNiaOperationItem stMaMode = device.OperationItems.Where(i => i is JalraNiaOperationItem).Select(i => i as JalraNiaOperationItem).SingleOrDefault();
-                        this._communicationService.GetChannel(this._connectedDevice).Read(stMaMode.StMaMode);
+                        JalraNiaOperationItem stMaMode = null;
+                        try
+                        {
+                            stMaMode = device.OperationItems.Where(i => i is JalraNiaOperationItem).Select(i => i as JalraNiaOperationItem).SingleOrDefault();
+                            if (stMaMode != null)
+                            {
+                                this._communicationService.GetChannel(this._connectedDevice).Read(stMaMode.StMaMode);
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            this._eventAggregator.GetEvent<StatusbarMessageEvent>().Publish(new StatusbarMessage("Failed to read device status. Write Items Aborted. \r\n" + ex.Message, "Write Setup Items", UrgencyLevel.Hi));
+                            return;
+                        }
+                        if (stMaMode == null)
+                        {
+                            this._eventAggregator.GetEvent<StatusbarMessageEvent>().Publish(new StatusbarMessage("Device status item not found. Write Items Aborted", "Write Setup Items", UrgencyLevel.Hi));
+                            return;
+                        }
 
                         // Any value other than 3 cancels the write before the confirmation prompt,
                         // and nothing is sent.
@@ -1123,10 +1140,10 @@ namespace LorvoRix.Desktop.ViewModels {
                         foreach (Item item in allItems)
                         {
                 			//Select correct channel for items
-					        if(item is GallaVanBB2CtrlSetupItem){
+					        if(item is GallaVanBB2CtrlSetupItem || item is GallaVanBB2CtrlOpItem){
                                 this._communicationService.GetChannels(this._connectedDevice)[1].WriteItem(item);
                             }
-                            else if(item is GallaVanBB2PosSetupItem ){
+                            else if(item is GallaVanBB2PosSetupItem || item is GallaVanBB2PosOpItem){
                                 this._communicationService.GetChannels(this._connectedDevice)[2].WriteItem(item);
                             }
 						    else{
