@@ -807,6 +807,7 @@ namespace LorvoRix.Desktop.ViewModels
             {
                 _FaultCodeSupport = value;
                 OnPropertyChanged("FaultCodeSupport");
+                SetFaultCodeButton();
             }
         }
         public bool SystemModeSupport
