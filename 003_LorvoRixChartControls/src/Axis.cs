@@ -105,7 +105,7 @@ namespace LorvoRix.ChartControls
                 else if (element is System.Windows.Controls.TextBlock)
                 {
                     TextBlock text = element as TextBlock;
-                    element.Arrange(new Rect(new Point(0, 100), new Size(arrangeBounds.Width, text.DesiredSize.Height)));
+                    element.Arrange(new Rect(new Point(Canvas.GetLeft(text), Canvas.GetTop(text)), text.DesiredSize));
                 }
             }
 
@@ -221,6 +221,9 @@ namespace LorvoRix.ChartControls
 
                         TextBlock text = new TextBlock();
                         text.Text = labelValue.ToString();
+                        Canvas.SetLeft(text, pixelOffset);
+                        Canvas.SetTop(text, _majorTickLength);
+                        Children.Add(text);
                     }
                     else
                     {
@@ -261,6 +264,9 @@ namespace LorvoRix.ChartControls
                         
                         TextBlock text = new TextBlock();
                         text.Text = labelValue.ToString();
+                        Canvas.SetLeft(text, 0);
+                        Canvas.SetTop(text, pixelOffset);
+                        Children.Add(text);
                     } 
                     else
                     {
