@@ -134,7 +134,7 @@ namespace LorvoRix.Modules.Common.DranoTix.Entities
                 return _mode; }
             set { 
                 _mode = value;
-                OnPropertyChanged("Mode");
+                OnPropertyChanged("ModeVal");
             }
         }
 
