@@ -55,8 +55,8 @@ namespace LorvoRix.Modules.Common.DranoTix.Items
 
         public override string ToString()
         {
-            // Throws a NullReferenceException when no bitstream has been assigned.
-            return string.Format("ChannelNumber={0}, FiringOrder{1}, Bitstream.Id={2}", ChannelNumber, FiringOrder, BitstreamItem.Id);
+            // Shows an empty bitstream id when no bitstream has been assigned.
+            return string.Format("ChannelNumber={0}, FiringOrder{1}, Bitstream.Id={2}", ChannelNumber, FiringOrder, BitstreamItem != null ? (object)BitstreamItem.Id : null);
         }
 
         public override void InitFuncList()
