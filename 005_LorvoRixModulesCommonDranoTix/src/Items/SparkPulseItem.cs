@@ -87,16 +87,14 @@ namespace LorvoRix.Modules.Common.DranoTix.Items
             get { return _x; }
             set
             {
-                // Uses the old _x, before the assignment below, so the duration reflects the gap
-                // up to the previous position. Example: old X 30, previous X 10, previous duration
-                // 5 gives duration 15.
+                _x = value;
+                // Uses the new _x, so the offset reflects the gap after the previous pulse ends.
+                // Example: X 30, previous X 10, previous duration 5 gives offset 15.
                 if (_previousPulse != null)
                 {
-                    // Throws if Duration is unset; during deserialization X may be set before
-                    // Duration.
-                    _duration.Value = _x - _previousPulse.X - _previousPulse.Duration.Value;
+                    // Throws if Offset is unset.
+                    _offset.Value = _x - _previousPulse.X - _previousPulse.Duration.Value;
                 }
-                _x = value;
                 OnPropertyChanged("X");
             }
         }
