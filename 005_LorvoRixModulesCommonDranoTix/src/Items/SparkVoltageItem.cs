@@ -41,7 +41,9 @@ namespace LorvoRix.Modules.Common.DranoTix.Items
         }
         public override string ToString()
         {
-            // Throws if SparkVoltage has not been set.
+            // Reports empty values if SparkVoltage has not been set.
+            if (_sparkVoltage == null)
+                return "Name=, Value=";
             return string.Format("Name={0}, Value={1}", _sparkVoltage.Name, _sparkVoltage.Value);
         }
         #endregion Methods
