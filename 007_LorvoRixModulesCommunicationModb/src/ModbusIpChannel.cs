@@ -31,6 +31,8 @@ namespace LorvoRix.Modules.Communication.Modbus
 
         private int ipPort = 502;
 
+        private Common.ModbusProtocol modbusProtocol;
+
         private DateTime dtDisconnect = new DateTime();
 
         private DateTime dtNow = new DateTime();
@@ -50,6 +52,7 @@ namespace LorvoRix.Modules.Communication.Modbus
             {
                 ipAddress = ((Common.ModbusIpProtocol)device.DefaultProtocol).RemoteAddress;
                 ipPort = ((Common.ModbusIpProtocol)device.DefaultProtocol).RemotePort;
+                modbusProtocol = device.DefaultProtocol as Common.ModbusProtocol;
             }
             else
             {
@@ -142,6 +145,8 @@ namespace LorvoRix.Modules.Communication.Modbus
             else
             {
                 _modbusMaster = global::Modbus.Device.ModbusIpMaster.CreateIp(tcpClient);
+                _modbusMaster.Transport.Retries = modbusProtocol.Retries;
+                _modbusMaster.Transport.ReadTimeout = modbusProtocol.ReadTimeout;
                 NetworkIsOk = true;
             }
         }
