@@ -100,8 +100,10 @@ namespace LorvoRix.Modules.Communication.SerialASCII
 
                 _activeDeviceId = Convert.ToByte((_communicationProtocol as MtaSmcSerialASCIIProtocol).TargetId);
                 ReadTimeoutMs = (_communicationProtocol as MtaSmcSerialASCIIProtocol).ReadTimeout;
-                // Init closes and reopens the port, so it must come before StartListen; the
-                // listener exits as soon as it finds the port closed.
+                // A listener left from an earlier connection is stopped first, as stopping closes
+                // the port; Init closes and reopens the port, so it must come before StartListen,
+                // and the listener exits as soon as it finds the port closed.
+                StopListen();
                 _serialPort.Init(device.DefaultPort as UartPort, newLine, device.DefaultProtocol.ProtocolType);
 
                 // The listener must run before base.Connect, which may already send commands and
@@ -344,7 +346,8 @@ namespace LorvoRix.Modules.Communication.SerialASCII
 
         /// <summary>
         /// The StopListen flag and the closed port both end the listener loop. The thread is then
-        /// interrupted in case it still waits (this runtime cannot abort threads).
+        /// interrupted in case it still waits (this runtime cannot abort threads), and awaited so
+        /// that it is gone before the port is opened again.
         /// </summary>
         public void StopListen()
         {
@@ -353,7 +356,7 @@ namespace LorvoRix.Modules.Communication.SerialASCII
                 listener.StopListen = true;
                 _serialPort.Close();
                 listenerThread.Interrupt();
-                Thread.Sleep(10);
+                listenerThread.Join();
             }
         }
 
@@ -413,6 +416,7 @@ namespace LorvoRix.Modules.Communication.SerialASCII
 
         private MtaSmcSerialASCIIResponse WriteReadRequest(String req, List<string> parameters)
         {
+            autoEvent.Reset();
             Write(FormatReadCommandString(req, parameters));
             MtaSmcSerialASCIIResponse readResp = GetResponse();
             // The status is replaced so CheckResponseStatus can tell a misaddressed or empty reply
@@ -480,6 +484,7 @@ namespace LorvoRix.Modules.Communication.SerialASCII
 
         private MtaSmcSerialASCIIResponse WriteCommand(String cmd, string value)
         {
+            autoEvent.Reset();
             Write(FormatWriteCommandString(cmd, value));
             MtaSmcSerialASCIIResponse response = GetResponse();
             response.status = AnalyzeCommandResponse(response);
