@@ -29,9 +29,9 @@ namespace LorvoRix.Modules.Communication.SerialASCII
   
 
         /// <summary>
-        /// The loop ends when StopListen is set, the port is closed, or the thread is aborted,
-        /// interrupted or hit by any other exception. IO errors and timeouts only discard pending
-        /// input and keep listening, so one damaged line does not stop the listener.
+        /// The loop ends when StopListen is set, the port is closed, or the thread is aborted or
+        /// interrupted. IO errors and timeouts discard pending input, and any other exception is
+        /// traced; the listener keeps listening, so one damaged line does not stop it.
         /// </summary>
         public void Listen()
         {
@@ -72,9 +72,9 @@ namespace LorvoRix.Modules.Communication.SerialASCII
                 {
                     break;
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    break;
+                    System.Diagnostics.Trace.TraceError("Serial listener: " + ex);
                 }
             }
         }
