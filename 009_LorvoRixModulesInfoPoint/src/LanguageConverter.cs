@@ -12,9 +12,9 @@ namespace LorvoRix.Modules.InfoPoint
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // A null or non-string value becomes a null key; a missing key returns null, so the
-            // binding shows nothing.
-            return _resource.GetString(value as string, culture);
+            // A null or non-string value returns null, as does a missing key, so the binding
+            // shows nothing.
+            return value is string ? _resource.GetString((string)value, culture) : null;
         }
 
         /// <summary>
