@@ -29,8 +29,13 @@ namespace LorvoRix.Modules.InfoPoint.ViewModels
         /// numbered file is used instead.
         /// </summary>
         private const long TraceLogMaxSize = 1*1024*1024; // 1 Mb
-        public class SwInfo
+        public class SwInfo : INotifyPropertyChanged
         {
+            private string _softwareVersion;
+            private ValidProperInstalled _validPropr;
+
+            public event PropertyChangedEventHandler PropertyChanged;
+
             public SwInfo(string info)
             {
                 SoftwareVersion = info;
@@ -45,8 +50,26 @@ namespace LorvoRix.Modules.InfoPoint.ViewModels
             }
 
             public string DeviceId { get; set; }
-            public string SoftwareVersion { get; set; }
-            public ValidProperInstalled ValidPropr { get; set; }
+            public string SoftwareVersion
+            {
+                get { return _softwareVersion; }
+                set { _softwareVersion = value; RaiseChanged("SoftwareVersion"); }
+            }
+            public ValidProperInstalled ValidPropr
+            {
+                get { return _validPropr; }
+                set { _validPropr = value; RaiseChanged("ValidPropr"); }
+            }
+
+            private void RaiseChanged(string name)
+            {
+                PropertyChangedEventHandler handler = PropertyChanged;
+                if (handler != null)
+                {
+                    handler(this, new PropertyChangedEventArgs(name));
+                    handler(this, new PropertyChangedEventArgs("Info"));
+                }
+            }
             /// <summary>
             /// Displayed text, for example "1.2.3 - Propr is Valid". For Unknown, only the version
             /// is shown.
@@ -474,8 +497,8 @@ namespace LorvoRix.Modules.InfoPoint.ViewModels
                     // a validity state.
                     if (validTargetPropInfo.First != null && validTargetPropInfo.First.CompareTo(swInfo.DeviceId) == 0)
                     {
-                        // SwInfo does not raise property-change notifications, so a view already
-                        // bound to Info does not refresh from this assignment alone.
+                        // SwInfo raises property-change notifications, so a view already
+                        // bound to Info refreshes from this assignment.
                         swInfo.ValidPropr = validTargetPropInfo.Second;
                         break;
                     }
