@@ -353,6 +353,13 @@ namespace LorvoRix.Modules.Plotter.ViewModels
                                                      WPFMessageBoxButtons.Ok,
                                                      WPFMessageBoxImage.Error, null);
                                 }
+                                catch (System.UnauthorizedAccessException accessException)
+                                {
+                                    WPFMessageBoxView.Show(accessException.Message,
+                                                     "IO Exception",
+                                                     WPFMessageBoxButtons.Ok,
+                                                     WPFMessageBoxImage.Error, null);
+                                }
                                 break;
                             case "png":
                                 var dlg = new Microsoft.Win32.SaveFileDialog();
@@ -368,18 +375,28 @@ namespace LorvoRix.Modules.Plotter.ViewModels
                                             // The on-screen chart hides its legend (see
                                             // SetUpModel). The exported image shows it, and the
                                             // previous setting is restored afterwards.
-                                            bool aux = PlotModel.IsLegendVisible;
-                                            PlotModel.IsLegendVisible = true;
-                                            // The image is 900 by 600 at 96 dpi on a white
-                                            // background.
-                                            OxyPlot.Wpf.PngExporter.Export(PlotModel, stream, 900, 600, OxyColor.FromRgb(255, 255, 255), 96);
-                                            PlotModel.IsLegendVisible = aux;
+                                            System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
+                                            {
+                                                bool aux = PlotModel.IsLegendVisible;
+                                                PlotModel.IsLegendVisible = true;
+                                                // The image is 900 by 600 at 96 dpi on a white
+                                                // background.
+                                                OxyPlot.Wpf.PngExporter.Export(PlotModel, stream, 900, 600, OxyColor.FromRgb(255, 255, 255), 96);
+                                                PlotModel.IsLegendVisible = aux;
+                                            }));
                                         }
                                         
                                     }
                                     catch (System.IO.IOException ioexception)
                                     {
                                         WPFMessageBoxView.Show(ioexception.Message,
+                                                              "IO Exception",
+                                                              WPFMessageBoxButtons.Ok,
+                                                              WPFMessageBoxImage.Error, null);
+                                    }
+                                    catch (System.UnauthorizedAccessException accessException)
+                                    {
+                                        WPFMessageBoxView.Show(accessException.Message,
                                                               "IO Exception",
                                                               WPFMessageBoxButtons.Ok,
                                                               WPFMessageBoxImage.Error, null);
@@ -581,8 +598,8 @@ namespace LorvoRix.Modules.Plotter.ViewModels
                 return;
 
             DataPoint aux;
-            // A DataPoint keeps its own X and ignores dateTime. int and float values are plotted
-            // at dateTime's position.
+            // A DataPoint keeps its own X and ignores dateTime. int, float and double values are
+            // plotted at dateTime's position.
             if (value is DataPoint)
             {
                 aux = (DataPoint)value;
@@ -593,6 +610,8 @@ namespace LorvoRix.Modules.Plotter.ViewModels
                     d = (int)value;
                 else if (value is float)
                     d = (float)value;
+                else if (value is double)
+                    d = (double)value;
                 else if (value is string)
                 {
                     // String values are not plotted.
