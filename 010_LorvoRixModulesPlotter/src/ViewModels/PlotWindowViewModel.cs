@@ -415,8 +415,7 @@ namespace LorvoRix.Modules.Plotter.ViewModels
                 }
 
                 // Second pass: lines whose names are missing from the new list release their
-                // colour and are removed from the chart by Label. Label is the Title when set,
-                // otherwise the Name.
+                // colour and are removed from the chart by Name, the title AddLine gave them.
                 foreach (var plotLine in PlotSymbolList)
                 {
                     Boolean found = false;
@@ -432,7 +431,7 @@ namespace LorvoRix.Modules.Plotter.ViewModels
                     {
                         // free color and remove from graph
                         freeLineColor(plotLine.Id);
-                        RemoveLine(plotLine.Label);
+                        RemoveLine(plotLine.PlotSymbol.Name);
                     }
                 }
                 // Assigning a new collection raises one PropertyChanged for the whole list,
