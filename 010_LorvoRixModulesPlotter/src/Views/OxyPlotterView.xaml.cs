@@ -78,6 +78,8 @@ namespace LorvoRix.Modules.Plotter.Views
 
         public void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
+            CompositionTarget.Rendering -= CompositionTargetRendering;
+            CompositionTarget.Rendering += CompositionTargetRendering;
             stopwatch.Start();
         }
 
@@ -86,6 +88,7 @@ namespace LorvoRix.Modules.Plotter.Views
             // Stop pauses without resetting, so lastUpdateMilliSeconds stays comparable after a
             // reload.
             stopwatch.Stop();
+            CompositionTarget.Rendering -= CompositionTargetRendering;
         }
 
         public IViewModel ViewModel
