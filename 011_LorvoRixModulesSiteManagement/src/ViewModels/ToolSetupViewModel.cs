@@ -1277,7 +1277,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                         }
                     }
                 }
-                OnPropertyChanged("SerialAsciiTargetId");
+                OnPropertyChanged("SerialAsciiTargetID");
             }
         }
 
@@ -2342,6 +2342,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is CanCcpProtocol)
                         {
+                            _device.DefaultProtocol = p as Protocol;
                             break;
                         }
                     }
@@ -2349,6 +2350,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is UsbPort)
                         {
+                            _device.DefaultPort = p as Port;
                             break;
                         }
                     }
