@@ -136,7 +136,7 @@ namespace LorvoRix.Modules.Target.JalraNia.Configuration
       // For StartStop and Autofind the Title differs from the Name, so the UI label comes from
       // Title.
       operationItem.StartStop = new Symbol<int> { Name = "StartStop", Title = "Start", Value = 0 };
-      operationItem.Autofind = new Symbol<int> { Name = "Autofind", Title = "Stop", Value = 0 };
+      operationItem.Autofind = new Symbol<int> { Name = "Autofind", Title = "Auto Find", Value = 0 };
       operationItem.StMaMode = new Symbol<int> { Name = "StMaMode", Title = "StMaMode", Value = 0 };
       operationItem.DeviceErrors = new Symbol<ushort> { Name = "DeviceErrors", Title = "DeviceErrors", Value = 0 };
       operationItem.DeviceWarnings = new Symbol<ushort> { Name = "DeviceWarnings", Title = "DeviceWarnings", Value = 0 };
