@@ -26,9 +26,9 @@ namespace LorvoRix.Modules.Target.JalraNia.Converters
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // The input is unboxed as a double, so a boxed int would throw here. With ScaleFactor
+            // The input is converted to a double, so a boxed int or double is accepted. With ScaleFactor
             // 100 and MaxDegree 90, a raw value of 45 gives 50 %.
-            double pos = (double)value * (ScaleFactor / MaxDegree);
+            double pos = System.Convert.ToDouble(value) * (ScaleFactor / MaxDegree);
             // 0 to 100 % maps linearly onto 0 to MaxDegree.
             return System.Convert.ToDouble(lineFuncConverter.Convert(pos, 0, 100, 0.0, MaxDegree));
         }
