@@ -55,8 +55,8 @@ namespace LorvoRix.Modules.Target.JalraNia.Converters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             // This uses the same scaling as SetPositionRawToDegreeConverter, so degrees and mA
-            // stay consistent for one raw value. The value must be boxed as a double.
-            double pos = (double)value * (ScaleFactor / MaxDegree);
+            // stay consistent for one raw value. The value may be boxed as any numeric type.
+            double pos = System.Convert.ToDouble(value) * (ScaleFactor / MaxDegree);
             // No parameter is passed here, because the inner converter builds its own scaling
             // array.
             double mA = System.Convert.ToDouble(procentToMillAmpereConverter.Convert(pos, null, null, null));
