@@ -95,7 +95,7 @@ namespace LorvoRix.Modules.Target.JalraNia
 
             MappedViews.Add(typeof(IConfigurationView));
             MappedViews.Add(typeof(IPositionView));
-            MappedViews.Add(typeof(IMechanicalStopViewModel));
+            MappedViews.Add(typeof(IMechanicalStopView));
             MappedViews.Add(typeof(IOverviewView));
 
             // The name "JalraNiaDevice" is the key under which this mapper is found.
