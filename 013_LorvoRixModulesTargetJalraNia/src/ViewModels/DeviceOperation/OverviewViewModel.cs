@@ -229,7 +229,7 @@ namespace LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceOperation
         // Called if device items are uploaded
         private void DeviceItemsUploaded(Device conDevice)
         {
-            if (conDevice is JalraNiaDevice)
+            if (conDevice is JalraNiaDevice && SelectedDevice != null)
             {
                 // The selection is taken from SelectedDevice, not from conDevice. conDevice is
                 // only used for the type check.
@@ -260,7 +260,7 @@ namespace LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceOperation
         {
             // Only reacts once a device of this view has been selected, so no messages are sent
             // for devices this view never showed.
-            if (_selectedDevice != null) // prevent uneccessary error messages
+            if (_selectedDevice != null && obj is JalraNiaDevice) // prevent uneccessary error messages
             {
                 SelectedDevice = (JalraNiaDevice)obj;
                 _isConnected = true;
