@@ -194,7 +194,7 @@ namespace LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceSetup
             // Both upload and download events end up here. The view reloads from whichever device
             // is currently selected, not from conDevice, so a mismatch between the two is not
             // checked.
-            if (conDevice is Entities.JalraNiaDevice)
+            if (conDevice is Entities.JalraNiaDevice && SelectedDevice != null)
             {
                 SetConfigItemsValues();
             }
