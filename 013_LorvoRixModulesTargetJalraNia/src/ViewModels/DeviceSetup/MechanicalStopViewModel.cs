@@ -66,8 +66,8 @@ namespace LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceSetup
         #region Authorization
 
         /// <summary>
-        /// Levels only add rights. Expert, Service and User set their flags to true but never clear
-        /// higher ones, so going from Expert to User keeps expert access until None is received.
+        /// Expert, Service and User set their own and lower flags to true and clear higher ones,
+        /// so going from Expert to User drops expert access. None clears all flags.
         /// Unlisted levels change nothing.
         /// </summary>
         private void AuthorizationChanged(AuthorizationLevel level)
@@ -81,11 +81,14 @@ namespace LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceSetup
                     break;
 
                 case AuthorizationLevel.Service:
+                    ExpertUserAccess = false;
                     ServiceUserAccess = true;
                     CustomerUserAccess = true;
                     break;
 
                 case AuthorizationLevel.User:
+                    ExpertUserAccess = false;
+                    ServiceUserAccess = false;
                     CustomerUserAccess = true;
                     break;
 
@@ -141,7 +144,7 @@ namespace LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceSetup
 
         private void DeviceItemsUploaded(Device conDevice)
         {
-            if (conDevice is JalraNiaDevice)
+            if (conDevice is JalraNiaDevice && SelectedDevice != null)
             {
                 SetConfigItemsValues();
             }
@@ -149,12 +152,12 @@ namespace LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceSetup
 
         /// <summary>
         /// A connect event is only applied when a device was already selected here. The selection
-        /// is then replaced by the connected device, and the cast throws if it is not an
-        /// JalraNiaDevice.
+        /// is then replaced by the connected device. Connect events for devices that are not an
+        /// JalraNiaDevice are ignored.
         /// </summary>
         private void DevConnected(Device obj)
         {
-            if (_selectedDevice != null)
+            if (_selectedDevice != null && obj is JalraNiaDevice)
             {
                 SelectedDevice = (JalraNiaDevice)obj;
 
