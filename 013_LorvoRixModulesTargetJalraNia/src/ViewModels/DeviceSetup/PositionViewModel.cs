@@ -71,8 +71,8 @@ namespace LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceSetup
         #region Authorization
 
         /// <summary>
-        /// Levels only add rights. Expert, Service and User set their flags to true but never clear
-        /// higher ones, so a drop from Expert to User keeps expert access until None is received.
+        /// Each level sets its own and lower flags to true and clears higher ones, so a drop from
+        /// Expert to User removes expert and service access.
         /// Unlisted levels change nothing.
         /// </summary>
         private void AuthorizationChanged(AuthorizationLevel level)
@@ -86,11 +86,14 @@ namespace LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceSetup
                     break;
 
                 case AuthorizationLevel.Service:
+                    ExpertUserAccess = false;
                     ServiceUserAccess = true;
                     CustomerUserAccess = true;
                     break;
 
                 case AuthorizationLevel.User:
+                    ExpertUserAccess = false;
+                    ServiceUserAccess = false;
                     CustomerUserAccess = true;
                     break;
 
@@ -184,7 +187,7 @@ namespace LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceSetup
         /// </summary>
         private void DeviceItemsUploaded(Device conDevice)
         {
-            if (conDevice is JalraNiaDevice)
+            if (conDevice is JalraNiaDevice && SelectedDevice != null)
             {
                 SetConfigItemsValues();
             }
