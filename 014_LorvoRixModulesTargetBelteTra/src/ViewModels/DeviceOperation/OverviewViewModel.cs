@@ -406,8 +406,8 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceOperation
         private void DeviceItemsUploaded(Device conDevice)
         {
             // Only the type of the event's device is checked. Items are always taken from
-            // SelectedDevice, which throws if no BelteTra device is selected.
-            if (conDevice is BelteTraDevice)
+            // SelectedDevice, so nothing is done while no BelteTra device is selected.
+            if (conDevice is BelteTraDevice && SelectedDevice != null)
             {
                 // Unlike selection, this refresh does not call SetOperationItemsValues, so the
                 // operation symbols bound to the view stay the instances captured at the last
