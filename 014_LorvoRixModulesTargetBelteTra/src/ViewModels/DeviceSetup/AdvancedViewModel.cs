@@ -131,12 +131,12 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
         }
 
         /// <summary>
-        /// A connection is tracked only once some device has been selected; the connected device
-        /// then replaces the selection.
+        /// A connection is tracked only once some device has been selected; a connected
+        /// BelteTraDevice then replaces the selection.
         /// </summary>
         private void DevConnected(Device obj)
         {
-            if (_selectedDevice != null)
+            if (_selectedDevice != null && obj is BelteTraDevice)
             {
                 SelectedDevice = (BelteTraDevice)obj;
                 _isConnected = true;
