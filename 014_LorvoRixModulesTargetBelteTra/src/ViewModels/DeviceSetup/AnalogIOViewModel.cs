@@ -91,28 +91,22 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             get { return _analogInConfig; }
             set
             {
-                // Skipped on the first load after a device is selected, so the first item values
-                // only set the field. Later values 0 and 1 select voltage and current input, and
-                // any other value selects none.
-                if (_isDefaultValuesSet)
+                // Values 0 and 1 select voltage and current input, and any other value selects
+                // none. The new symbol is stored first, so the check setters write into it.
+                _analogInConfig = value;
+                switch (value.Value.ToString())
                 {
-                    switch (value.Value.ToString())
-                    {
-                        case "0":
-                            IsVoltsChecked = true;
-                            break;
-                        case "1":
-                            IsCurrentChecked = true;
-                            break;
-                        default:
-                            IsInputNoneChecked = true;
-                            break;
-                    }
+                    case "0":
+                        IsVoltsChecked = true;
+                        break;
+                    case "1":
+                        IsCurrentChecked = true;
+                        break;
+                    default:
+                        IsInputNoneChecked = true;
+                        break;
                 }
 
-                // The check setters above write into the symbol held before this assignment, since
-                // the new one is stored only here.
-                _analogInConfig = value;
                 OnPropertyChanged("AnalogInConfig");
             }
         }
@@ -335,7 +329,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
         }
 
         /// <summary>
-        /// Unlike AnalogInConfig, the matching flag is set on every assignment, including the first
+        /// As with AnalogInConfig, the matching flag is set on every assignment, including the first
         /// load. A value outside the four AnalogOutputTypes throws, and the symbol is then not
         /// stored.
         /// </summary>
@@ -344,6 +338,8 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             set
             {
                 // Dereferences value, so null cannot be assigned here.
+                var previousOutput = _analogOutput;
+                _analogOutput = value;
                 switch (value.Value)
                 {
                     case ((int)AnalogOutputTypes.OFF):
@@ -359,10 +355,10 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                         IsActSpeedChecked = true;
                         break;
                     default:
+                        _analogOutput = previousOutput;
                         throw  new NotImplementedException("Invalid AnalogOutput Value Exception");
                 }
 
-                _analogOutput = value;
                 OnPropertyChanged("AnalogOutput");
             }
         }
@@ -376,9 +372,8 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             get { return _isOutputNoneChecked; }
             set
             {
-                // The null check covers the first load, when _analogOutput is still null while the
-                // flag is raised from the AnalogOutput setter. Both operands are bool, so &
-                // behaves as a logical and here.
+                // The null check covers a flag set before any symbol is stored. Both operands are
+                // bool, so & behaves as a logical and here.
                 if (value&(AnalogOutput != null))
                 {
                     AnalogOutput.Value =  ((int)AnalogOutputTypes.OFF);
@@ -487,8 +482,8 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             SpeedMin = selectedItem.SpeedMin;
             SpeedMax = selectedItem.SpeedMax;
 
-            // Set only after every symbol is in place. From here on, AnalogInConfig assignments
-            // and input checkboxes write to each other.
+            // Set only after every symbol is in place. From here on, input checkboxes write into
+            // AnalogInConfig.
             _isDefaultValuesSet = true;
         }
 
@@ -498,7 +493,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
         /// </summary>
         private void DeviceItemsUploaded(Device conDevice)
         {
-            if (conDevice is BelteTraDevice)
+            if (conDevice is BelteTraDevice && SelectedDevice != null)
             {
                 SetConfigItemsValues();
             }
