@@ -221,6 +221,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             get { return _digOutMode; }
             set
             {
+                _digOutMode = value;
                 // Device values are mapped to radios only after a load. Mode 0 is none, mode 2 is
                 // the speed switch, and mode 1 splits by DigOutPosLogic: 1 means on at faults and
                 // 0 means off at faults.
@@ -245,11 +246,11 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                             IsSpeedSwitchChecked = true;
                             break;
                         default:
-                            // Any mode value above 2 throws here, before the new symbol is stored.
+                            // Any mode value above 2 throws here, before the change is announced.
                             throw new NotImplementedException("DigOutMode Exception");
                     }
                 }
-                _digOutMode = value; OnPropertyChanged("DigOutMode");
+                OnPropertyChanged("DigOutMode");
             }
         }
 
@@ -309,8 +310,9 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             get { return _digIn1Switch; }
             set
             {
-                // On the first load this flag is still false, so the radio buttons keep their
-                // constructor defaults. On later loads the level and contact radios are derived
+                _digIn1Switch = value;
+                // Before any load this flag is false, so the radio buttons keep their
+                // constructor defaults. On each load the level and contact radios are derived
                 // from the pair (switch, polarity): switch 1 with polarity 0 gives 24V and
                 // active-close, switch 1 with polarity 1 gives 24V and active-open, switch 0 with
                 // polarity 1 gives 0V and active-close, and switch 0 with polarity 0 gives 0V and
@@ -344,7 +346,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                         }
                     }
                 }
-                _digIn1Switch = value; OnPropertyChanged("DigIn1Switch");
+                OnPropertyChanged("DigIn1Switch");
             }
             
         }
@@ -353,6 +355,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             get { return _digIn2Switch; }
             set
             {
+                _digIn2Switch = value;
                 if (_isDefaultValuesSet)
                 {
                     if (value.Value == 1)
@@ -382,7 +385,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                         }
                     }
                 }
-                _digIn2Switch = value; OnPropertyChanged("DigIn2Switch");
+                OnPropertyChanged("DigIn2Switch");
             }
             
         }
@@ -391,6 +394,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             get { return _digIn3Switch; }
             set
             {
+                _digIn3Switch = value;
                 if (_isDefaultValuesSet)
                 {
                     if (value.Value == 1)
@@ -420,7 +424,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                         }
                     }
                 }
-                _digIn3Switch = value; OnPropertyChanged("DigIn3Switch");
+                OnPropertyChanged("DigIn3Switch");
             }
             
         }
@@ -429,6 +433,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             get { return _digIn4Switch; }
             set
             {
+                _digIn4Switch = value;
                 if (_isDefaultValuesSet)
                 {
                     if (value.Value == 1)
@@ -458,7 +463,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                         }
                     }
                 }
-                _digIn4Switch = value; OnPropertyChanged("DigIn4Switch");
+                OnPropertyChanged("DigIn4Switch");
             }
             
         }
@@ -467,6 +472,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             get { return _digIn5Switch; }
             set
             {
+                _digIn5Switch = value;
                 if (_isDefaultValuesSet)
                 {
                     if (value.Value == 1)
@@ -496,7 +502,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                         }
                     }
                 }
-                _digIn5Switch = value; OnPropertyChanged("DigIn5Switch");
+                OnPropertyChanged("DigIn5Switch");
             }
             
         }
@@ -1946,6 +1952,10 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
 
             //and we save all the different values of this user control
 
+            // The radio-button setters only write back to the device symbols once this flag is
+            // set. It is set before the assignments below, so each symbol setter checks the radio
+            // buttons that match the loaded device.
+            _isDefaultValuesSet = true;
             DigOutPosLogic = discreteIOItem.DigOutPosLogic;
             DigOutMode = discreteIOItem.DigOutMode;
             // The polarities are assigned before the switch levels because each DigInNSwitch
@@ -1980,10 +1990,6 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             GovSpeedLow = discreteIOItem.GovSpeedLow;
             MaxStartTime = discreteIOItem.MaxStartTimeFlt;
 
-            // The radio-button setters only write back to the device symbols once this flag is
-            // set. Before the first load the symbols are null, so the constructor and the first
-            // pass of assignments above only touch the UI flags.
-            _isDefaultValuesSet = true;
             // Each function group is assigned its own current values again. This makes every
             // setter publish its "is active" event, so other screens learn which functions are in
             // use for the newly loaded device.
@@ -2006,7 +2012,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
         {
             // Upload and download both reload from SelectedDevice, not from conDevice, so the type
             // check only filters the event.
-            if (conDevice is BelteTraDevice)
+            if (conDevice is BelteTraDevice && SelectedDevice != null)
             {
                 SetConfigItemsValues();
             }
