@@ -98,8 +98,9 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             set
             {
                 // While the first load is running, the radio flags must not push a mode back into
-                // a symbol. Their setters write through RunFuelLimitMode, which may still be null
-                // or may hold the previous device's symbol.
+                // a symbol. Their setters write through RunFuelLimitMode, which here already holds
+                // the symbol being assigned.
+                _runFuelLimitMode = value;
                 if (_isDefaultValuesSet)
                 {
                     // The mode byte is matched through its string form. Mode values 1 to 4 map to
@@ -128,7 +129,6 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                     }
                 }
 
-                _runFuelLimitMode = value;
                 OnPropertyChanged("RunFuelLimitMode");
             }
         }
@@ -141,6 +141,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             }
             set
             {
+                _boostFuelLimitMode = value;
                 // This setter has no _isDefaultValuesSet guard, unlike RunFuelLimitMode. The flag
                 // setter it calls is still guarded, so on the first load only the radio state
                 // changes. Only 1 (off) and 2 (on) are accepted, and anything else throws.
@@ -159,7 +160,6 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                 }
 
 
-                _boostFuelLimitMode = value;
                 OnPropertyChanged("BoostFuelLimitMode");
             }
         }
@@ -733,7 +733,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
         {
             // Both download and upload end here. Events for other device types are ignored, and
             // the view then keeps whatever the last BelteTra device loaded.
-            if (conDevice is BelteTraDevice)
+            if (conDevice is BelteTraDevice && SelectedDevice != null)
                 SetConfigItemsValues();
         }
 
