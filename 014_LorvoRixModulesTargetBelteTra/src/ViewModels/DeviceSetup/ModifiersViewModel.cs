@@ -142,8 +142,10 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             get { return _droopMode; }
             set
             {
-                // The matching radio setter runs before _droopMode is replaced. After the first
-                // load, that setter writes its code into the symbol that was held before.
+                // _droopMode is replaced before the matching radio setter runs, so that setter
+                // writes its code into the new symbol.
+                var previousDroopMode = _droopMode;
+                _droopMode = value;
                 switch (value.Value.ToString())
                 {
                     case "1":
@@ -156,9 +158,9 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                         IsDigInpChecked = true;
                         break;
                     default:
+                        _droopMode = previousDroopMode;
                         throw new System.NotImplementedException("DroopMode Exception");
                 }
-                _droopMode = value;
                 OnPropertyChanged("DroopMode");
             }
         }
@@ -171,13 +173,13 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             get { return _droopIsochInput; }
             set
             {
+                _droopIsochInput = value;
                 // On the first load the index is set by DeviceNodeSelected instead, after every
                 // Symbol has been assigned.
                 if (_isDefaultValuesSet)
                     {
                        SelectedIsoDroopInputIndex = value.Value - 1;
                     }
-                _droopIsochInput = value;
                 OnPropertyChanged("DroopIsochInput");
             }
         }
@@ -271,11 +273,11 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             get { return _lowerInput; }
             set
             {
+                _lowerInput = value;
                 if (_isDefaultValuesSet)
                     {
                       SelectedLowerInputIndex = value.Value - 1;
                     }
-                _lowerInput = value;
                 OnPropertyChanged("LowerInput");
             }
         }
@@ -287,11 +289,11 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             get { return _raiseInput; }
             set
             {
+                _raiseInput = value;
                 if (_isDefaultValuesSet)
                     {
                     SelectedRaiseInputIndex = value.Value - 1;
                     }
-                _raiseInput = value;
                 OnPropertyChanged("RaiseInput");
             }
         }
@@ -304,6 +306,8 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             get { return _biasMode; }
             set
             {
+                var previousBiasMode = _biasMode;
+                _biasMode = value;
                 switch (value.Value.ToString())
                 {
                     case "1":
@@ -319,9 +323,9 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                         IsAnaRaLowChecked = true;
                         break;
                     default:
+                        _biasMode = previousBiasMode;
                         throw new System.NotImplementedException("BiasMode Exception");
                 }
-                _biasMode = value;
                 OnPropertyChanged("BiasMode");
             }
         }
@@ -736,10 +740,10 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                where i is ModifiersItem
                select i as ModifiersItem
                ).SingleOrDefault();
-            // DroopMode is assigned before DroopIsochInput. Moving the mode assignment lower
-            // changes which input symbol its radio setter sees.
-            DroopMode = item.DroopMode;
+            // DroopIsochInput is assigned before DroopMode, so the mode's radio setter sees the
+            // new input symbol.
             DroopIsochInput = item.DroopIsochInput;
+            DroopMode = item.DroopMode;
             Droop = item.Droop;
             NoLoad = item.NoLoad;
             FullLoad = item.FullLoad;
@@ -751,12 +755,12 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             SpeedSetPointRangeHigh = item.SpeedSetPointRangeHigh;
             RemoteSpeedSetpointMax = item.RemoteSpeedSetpointMax;
             RemoteSpeedSetpointMin = item.RemoteSpeedSetpointMin;
-            // BiasMode is assigned before RaiseInput and LowerInput, which are what the
-            // raise/lower radio setters publish.
-            BiasMode = item.BiasMode;
-            SpeedBiasLimitMode = item.SpeedBiasLimitMode;
+            // RaiseInput and LowerInput, which are what the raise/lower radio setters publish,
+            // are assigned before BiasMode.
             RaiseInput = item.RaiseInput;
             LowerInput = item.LowerInput;
+            BiasMode = item.BiasMode;
+            SpeedBiasLimitMode = item.SpeedBiasLimitMode;
             // To flag the setting of values
             _isDefaultValuesSet = true;
         }
@@ -766,7 +770,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
         /// </summary>
         private void DeviceItemsUploaded(Device conDevice)
         {
-            if (conDevice as BelteTraDevice != null)
+            if (conDevice as BelteTraDevice != null && SelectedDevice != null)
             {
                 SetConfigItemsValues();
             }
