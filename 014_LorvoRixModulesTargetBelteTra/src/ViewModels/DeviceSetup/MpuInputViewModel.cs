@@ -76,19 +76,19 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                 switch (value.Value.ToString())
                 {
                     case "0":
+                        this._engineCycleType = value;
                          Is4StrokeChecked = true;
                         break;
                     case "1":
+                        this._engineCycleType = value;
                         Is2StrokeChecked = true;
                         break;
 
                     default:
                         throw new System.NotImplementedException("StartFuelMode Exception");
                 }
-                // The radio flags are set above before the field is replaced. Once values are
-                // loaded, those flag setters write the code into the symbol held before this
-                // assignment.
-                this._engineCycleType = value; 
+                // The field is replaced above before the radio flags are set. Once values are
+                // loaded, those flag setters write the code into the new symbol.
                 OnPropertyChanged("EngineCycleType"); 
             }
         }
@@ -270,7 +270,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
 
         private void DeviceItemsUploaded(Device conDevice)
         {
-            if (conDevice is BelteTraDevice)
+            if (conDevice is BelteTraDevice && SelectedDevice != null)
             {
                 this.SetConfigItemsValues();
             }
