@@ -80,8 +80,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
         #region Methods
         /// <summary>
         /// Levels are cumulative: Expert sets all three flags, Service sets two, Customer sets one.
-        /// Only Logout clears flags. Moving from Expert to Customer therefore leaves Expert and
-        /// Service access true until a Logout is received.
+        /// Each level clears the flags above it, and Logout clears all flags.
         /// </summary>
         void AuthorizationChanged(AuthorizationLevel level)
         {
@@ -93,9 +92,12 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                     CustomerUserAccess = false;
                     break;
                 case AuthorizationLevel.Customer:
+                    ExpertUserAccess = false;
+                    ServiceUserAccess = false;
                     CustomerUserAccess = true;
                     break;
                 case AuthorizationLevel.Service:
+                    ExpertUserAccess = false;
                     ServiceUserAccess = true;
                     CustomerUserAccess = true;
                     break;
@@ -202,11 +204,11 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
         /// <summary>
         /// Reloads from SelectedDevice, not from conDevice. The transferred device is only
         /// type-checked. This assumes the transfer concerns the device already selected, and it
-        /// fails if no device has been selected yet.
+        /// does nothing while no device is selected.
         /// </summary>
         void DeviceItemsUploaded(Device conDevice)
         {
-            if (conDevice is BelteTraDevice)
+            if (conDevice is BelteTraDevice && SelectedDevice != null)
             {
                 SetConfigItemsValues();
             }
