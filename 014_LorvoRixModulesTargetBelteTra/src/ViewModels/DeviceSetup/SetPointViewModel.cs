@@ -102,6 +102,9 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             {
                 // Before the first full load the symbol is only stored; after it, the device value
                 // also drives the mode flags.
+                // The symbol is stored before the switch, so the flag setters write
+                // SpeedSpMode.Value to the incoming symbol.
+                _speedSpMode = value;
                 if (_isDefaultValuesSet == true)
                 {
                     // Modes 0 and 1 both select rated. Each flag setter writes its own mode back,
@@ -122,14 +125,10 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                             IsRuntimeChecked = true;
                             break;
                         default:
-                            // Any mode above 4 throws instead of being stored.
+                            // Any mode above 4 throws after the symbol has been stored.
                             throw new NotImplementedException("SpeedSpMode Exception");
                     }
                 }
-                // The flag setters in the switch run before this assignment, so their write to
-                // SpeedSpMode.Value reaches the symbol that was held until now, not the incoming
-                // one.
-                _speedSpMode = value;
                 OnPropertyChanged("SpeedSpMode");
             }
         }
@@ -219,13 +218,13 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             get { return _idleRatedInput; }
             set
             {
+                _idleRatedInput = value;
                 if (_isDefaultValuesSet == true)
                 {
                     // Device input numbers start at 1 and list indices at 0. A value of 3 gives
                     // index 2, "Digital Input 3", and a value of 0 gives -1.
                     SelectedIdleRatedInputIndex = value.Value - 1;
                 }
-                _idleRatedInput = value;
                 OnPropertyChanged("IdleRatedInput");
             }
         }
@@ -235,12 +234,12 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             get { return _rated1_2Input; }
             set
             {
+                _rated1_2Input = value;
                 if (_isDefaultValuesSet == true)
                 {
                     // Same one-based to zero-based conversion as IdleRatedInput.
                     SelectedRatedInputIndex = value.Value - 1;
                 }
-                _rated1_2Input = value;
                 OnPropertyChanged("Rated1_2Input");
             }
         }
@@ -460,6 +459,10 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                 // The string is stored even when it matches none of the five names. In that case
                 // nothing is published and IdleRatedInput keeps its value.
                 _selectedIdleRatedInput = value;
+                if (_idleRatedInputList.Contains(value))
+                {
+                    _lastChosenIdleRatedInputIndex = _idleRatedInputList.IndexOf(value);
+                }
                 if (_selectedIdleRatedInput == input1)
                 {
                     _inpChanged.InpConfig = InputConfiguration.InIdleRated;
@@ -509,6 +512,10 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                 // Same matching as SelectedIdleRatedInput. A name outside the five list entries
                 // leaves Rated1_2Input unchanged.
                 _selectedRatedInput = value;
+                if (_ratedInputList.Contains(value))
+                {
+                    _lastChosenRatedInputIndex = _ratedInputList.IndexOf(value);
+                }
                 if (_selectedRatedInput == input1)
                 {
                     _inpChanged.InpConfig = InputConfiguration.InSpeedMode;
@@ -576,8 +583,8 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             SetPointItem configItems = SelectedDevice.ConfigurationItems.
                 Where(i => i is SetPointItem).Select(i => i as SetPointItem).SingleOrDefault();
 
-            // Assigned first, so mode flag setters run by the SpeedSpMode setter act on symbols
-            // from the previous load.
+            // Assigned first; the mode flag setters run by the SpeedSpMode setter write the mode
+            // into this newly loaded symbol.
             SpeedSpMode = configItems.SpeedSpMode;
             RatedSetpoint = configItems.RatedSetPoint;
             AccRampRate = configItems.AccRampRate;
@@ -592,6 +599,8 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             // Set last so the setters above skip flag and index syncing on the first load, when
             // the previous symbols are still null.
             _isDefaultValuesSet = true;
+            _isRampToIdleChecked = RampToIdle.Value != 0;
+            OnPropertyChanged("IsRampToIdleChecked");
             #endregion
 
         }
@@ -599,9 +608,9 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
 
         void DeviceItemsUploaded(LorvoRix.Common.Entities.Device conDevice)
         {
-            // Reloads from SelectedDevice, not conDevice, so a device must already have been
-            // selected through DeviceNodeSelected.
-            if (conDevice is BelteTraDevice)
+            // Reloads from SelectedDevice, not conDevice, so nothing is done while no BelteTra
+            // device is selected through DeviceNodeSelected.
+            if (conDevice is BelteTraDevice && SelectedDevice != null)
             {
                 SetConfigItemsValues();
             }
@@ -643,6 +652,16 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                 if (RatedSetpoint.Value > RatedSetpoint.MaxValue)
                 {
                     RatedSetpoint.Value = RatedSetpoint.MaxValue;
+                }
+
+                if (Rated1Setpoint.Value < Rated1Setpoint.MinValue)
+                {
+                    Rated1Setpoint.Value = Rated1Setpoint.MinValue;
+                }
+
+                if (Rated1Setpoint.Value > Rated1Setpoint.MaxValue)
+                {
+                    Rated1Setpoint.Value = Rated1Setpoint.MaxValue;
                 }
 
                 if (Rated2Setpoint.Value < Rated2Setpoint.MinValue)
