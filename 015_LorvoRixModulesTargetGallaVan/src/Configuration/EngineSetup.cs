@@ -35,6 +35,7 @@ namespace LorvoRix.Modules.Target.GallaVan.Configuration
                 Value = new KeyValuePair<string, int>("L-Engine", 0),
                 Options = new Dictionary<string, int>
                 {
+                    { "L-Engine", 0},
                     { "V-Engine", 1}
                 }
             };
