@@ -108,11 +108,11 @@ namespace LorvoRix.Modules.Target.GallaVan.ViewModels.DeviceOperation
         /// </summary>
         private void PauseCommunicationChanged(Boolean pauseComm)
         {
-            // Only the saved copy is written here. _isUpload itself keeps its value during the
-            // pause.
+            // Polling stops for the pause and the saved copy brings it back on resume.
             if (pauseComm)
             {
                 _tempUploadStatus = _isUpload;
+                _isUpload = false;
             }
             else
             {
@@ -167,8 +167,8 @@ namespace LorvoRix.Modules.Target.GallaVan.ViewModels.DeviceOperation
         private void DeviceItemsUploaded(Device conDevice)
         {
             // The payload is only type-checked. The items below are taken from SelectedDevice, so
-            // a device must already be selected.
-            if (conDevice is GallaVanDevice)
+            // nothing is done while no device is selected.
+            if (conDevice is GallaVanDevice && SelectedDevice != null)
             {
                 diagnosticsItems = SelectedDevice.OperationItems.Where(i => i is GallaVanDiagnosticsItem).Select(i => i as GallaVanDiagnosticsItem).SingleOrDefault();
                 SetConfigItemsValues(diagnosticsItems);
