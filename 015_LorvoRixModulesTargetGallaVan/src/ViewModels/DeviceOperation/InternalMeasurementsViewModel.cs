@@ -166,9 +166,10 @@ namespace LorvoRix.Modules.Target.GallaVan.ViewModels.DeviceOperation
         {
             if (pauseComm)
             {
-                // Pausing records the current refresh state, so that resuming can bring back the
-                // state that was in effect before the pause.
+                // Pausing records the current refresh state and stops the refresh, so that
+                // resuming can bring back the state that was in effect before the pause.
                 _tempUploadStatus = _isUpload;
+                _isUpload = false;
             }
             else
             {
@@ -231,12 +232,11 @@ namespace LorvoRix.Modules.Target.GallaVan.ViewModels.DeviceOperation
         /// <param name="conDevice">The device.</param>
         private void DeviceItemsUploaded(Device conDevice)
         {
-            if (conDevice is GallaVanDevice)
+            if (conDevice is GallaVanDevice && conDevice == SelectedDevice)
             {
-                // This reads SelectedDevice rather than conDevice, so the values come from the
-                // device chosen in the browser, whichever device raised the event. SelectedDevice
-                // must not be null here.
-                internalMeasurementItems = SelectedDevice.OperationItems
+                // This reads conDevice, so the values come from the device that raised the event,
+                // which is the one shown.
+                internalMeasurementItems = ((GallaVanDevice)conDevice).OperationItems
                                  .Where(i => i is GallaVanInternalMeasurementsItem)
                                  .Select(i => i as GallaVanInternalMeasurementsItem)
                                  .SingleOrDefault();
