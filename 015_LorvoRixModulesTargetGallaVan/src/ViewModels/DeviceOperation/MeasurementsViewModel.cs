@@ -113,7 +113,7 @@ namespace LorvoRix.Modules.Target.GallaVan.ViewModels.DeviceOperation
 
         }
         /// <summary>
-        /// Pausing saves the refresh flag without clearing it; resuming restores whatever was
+        /// Pausing saves the refresh flag and clears it; resuming restores whatever was
         /// saved, so an offline event during a pause is undone when the pause ends.
         /// </summary>
         private void PauseCommunicationChanged(bool pauseComm)
@@ -121,7 +121,7 @@ namespace LorvoRix.Modules.Target.GallaVan.ViewModels.DeviceOperation
             if (pauseComm)
             {
                 _tempUploadStatus = _isUpload;
-
+                _isUpload = false;
             }
             else
             {
@@ -156,13 +156,12 @@ namespace LorvoRix.Modules.Target.GallaVan.ViewModels.DeviceOperation
         }
 
         /// <summary>
-        /// Only the type of the event's device is checked; the items are taken from SelectedDevice,
-        /// not from conDevice, so the device that raised the event and the one read from may
-        /// differ.
+        /// Acts only when the event's device is a GallaVanDevice and is the selected device, so
+        /// the items are read from the device that raised the event.
         /// </summary>
         private void DeviceItemsUploaded(Device conDevice)
         {
-            if (conDevice is GallaVanDevice)
+            if (conDevice is GallaVanDevice && conDevice == this.SelectedDevice)
             {
                 measurementItems = SelectedDevice.OperationItems.Where(i => i is GallaVanMeasurementsItem).Select(i => i as GallaVanMeasurementsItem).SingleOrDefault();
                 SetConfigItemsValues(measurementItems);
