@@ -64,6 +64,7 @@ namespace LorvoRix.Modules.Target.GallaVan.ViewModels.DeviceOperation
             if (pauseComm)
             {
                 _tempUploadStatus = _isUpload;
+                _isUpload = false;
             }
             else
             {
@@ -119,7 +120,7 @@ namespace LorvoRix.Modules.Target.GallaVan.ViewModels.DeviceOperation
         // ReSharper disable once UnusedParameter.Local
         private void DeviceItemsUploaded(Device conDevice)
         {
-            if (conDevice is GallaVanDevice)
+            if (conDevice is GallaVanDevice && conDevice.Equals(SelectedDevice))
             {
                 operationItems =
                     SelectedDevice.OperationItems.Where(i => i is GallaVanTuneEpccMeasurementsItem)
