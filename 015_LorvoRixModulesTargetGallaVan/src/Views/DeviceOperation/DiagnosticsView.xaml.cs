@@ -33,6 +33,8 @@ namespace LorvoRix.Modules.Target.GallaVan.Views.DeviceOperation
             // timer.
             _timer.Interval = TimeSpan.FromMilliseconds(500);
             _timer.Tick += new EventHandler(DispatcherTimerTick);
+            Loaded += (s, e) => { _timer.Tick -= DispatcherTimerTick; _timer.Tick += DispatcherTimerTick; };
+            Unloaded += (s, e) => _timer.Tick -= DispatcherTimerTick;
         }
 
         #endregion
