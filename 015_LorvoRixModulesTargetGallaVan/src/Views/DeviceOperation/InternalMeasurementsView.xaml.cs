@@ -32,6 +32,12 @@ namespace LorvoRix.Modules.Target.GallaVan.Views.DeviceOperation
             // 500 ms gives the half-second refresh. The interval is shared by all instances.
             _timer.Interval = TimeSpan.FromMilliseconds(500);
             _timer.Tick += new EventHandler(DispatcherTimerTick);
+            Loaded += (s, e) =>
+            {
+                _timer.Tick -= DispatcherTimerTick;
+                _timer.Tick += DispatcherTimerTick;
+            };
+            Unloaded += (s, e) => _timer.Tick -= DispatcherTimerTick;
         }
 
         #endregion
