@@ -31,7 +31,13 @@ namespace LorvoRix.Modules.Target.GallaVan.Views.DeviceOperation
 
             // 500 ms is the half-second refresh, and the setting applies to every instance.
             _timer.Interval = TimeSpan.FromMilliseconds(500);
-            _timer.Tick += new EventHandler(DispatcherTimerTick);
+            // Only the most recently constructed view stays attached to the shared timer.
+            if (_tickHandler != null)
+            {
+                _timer.Tick -= _tickHandler;
+            }
+            _tickHandler = new EventHandler(DispatcherTimerTick);
+            _timer.Tick += _tickHandler;
         }
 
         #endregion
@@ -124,5 +130,10 @@ namespace LorvoRix.Modules.Target.GallaVan.Views.DeviceOperation
         /// A single static timer shared by all MeasurementsView instances.
         /// </summary>
         private static DispatcherTimer _timer = new DispatcherTimer();
+
+        /// <summary>
+        /// The tick handler currently attached to the shared timer.
+        /// </summary>
+        private static EventHandler _tickHandler;
     }
 }
