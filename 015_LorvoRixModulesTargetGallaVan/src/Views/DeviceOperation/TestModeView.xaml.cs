@@ -33,6 +33,10 @@ namespace LorvoRix.Modules.Target.GallaVan.Views.DeviceOperation
             // 500 ms refresh, shared by every TestModeView instance.
             _timer.Interval = TimeSpan.FromMilliseconds(500);
             _timer.Tick += new EventHandler(DispatcherTimerTick);
+
+            // Detach from the shared timer while unloaded; reattach once when loaded again.
+            Loaded += (s, e) => { _timer.Tick -= DispatcherTimerTick; _timer.Tick += DispatcherTimerTick; };
+            Unloaded += (s, e) => _timer.Tick -= DispatcherTimerTick;
         }
 
         #endregion
