@@ -42,9 +42,10 @@ namespace LorvoRix.Modules.Target.GallaVan.Views.DeviceOperation
             this.ViewModel = viewModel;
 
             _timer.Interval = TimeSpan.FromMilliseconds(500);
-            // Each constructed view adds its own handler to the shared timer and none is removed,
-            // so every view built so far runs on each tick.
-            _timer.Tick += DispatcherTimerTick;
+            // Each view adds its own handler to the shared timer while it is loaded and removes it
+            // when unloaded, so only views currently shown run on each tick.
+            this.Loaded += (s, args) => { _timer.Tick -= DispatcherTimerTick; _timer.Tick += DispatcherTimerTick; };
+            this.Unloaded += (s, args) => { _timer.Tick -= DispatcherTimerTick; };
         }
 
         #endregion constructor(s)
