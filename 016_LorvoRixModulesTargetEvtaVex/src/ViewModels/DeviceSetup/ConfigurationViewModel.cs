@@ -232,8 +232,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceSetup
         }
         void AuthorizationChanged(AuthorizationLevel level)
         {
-            // Each level turns on its own flag and the lower ones. Only User clears the flags, so
-            // moving from Expert to Customer leaves the higher flags set.
+            // Each level turns on its own flag and the lower ones, and turns off the higher ones.
             switch (level)
             {
                 case AuthorizationLevel.User:
@@ -242,9 +241,12 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceSetup
                     CustomerUserAccess = false;
                     break;
                 case AuthorizationLevel.Customer:
+                    ExpertUserAccess = false;
+                    ServiceUserAccess = false;
                     CustomerUserAccess = true;
                     break;
                 case AuthorizationLevel.Service:
+                    ExpertUserAccess = false;
                     ServiceUserAccess = true;
                     CustomerUserAccess = true;
                     break;
@@ -410,7 +412,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceSetup
 
         void DeviceItemsUploaded(Device conDevice)
         {
-            if(conDevice is EvtaVexDevice)
+            if(conDevice is EvtaVexDevice && this.SelectedDevice != null)
             {
                 // This reads SelectedDevice, not conDevice. So the upload handler only works once
                 // a device node has been selected, and it takes that device's single configuration
