@@ -110,8 +110,12 @@ namespace LorvoRix.Modules.Target.EvtaVex.Views.DeviceOperation
         private void TestModeComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             OverviewViewModel parent = (OverviewViewModel)ViewModel;
-            // Assumes exactly one item was added; a selection change that only removes items (for
-            // example clearing the list) leaves AddedItems empty and this index throws.
+            // Uses the first added item; a selection change that only removes items (for example
+            // clearing the list) leaves AddedItems empty and is ignored.
+            if (e.AddedItems.Count == 0)
+            {
+                return;
+            }
             if( ((Common.TestEngine.TestProcedure)e.AddedItems[0]).Type == Common.TestEngine.TestType.UserDefined)
             {
                 parent.IsUserDefTestCase = true;
