@@ -138,8 +138,8 @@ namespace LorvoRix.Modules.Target.Sdm.Configuration
             // These load-input symbols use the Data.App prefix, not CalData.App.Data, and so
             // resolve to a different structure than the other inputs.
             this.SymbolDictionary.Add("MapEngLoad", new SymbolConfiguration() { TargetSymbolName = "Data.App.Inp_MapEngLoad_f_C", Format = SymbolConfiguration.FormatType.BOOLEAN });
-            this.SymbolDictionary.Add("EngLoadMin", new SymbolConfiguration() { TargetSymbolName = "Data.App.Inp_EngLoadMin_C", Format = SymbolConfiguration.FormatType.BOOLEAN });
-            this.SymbolDictionary.Add("EngLoadMax", new SymbolConfiguration() { TargetSymbolName = "Data.App.Inp_EngLoadMax_C", Format = SymbolConfiguration.FormatType.BOOLEAN });
+            this.SymbolDictionary.Add("EngLoadMin", new SymbolConfiguration() { TargetSymbolName = "Data.App.Inp_EngLoadMin_C", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
+            this.SymbolDictionary.Add("EngLoadMax", new SymbolConfiguration() { TargetSymbolName = "Data.App.Inp_EngLoadMax_C", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
 
             // These set the actuator drive: activation time in ms and currents in mA.
             this.SymbolDictionary.Add("AstkActivationTime", new SymbolConfiguration() { TargetSymbolName = "CalData.App.Data.Astk_ActivationTime_ms_C", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
@@ -322,28 +322,28 @@ namespace LorvoRix.Modules.Target.Sdm.Configuration
             this.SymbolDictionary.Add("CylSkipOrderLvl3_18", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev3_CA[18]", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
             this.SymbolDictionary.Add("CylSkipOrderLvl3_19", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev3_CA[19]", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
 
-            // The level-4 order elements are registered with the BOOLEAN format, unlike the
-            // integer format used for levels 1 to 3.
-            this.SymbolDictionary.Add("CylSkipOrderLvl4_0", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[0]", Format = SymbolConfiguration.FormatType.BOOLEAN });
-            this.SymbolDictionary.Add("CylSkipOrderLvl4_1", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[1]", Format = SymbolConfiguration.FormatType.BOOLEAN });
-            this.SymbolDictionary.Add("CylSkipOrderLvl4_2", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[2]", Format = SymbolConfiguration.FormatType.BOOLEAN });
-            this.SymbolDictionary.Add("CylSkipOrderLvl4_3", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[3]", Format = SymbolConfiguration.FormatType.BOOLEAN });
-            this.SymbolDictionary.Add("CylSkipOrderLvl4_4", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[4]", Format = SymbolConfiguration.FormatType.BOOLEAN });
-            this.SymbolDictionary.Add("CylSkipOrderLvl4_5", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[5]", Format = SymbolConfiguration.FormatType.BOOLEAN });
-            this.SymbolDictionary.Add("CylSkipOrderLvl4_6", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[6]", Format = SymbolConfiguration.FormatType.BOOLEAN });
-            this.SymbolDictionary.Add("CylSkipOrderLvl4_7", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[7]", Format = SymbolConfiguration.FormatType.BOOLEAN });
-            this.SymbolDictionary.Add("CylSkipOrderLvl4_8", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[8]", Format = SymbolConfiguration.FormatType.BOOLEAN });
-            this.SymbolDictionary.Add("CylSkipOrderLvl4_9", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[9]", Format = SymbolConfiguration.FormatType.BOOLEAN });
-            this.SymbolDictionary.Add("CylSkipOrderLvl4_10", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[10]", Format = SymbolConfiguration.FormatType.BOOLEAN });
-            this.SymbolDictionary.Add("CylSkipOrderLvl4_11", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[11]", Format = SymbolConfiguration.FormatType.BOOLEAN });
-            this.SymbolDictionary.Add("CylSkipOrderLvl4_12", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[12]", Format = SymbolConfiguration.FormatType.BOOLEAN });
-            this.SymbolDictionary.Add("CylSkipOrderLvl4_13", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[13]", Format = SymbolConfiguration.FormatType.BOOLEAN });
-            this.SymbolDictionary.Add("CylSkipOrderLvl4_14", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[14]", Format = SymbolConfiguration.FormatType.BOOLEAN });
-            this.SymbolDictionary.Add("CylSkipOrderLvl4_15", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[15]", Format = SymbolConfiguration.FormatType.BOOLEAN });
-            this.SymbolDictionary.Add("CylSkipOrderLvl4_16", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[16]", Format = SymbolConfiguration.FormatType.BOOLEAN });
-            this.SymbolDictionary.Add("CylSkipOrderLvl4_17", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[17]", Format = SymbolConfiguration.FormatType.BOOLEAN });
-            this.SymbolDictionary.Add("CylSkipOrderLvl4_18", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[18]", Format = SymbolConfiguration.FormatType.BOOLEAN });
-            this.SymbolDictionary.Add("CylSkipOrderLvl4_19", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[19]", Format = SymbolConfiguration.FormatType.BOOLEAN });
+            // The level-4 order elements are registered with the same integer format used for
+            // levels 1 to 3.
+            this.SymbolDictionary.Add("CylSkipOrderLvl4_0", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[0]", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
+            this.SymbolDictionary.Add("CylSkipOrderLvl4_1", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[1]", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
+            this.SymbolDictionary.Add("CylSkipOrderLvl4_2", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[2]", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
+            this.SymbolDictionary.Add("CylSkipOrderLvl4_3", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[3]", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
+            this.SymbolDictionary.Add("CylSkipOrderLvl4_4", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[4]", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
+            this.SymbolDictionary.Add("CylSkipOrderLvl4_5", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[5]", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
+            this.SymbolDictionary.Add("CylSkipOrderLvl4_6", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[6]", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
+            this.SymbolDictionary.Add("CylSkipOrderLvl4_7", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[7]", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
+            this.SymbolDictionary.Add("CylSkipOrderLvl4_8", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[8]", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
+            this.SymbolDictionary.Add("CylSkipOrderLvl4_9", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[9]", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
+            this.SymbolDictionary.Add("CylSkipOrderLvl4_10", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[10]", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
+            this.SymbolDictionary.Add("CylSkipOrderLvl4_11", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[11]", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
+            this.SymbolDictionary.Add("CylSkipOrderLvl4_12", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[12]", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
+            this.SymbolDictionary.Add("CylSkipOrderLvl4_13", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[13]", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
+            this.SymbolDictionary.Add("CylSkipOrderLvl4_14", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[14]", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
+            this.SymbolDictionary.Add("CylSkipOrderLvl4_15", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[15]", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
+            this.SymbolDictionary.Add("CylSkipOrderLvl4_16", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[16]", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
+            this.SymbolDictionary.Add("CylSkipOrderLvl4_17", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[17]", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
+            this.SymbolDictionary.Add("CylSkipOrderLvl4_18", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[18]", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
+            this.SymbolDictionary.Add("CylSkipOrderLvl4_19", new SymbolConfiguration() { TargetSymbolName = "CalDataRtw.SkpF_CylSkipOrderLev4_CA[19]", Format = SymbolConfiguration.FormatType.SIGNED_INTEGER });
 
             // The fire order also has twenty elements, indexes 0 to 19. It is shared by all
             // skip-fire levels, since it carries no level number.
