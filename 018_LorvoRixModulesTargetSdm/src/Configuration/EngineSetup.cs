@@ -19,8 +19,8 @@ namespace LorvoRix.Modules.Target.Sdm.Configuration
             // EngineType is fixed at 3 for this engine family.
             sdmEngineEntity.EngineTypeItem.ConfigurationItems.Add(new CalibrationItem<int>() { TargetSymbol = new Symbol<int>() { Name = "EngineType", Title = "Type of Engine SDM", Value = 3 } });
 
-            // The default Value "L-Engine" (0) is not in Options, which holds only "V-Engine" (1),
-            // so the selection starts on in-line and V-engine is the one alternative offered.
+            // The default Value "L-Engine" (0) is in Options together with "V-Engine" (1),
+            // so the selection starts on in-line and either alignment can be chosen.
             sdmEngineEntity.EngineTypeItem.CylinderAlignment = new SelectionItem 
             {
                 Name = "CylinderAlignment",
@@ -29,6 +29,7 @@ namespace LorvoRix.Modules.Target.Sdm.Configuration
                 Options =
                     new Dictionary<string, int>
                     {
+                        { "L-Engine", 0 },
                         { "V-Engine", 1 },
                     }
             };
