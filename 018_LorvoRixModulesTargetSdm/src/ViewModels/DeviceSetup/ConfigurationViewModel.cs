@@ -35,8 +35,8 @@ namespace LorvoRix.Modules.Target.Sdm.ViewModels.DeviceSetup
         private bool _isUpload;
 
         /// <summary>
-        /// The function-mode index last chosen by the user, kept across device rebinds. It starts
-        /// at 0.
+        /// The function-mode index last chosen by the user, or last read from the device on
+        /// rebinding. It starts at 0.
         /// </summary>
         private int _lastChosen;
 
@@ -251,7 +251,7 @@ namespace LorvoRix.Modules.Target.Sdm.ViewModels.DeviceSetup
                 FunctionMode.Value = FunctionModeIndex;
             }
 
-            // Remembered so DeviceNodeSelected can restore the mode after rebinding to a device.
+            // Remembered as the last chosen mode. DeviceNodeSelected updates it from the device.
             _lastChosen = FunctionModeIndex;
 
         }
@@ -414,7 +414,7 @@ namespace LorvoRix.Modules.Target.Sdm.ViewModels.DeviceSetup
                 //calibration and patterns
                 //show setup item in view
 
-                FunctionModeIndex = _lastChosen;
+                _lastChosen = FunctionModeIndex;
 
                 GetHyperBalanceConf();
                 
@@ -433,7 +433,8 @@ namespace LorvoRix.Modules.Target.Sdm.ViewModels.DeviceSetup
                     configurationItem = SelectedDevice.ConfigurationItems.Where(i => i is SdmConfigurationItem).Select(i => i as SdmConfigurationItem).SingleOrDefault();
                     // Takes the mode from the freshly uploaded item. The view's Symbol objects are
                     // not rebound here.
-                    FunctionModeIndex = configurationItem.FunctionMode.Value;
+                    if (FunctionMode != null)
+                        FunctionModeIndex = configurationItem.FunctionMode.Value;
 
                     // Both preset combos go back to entry 0, because uploaded values need not
                     // match a preset.
