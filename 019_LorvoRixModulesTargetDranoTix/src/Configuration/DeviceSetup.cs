@@ -56,6 +56,7 @@ namespace LorvoRix.Modules.Target.DranoTix.Configuration
             setupIgnitionFilteredListSymbols(device.IgnitionFilteredList);
             setupIgnitionVarianceListSymbols(device.IgnitionVarianceList);
 
+            device.NumberOfCylindersValidator = new IntValidator();
             setupNumberOfCylindersValidator(device.NumberOfCylindersValidator);
             setupInformationItems(device.InformationItems);
             setupFunctionalityItems(device.FunctionalityItems);
@@ -85,11 +86,8 @@ namespace LorvoRix.Modules.Target.DranoTix.Configuration
         public static void setupNumberOfCylindersValidator(IntValidator NumberOfCylindersValidator)
         {
             // Cylinder counts are bounded to the inclusive range 1 to 24.
-            NumberOfCylindersValidator = new IntValidator()
-            {
-                MinValue = 1,
-                MaxValue = 24
-            };
+            NumberOfCylindersValidator.MinValue = 1;
+            NumberOfCylindersValidator.MaxValue = 24;
         }
 
         public static void setupInformationItems(List<Common.Item> InformationItems)
@@ -293,14 +291,13 @@ namespace LorvoRix.Modules.Target.DranoTix.Configuration
                 }
             };
 
-            // The selection defaults to "V-Engine" (1). "L-Engine" (0) is the only alternative
-            // option.
+            // The selection defaults to "V-Engine" (1). "L-Engine" (0) is the other option.
             EngineTypeItem.CylinderAlignment = new Common.Items.SelectionItem
             {
                 Name = "CylinderAlignment",
                 Title = "Cylinder Alignment",
                 Value = new KeyValuePair<String, int>("V-Engine", 1),
-                Options = new Dictionary<string, int> { { "L-Engine", 0 } }
+                Options = new Dictionary<string, int> { { "L-Engine", 0 }, { "V-Engine", 1 } }
             };
         }
 
