@@ -313,7 +313,7 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.Entities
 
                 // A channel with no bitstream leaves its map entry untouched, so a map value
                 // cleared in UpdateCylinders is not written back as zero here.
-                if (channel.BitstreamItem != null)
+                if (channel.BitstreamItem != null && _bitstreamMapList.BitstreamMapItems[channelnr - 1].BitstreamMap.Value != CUMMMIN)
                 {
                     // Turns the channel's bitstream reference back into the one-based number
                     // stored in the map. The reference must be an element of _bitstreamList;
@@ -503,8 +503,9 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.Entities
 
             // The controller reports bitstream numbers from zero, while this side uses them from
             // one, so every read value except the CUMMMIN marker is shifted up by one.
-            // WriteItem(OperationItem) shifts it back down before writing.
-            if (item.IgnDiagGlobalBitRef.Value != CUMMMIN)
+            // WriteItem(OperationItem) shifts it back down before writing. A disabled symbol is
+            // not read, so it is not shifted either.
+            if (item.IgnDiagGlobalBitRef.IsEnabled == true && item.IgnDiagGlobalBitRef.Value != CUMMMIN)
             {
                 item.IgnDiagGlobalBitRef.Value += 1;
             }
@@ -549,11 +550,12 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.Entities
             foreach (BitstreamMapItem bitstreammap in item.BitstreamMapItems)
             {
                 // A read that throws SymbolNotFoundException leaves the value as it was, and the
-                // +1 below is still applied to it.
+                // +1 below is then skipped, as it is for a disabled symbol.
+                int missingBefore = itemCounter;
                 ReadSymbol(channel, bitstreammap.BitstreamMap, counter1);
 
                 //Cummin Check
-                if (bitstreammap.BitstreamMap.Value != CUMMMIN)
+                if (bitstreammap.BitstreamMap.IsEnabled == true && itemCounter == missingBefore && bitstreammap.BitstreamMap.Value != CUMMMIN)
                 {
                     bitstreammap.BitstreamMap.Value += 1;
                 }
@@ -647,11 +649,25 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.Entities
         public void WriteItem(ICommunicationChannel channel, OperationItem item)
         {
             itemCounter = 0;
-            // Shifts back to the controller's zero-based numbering before writing. This runs even
-            // for the CUMMMIN marker and is not undone afterwards, so the item keeps the
-            // decremented value after the write, unlike the bitstream map write.
-            item.IgnDiagGlobalBitRef.Value = item.IgnDiagGlobalBitRef.Value - 1;
-            WriteSymbol(channel, item.IgnDiagGlobalBitRef);
+            // Shifts back to the controller's zero-based numbering before writing, except for the
+            // CUMMMIN marker, and restores the one-based value afterwards, like the bitstream map
+            // write.
+            bool shifted = item.IgnDiagGlobalBitRef.Value != CUMMMIN;
+            if (shifted)
+            {
+                item.IgnDiagGlobalBitRef.Value = item.IgnDiagGlobalBitRef.Value - 1;
+            }
+            try
+            {
+                WriteSymbol(channel, item.IgnDiagGlobalBitRef);
+            }
+            finally
+            {
+                if (shifted)
+                {
+                    item.IgnDiagGlobalBitRef.Value = item.IgnDiagGlobalBitRef.Value + 1;
+                }
+            }
 
             if (itemCounter > 0)
             {
