@@ -318,6 +318,7 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceSetup
             bool isAdded = false;
             double newDuration = 0;
             double newOffset = 0;
+            double newXRising = chartPosition.X;
             PulseItem nextPulse = null;
             PulseItem previousPulse = null;
             double availablePeriodStart = 0;
@@ -387,9 +388,10 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceSetup
                 else
                 {
                     // There is too little room right of the click, so the pulse takes the whole
-                    // gap at the minimum offset. XRising is still set to the click position.
+                    // gap at the minimum offset. XRising moves to the start of the gap.
                     newDuration = availableSpace;
                     newOffset = _selectedBitstreamItem.MinOffset;
+                    newXRising = availablePeriodStart;
                 }
             }
 
@@ -398,7 +400,7 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceSetup
                 PulseItem newPulseItem = new PulseItem();
                 newPulseItem.MinOffset = _selectedBitstreamItem.MinOffset;
                 newPulseItem.MinDuration = _selectedBitstreamItem.MinDuration;
-                newPulseItem.XRising = chartPosition.X;
+                newPulseItem.XRising = newXRising;
                 newPulseItem.Offset = newOffset;
                 newPulseItem.Y = 1;
                 newPulseItem.Duration = newDuration;
@@ -553,7 +555,7 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceSetup
         }
 
         /// <summary>
-        /// Rebuilds the pattern list from the chart pulses in collection order, then writes it.
+        /// Rebuilds the pattern list from the chart pulses in rising-edge order, then writes it.
         /// With no pulses the list is sent empty.
         /// </summary>
         public void WriteBitStream(object obj)
@@ -562,9 +564,13 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceSetup
 
             if (_pulseItems.Count > 0)
             {
-                foreach (PulseItem pulseItem in _pulseItems)
+                foreach (PulseItem pulseItem in _pulseItems.OrderBy(p => p.XRising))
                 {
-                    _selectedBitstreamItem.Patterns.Add(new SparkPulseItem { Offset = new Symbol<double>() { Name = "PulseOffset", Value = pulseItem.Offset }, Duration = new Symbol<double>() { Name = "PulseDuration", Value = pulseItem.Duration } });
+                    SparkPulseItem sparkPulseItem = new SparkPulseItem { Offset = new Symbol<double>() { Name = "PulseOffset", Value = pulseItem.Offset }, Duration = new Symbol<double>() { Name = "PulseDuration", Value = pulseItem.Duration } };
+                    _selectedBitstreamItem.Patterns.Add(sparkPulseItem);
+                    pulseItem.Tag = sparkPulseItem;
+                    pulseItem.SetBinding(PulseItem.OffsetProperty, new Binding() { Source = sparkPulseItem, Path = new PropertyPath("Offset.Value"), Mode = BindingMode.TwoWay });
+                    pulseItem.SetBinding(PulseItem.DurationProperty, new Binding() { Source = sparkPulseItem, Path = new PropertyPath("Duration.Value"), Mode = BindingMode.TwoWay });
                 }
                 // Filler items pad the list to 10 entries in total. With more than 10 pulses, no
                 // filler is added.
@@ -616,13 +622,14 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceSetup
         }
 
         /// <summary>
-        /// Acts only on DranoTix stand-alone devices. Each step uses SelectedDevice, not the
-        /// uploaded device.
+        /// Acts only on DranoTix stand-alone devices. The uploaded device becomes SelectedDevice,
+        /// which each step uses.
         /// </summary>
         private void DeviceItemsUploaded(Device conDevice)
         {
             if (conDevice is DranoTixStandAloneDevice)
             {
+                SelectedDevice = (DranoTixStandAloneDevice)conDevice;
                 ShowBitStream(
                     );
                 SelectedDevice.UpdateCylinders();
