@@ -160,6 +160,7 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceSetup
             // unchanged.
             if (conDevice is DranoTixStandAloneDevice)
             {
+                SelectedDevice = (DranoTixStandAloneDevice)conDevice;
                 readDiagItems();
                 // The flag is set only after the readings have been copied, so a failure in
                 // readDiagItems leaves polling disabled.
