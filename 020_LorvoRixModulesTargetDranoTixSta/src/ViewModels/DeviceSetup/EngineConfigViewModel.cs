@@ -112,6 +112,7 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceSetup
 		{
 			if (conDevice is DranoTixStandAloneDevice)
 			{
+				SelectedDevice = (DranoTixStandAloneDevice)conDevice;
 				updateEngineConfig();
 				ArrangeCylinders();
 			}
@@ -456,6 +457,7 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceSetup
 
 			// The sensor list is ordered so that its index equals the numeric layout value, 0 to
 			// 4. The stored config value can therefore be used as the selection index directly.
+			PosSensConfig = engineConfigItem.PosSensConfig;
 			SelectedSensorsIndex = engineConfigItem.PosSensConfig.Value;           
 			CrankRefPosStart = engineConfigItem.CrankRefPosStart;
 			CrankRefPosEnd = engineConfigItem.CrankRefPosEnd;
@@ -599,7 +601,7 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceSetup
 		{
 			bool result = false;
 
-			if (SelectedCylinder != null)
+			if (SelectedCylinder != null && _selectedDevice.CylinderConfiguration != null)
 			{
 				// Channel 1 is the lowest, so it cannot move down.
 				result = SelectedCylinder.Output.ChannelNumber > 1;
@@ -707,7 +709,7 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceSetup
 		{
 			bool result = false;
 		
-			if (SelectedCylinder != null)
+			if (SelectedCylinder != null && _selectedDevice.CylinderConfiguration != null)
 			{
 				// First in the firing sequence cannot move down.
 				result = SelectedCylinder.Output.FiringOrder > 1;
@@ -806,12 +808,12 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceSetup
 						Name = channel.ToString(),
 					});
 				}
-			}
 
-			// Runs after the list is rebuilt, so default channels are handed to the new cylinders
-			// and not the old ones.
-			SelectedDevice.CylinderConfiguration.AssignDefaultOutputChannels();
-			SelectedDevice.CylinderConfiguration.UpdateCylinders();
+				// Runs after the list is rebuilt, so default channels are handed to the new cylinders
+				// and not the old ones.
+				SelectedDevice.CylinderConfiguration.AssignDefaultOutputChannels();
+				SelectedDevice.CylinderConfiguration.UpdateCylinders();
+			}
 		}
 
 		/// <summary>
