@@ -94,7 +94,7 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.EngineSetup
         private bool CanOutputOrderDown()
         {
             bool canOutputOrderDown = false;
-            if (SelectedCylinder != null)
+            if (SelectedCylinder != null && _selectedEngine.CylinderConfiguration != null)
             {
                 canOutputOrderDown = SelectedCylinder.Output.ChannelNumber > 1;
             }
@@ -187,7 +187,7 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.EngineSetup
         private bool CanFiringOrderDown()
         {
             bool canFiringOrderDown = false;
-            if (SelectedCylinder != null)
+            if (SelectedCylinder != null && _selectedEngine.CylinderConfiguration != null)
             {
                 canFiringOrderDown = SelectedCylinder.Output.FiringOrder > 1;
             }
@@ -311,9 +311,9 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.EngineSetup
                 {
                     SelectedEngine.CylinderConfiguration.Cylinders.Add(new Cylinder() { Name = i.ToString() });
                 }
+                SelectedEngine.CylinderConfiguration.AssignDefaultOutputChannels();
+                SelectedEngine.CylinderConfiguration.UpdateCylinders();
             }
-            SelectedEngine.CylinderConfiguration.AssignDefaultOutputChannels();
-            SelectedEngine.CylinderConfiguration.UpdateCylinders();
         }
 
         /// <summary>
