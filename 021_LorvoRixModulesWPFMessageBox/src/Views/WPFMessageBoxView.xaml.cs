@@ -107,7 +107,9 @@ namespace LorvoRix.Modules.WPFMessageBox.Views
 
         public static void CloseWindow()
         {
-            Dispatcher.CurrentDispatcher.Invoke(new Action(() =>
+            var messageBox = _WPFMessageBox;
+            Dispatcher dispatcher = messageBox != null ? messageBox.Dispatcher : Dispatcher.CurrentDispatcher;
+            dispatcher.Invoke(new Action(() =>
             {
                 if (_WPFMessageBox != null)
                 {
