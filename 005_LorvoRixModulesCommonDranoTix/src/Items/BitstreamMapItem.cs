@@ -33,10 +33,12 @@ namespace LorvoRix.Modules.Common.DranoTix.Items
         }
 
         /// <summary>
-        /// Throws NullReferenceException if BitstreamMap is not set.
+        /// Reports empty values if BitstreamMap has not been set.
         /// </summary>
         public override string ToString()
         {
+            if (_bitstreamMap == null)
+                return "Name=, Value=";
             return string.Format("Name={0}, Value={1}", _bitstreamMap.Name, _bitstreamMap.Value);
         }
     }

@@ -45,10 +45,12 @@ namespace LorvoRix.Modules.Common.DranoTix.Items
         }
 
         /// <summary>
-        /// Throws if CylinderTdc was never assigned, since its Name and Value are read directly.
+        /// Reports empty values if CylinderTdc has not been set.
         /// </summary>
         public override string ToString()
         {
+            if (_cylinderTdc == null)
+                return "Name=, Value=";
             return String.Format("Name={0}, Value={1}", _cylinderTdc.Name, _cylinderTdc.Value);
         }
         #endregion

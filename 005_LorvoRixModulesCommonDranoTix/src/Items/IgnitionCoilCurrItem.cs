@@ -35,11 +35,12 @@ namespace LorvoRix.Modules.Common.DranoTix.Items
         }
 
         /// <summary>
-        /// Throws if IgnitionCoilCurr was not assigned, since Name and Value are read without a
-        /// null check.
+        /// Reports empty values if IgnitionCoilCurr has not been set.
         /// </summary>
         public override string ToString()
         {
+            if (_ignitionCoilCurr == null)
+                return "Name=, Value=";
             return String.Format("Name={0}, Value={1}", _ignitionCoilCurr.Name, _ignitionCoilCurr.Value);
         }
         #endregion

@@ -35,10 +35,12 @@ namespace LorvoRix.Modules.Common.DranoTix.Items
         }
 
         /// <summary>
-        /// Throws if IgnitionDiagCurr is unassigned, because Name and Value are read directly.
+        /// Reports empty values if IgnitionDiagCurr has not been set.
         /// </summary>
         public override string ToString()
         {
+            if (_ignitionDiagCurr == null)
+                return "Name=, Value=";
             return String.Format("Name={0}, Value={1}", _ignitionDiagCurr.Name, _ignitionDiagCurr.Value);
         }
         #endregion

@@ -35,10 +35,12 @@ namespace LorvoRix.Modules.Common.DranoTix.Items
         }
 
         /// <summary>
-        /// Throws if IgnitionDiagSample is unassigned, because Name and Value are read directly.
+        /// Reports empty values if IgnitionDiagSample has not been set.
         /// </summary>
         public override string ToString()
         {
+            if (_ignitionDiagSample == null)
+                return "Name=, Value=";
             return String.Format("Name={0}, Value={1}", _ignitionDiagSample.Name, _ignitionDiagSample.Value);
         }
         #endregion

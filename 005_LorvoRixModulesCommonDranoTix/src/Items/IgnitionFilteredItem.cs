@@ -35,10 +35,12 @@ namespace LorvoRix.Modules.Common.DranoTix.Items
         }
 
         /// <summary>
-        /// Throws if IgnitionFiltered is unassigned, because Name and Value are read directly.
+        /// Reports empty values if IgnitionFiltered has not been set.
         /// </summary>
         public override string ToString()
         {
+            if (_ignitionFiltered == null)
+                return "Name=, Value=";
             return String.Format("Name={0}, Value={1}", _ignitionFiltered.Name, _ignitionFiltered.Value);
         }
         #endregion

@@ -35,10 +35,12 @@ namespace LorvoRix.Modules.Common.DranoTix.Items
         }
 
         /// <summary>
-        /// Throws if IgnitionMode is unassigned, because Name and Value are read directly.
+        /// Reports empty values if IgnitionMode has not been set.
         /// </summary>
         public override string ToString()
         {
+            if (_ignitionMode == null)
+                return "Name=, Value=";
             return String.Format("Name={0}, Value={1}", _ignitionMode.Name, _ignitionMode.Value);
         }
         #endregion

@@ -47,10 +47,12 @@ namespace LorvoRix.Modules.Common.DranoTix.Items
             set { _ignOrder = value; }
         }
         /// <summary>
-        /// Throws if IgnitionOrder is unassigned, because Name and Value are read directly.
+        /// Reports empty values if IgnitionOrder has not been set.
         /// </summary>
         public override string ToString()
         {
+            if (_ignitionOrder == null)
+                return "Name=, Value=";
             return String.Format("Name={0}, Value={1}", _ignitionOrder.Name, _ignitionOrder.Value);
         }
         #endregion

@@ -40,10 +40,12 @@ namespace LorvoRix.Modules.Common.DranoTix.Items
         }
 
         /// <summary>
-        /// Throws if IgnitionVariance is unassigned, because Name and Value are read directly.
+        /// Reports empty values if IgnitionVariance has not been set.
         /// </summary>
         public override string ToString()
         {
+            if (_ignitionVariance == null)
+                return "Name=, Value=";
             return String.Format("Name={0}, Value={1}", _ignitionVariance.Name, _ignitionVariance.Value);
         }
         #endregion

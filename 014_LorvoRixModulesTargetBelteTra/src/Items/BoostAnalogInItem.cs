@@ -39,11 +39,12 @@ namespace LorvoRix.Modules.Target.BelteTra.Items
     }
 
     /// <summary>
-    /// Throws if BoostAnalogIn has not been assigned, since the symbol is dereferenced without a
-    /// check.
+    /// Reports empty values if BoostAnalogIn has not been set.
     /// </summary>
     public override string ToString()
     {
+      if (this._boostAnalogIn == null)
+        return "Name=, Value=";
       return string.Format("Name={0}, Value={1}", (object) this._boostAnalogIn.Name, (object) this._boostAnalogIn.Value);
     }
   }

@@ -39,11 +39,12 @@ namespace LorvoRix.Modules.Target.BelteTra.Items
     }
 
     /// <summary>
-    /// Throws if CurveBoostLimit has not been assigned, since the symbol is dereferenced without a
-    /// check.
+    /// Reports empty values if CurveBoostLimit has not been set.
     /// </summary>
     public override string ToString()
     {
+      if (this._curveBoostLimit == null)
+        return "Name=, Value=";
       return string.Format("Name={0}, Value={1}", (object) this._curveBoostLimit.Name, (object) this._curveBoostLimit.Value);
     }
   }

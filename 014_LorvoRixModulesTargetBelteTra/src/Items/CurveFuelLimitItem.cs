@@ -39,11 +39,12 @@ namespace LorvoRix.Modules.Target.BelteTra.Items
     }
 
     /// <summary>
-    /// Throws if CurveFuelLimit has not been assigned, since the symbol is dereferenced without a
-    /// check.
+    /// Reports empty values if CurveFuelLimit has not been set.
     /// </summary>
     public override string ToString()
     {
+      if (this._curveFuelLimit == null)
+        return "Name=, Value=";
       return string.Format("Name={0}, Value={1}", (object) this._curveFuelLimit.Name, (object) this._curveFuelLimit.Value);
     }
   }

@@ -24,11 +24,12 @@ namespace LorvoRix.Modules.Target.BelteTra.Items
         public Symbol<float> GainIdle1 { get { return _gainIdle1; } set { _gainIdle1 = value; } }
 
          /// <summary>
-         /// The field is dereferenced directly, so calling this before the symbol is assigned
-         /// throws.
+         /// Reports empty values if GainIdle1 has not been set.
          /// </summary>
          public override string ToString()
          {
+             if (_gainIdle1 == null)
+                 return "Name=, Value=";
              return string.Format("Name={0}, Value={1}", _gainIdle1.Name, _gainIdle1.Value);
          }
     }

@@ -25,11 +25,12 @@ namespace LorvoRix.Modules.Target.BelteTra.Items
         public Symbol<float> GainIdle2 { get { return _gainIdle2; } set { _gainIdle2 = value; } }
 
         /// <summary>
-        /// Throws if the gain symbol has not been assigned yet, because the field is read without a
-        /// null check.
+        /// Reports empty values if GainIdle2 has not been set.
         /// </summary>
         public override string ToString()
         {
+            if (_gainIdle2 == null)
+                return "Name=, Value=";
             return string.Format("Name={0}, Value={1}", _gainIdle2.Name, _gainIdle2.Value);
         }
     }

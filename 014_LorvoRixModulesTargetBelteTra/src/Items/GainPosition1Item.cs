@@ -24,11 +24,12 @@ namespace LorvoRix.Modules.Target.BelteTra.Items
         public Symbol<float> GainPosition1 { get { return _gainPosition1; } set { _gainPosition1 = value; } }
 
         /// <summary>
-        /// Reads Name and Value straight from the field, so a missing symbol raises an exception
-        /// rather than printing an empty value.
+        /// Reports empty values if GainPosition1 has not been set.
         /// </summary>
         public override string ToString()
         {
+            if (_gainPosition1 == null)
+                return "Name=, Value=";
             return string.Format("Name={0}, Value={1}", _gainPosition1.Name, _gainPosition1.Value);
         }
     }

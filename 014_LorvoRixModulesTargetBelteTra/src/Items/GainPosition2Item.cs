@@ -24,11 +24,12 @@ namespace LorvoRix.Modules.Target.BelteTra.Items
         public Symbol<float> GainPosition2 { get { return _gainPosition2; } set { _gainPosition2 = value; } }
 
          /// <summary>
-         /// Reads Name and Value straight from the field, so a missing symbol raises an exception
-         /// rather than printing an empty value.
+         /// Reports empty values if GainPosition2 has not been set.
          /// </summary>
          public override string ToString()
          {
+             if (_gainPosition2 == null)
+                 return "Name=, Value=";
              return string.Format("Name={0}, Value={1}", _gainPosition2.Name, _gainPosition2.Value);
          }
     }

@@ -24,11 +24,12 @@ namespace LorvoRix.Modules.Target.BelteTra.Items
         public Symbol<float> GainRated1 { get { return _gainRated1; } set { _gainRated1 = value; } }
 
         /// <summary>
-        /// There is no null check here, so this fails if called before the gain symbol has been
-        /// assigned.
+        /// Reports empty values if GainRated1 has not been set.
         /// </summary>
         public override string ToString()
         {
+            if (_gainRated1 == null)
+                return "Name=, Value=";
             return string.Format("Name={0}, Value={1}", _gainRated1.Name, _gainRated1.Value);
         }
     }

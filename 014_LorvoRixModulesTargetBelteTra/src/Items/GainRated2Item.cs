@@ -24,11 +24,12 @@ namespace LorvoRix.Modules.Target.BelteTra.Items
         public Symbol<float> GainRated2 { get { return _gainRated2; } set { _gainRated2 = value; } }
 
          /// <summary>
-         /// There is no null check here, so this fails if called before the gain symbol has been
-         /// assigned.
+         /// Reports empty values if GainRated2 has not been set.
          /// </summary>
          public override string ToString()
          {
+             if (_gainRated2 == null)
+                 return "Name=, Value=";
              return string.Format("Name={0}, Value={1}", _gainRated2.Name, _gainRated2.Value);
          }
     }
