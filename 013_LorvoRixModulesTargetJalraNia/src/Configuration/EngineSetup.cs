@@ -17,7 +17,7 @@ namespace LorvoRix.Modules.Target.JalraNia.Configuration
       {
         TargetSymbol = new Symbol<int>() { Name = "NumberOfCylinders", Title = "Number of Cylinders", Value = 6},
       };
-      // The default selection is the pair ("L-Engine", 0). Options holds only the other choice,
+      // The default selection is the pair ("L-Engine", 0). Options holds it and the other choice,
       // ("V-Engine", 1).
       engine.EngineTypeItem.CylinderAlignment =
         new SelectionItem
@@ -27,6 +27,7 @@ namespace LorvoRix.Modules.Target.JalraNia.Configuration
           Value = new KeyValuePair<string, int>("L-Engine", 0),
           Options = new Dictionary<string, int>
           {
+            { "L-Engine", 0 },
             { "V-Engine", 1 },
           }
         };

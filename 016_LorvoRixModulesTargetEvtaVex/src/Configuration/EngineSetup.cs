@@ -26,8 +26,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 }
             };
 
-            // The current value is held apart from Options, so the selectable choices are the
-            // current pair plus every entry in Options.
+            // Options holds every selectable pair, the current one included.
             engine.EngineTypeItem.CylinderAlignment = new SelectionItem()
             {
                 Name = "CylinderAlignment",
@@ -35,6 +34,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Configuration
                 Value = new System.Collections.Generic.KeyValuePair<string, int>("L-Engine", 0),
                 Options = new System.Collections.Generic.Dictionary<string, int>()
                 { 
+                    {"L-Engine", 0},
                     {"V-Engine", 1}
                 }
             };

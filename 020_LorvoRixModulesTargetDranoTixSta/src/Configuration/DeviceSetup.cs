@@ -95,12 +95,11 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.Configuration
   	// name above.
   	device.EngineTypeItem.EngineType = new CalibrationItem<int> { TargetSymbol = new Symbol<int> { Name = "EngineType", Title = "Type of Engine", Value = 0x06 } };
   	device.EngineTypeItem.NumberOfCylinders = new CalibrationItem<int>{ TargetSymbol = new Symbol<int> { Name = "NumberOfCylinders", Title = "Number of Cylinders", Value = 0x6 } };
-  	// Same pattern as above: the current selection is "V-Engine" (0x01) and the option list holds
-  	// only "L-Engine" (0x00).
+  	// The current selection is "V-Engine" (0x01); the option list holds it and "L-Engine" (0x00).
   	device.EngineTypeItem.CylinderAlignment = new SelectionItem { 
   		Name = "CylinderAlignment", Title = "Cylinder Alignment",
   		Value = new KeyValuePair<string, int>("V-Engine", 0x01),
-    	Options = new Dictionary<string,int> { {"L-Engine", 0x00} }
+    	Options = new Dictionary<string,int> { {"L-Engine", 0x00}, {"V-Engine", 0x01} }
   	};
   	
   	// Placeholder items keep these lists non-empty.

@@ -29,9 +29,7 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.Configuration
                 },
             };
 
-            // The default value V-Engine (1) is not itself in Options, which holds only L-Engine
-            // (0); whether the chooser lists both depends on how SelectionItem combines Value and
-            // Options.
+            // The default value V-Engine (1) is in Options together with L-Engine (0).
             engine.EngineTypeItem.CylinderAlignment = new SelectionItem()
             {
                 Name = "CylinderAlignment",
@@ -40,6 +38,7 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.Configuration
                 Options = new Dictionary<string, int>()
                    {
                         {"L-Engine", 0},
+                        {"V-Engine", 1},
                    },
             };
 
