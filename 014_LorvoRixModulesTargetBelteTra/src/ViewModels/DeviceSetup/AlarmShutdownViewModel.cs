@@ -1517,7 +1517,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
         {
             // Both the upload and the download event land here; the values are re-read from
             // SelectedDevice, not from conDevice, so it only acts as a type filter.
-            if (conDevice as BelteTraDevice != null)
+            if (conDevice as BelteTraDevice != null && SelectedDevice != null)
             {
                 SetConfigItemsValues();
             }

@@ -297,8 +297,8 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
         }
 
         /// <summary>
-        /// Only None clears the flags. Every other level only sets flags to true, so moving from a
-        /// higher level to a lower one leaves the higher flags set.
+        /// None clears the flags. Every other level sets its own flag and the ones below it, and
+        /// clears the ones above it.
         /// </summary>
         private void AuthorizationChanged(AuthorizationLevel level)
         {
@@ -310,9 +310,12 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                     CustomerUserAccess = false;
                     break;
                 case AuthorizationLevel.Customer:
+                    ExpertUserAccess = false;
+                    ServiceUserAccess = false;
                     CustomerUserAccess = true;
                     break;
                 case AuthorizationLevel.Service:
+                    ExpertUserAccess = false;
                     ServiceUserAccess = true;
                     CustomerUserAccess = true;
                     break;
@@ -388,8 +391,9 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
         }
         private void DeviceItemsUploaded(Device conDevice)
         {
-            // This handler reloads for any BelteTraDevice, not only the selected one.
-            if (conDevice is BelteTraDevice)
+            // This handler reloads for any BelteTraDevice, not only the selected one, but only
+            // while some BelteTra device is selected.
+            if (conDevice is BelteTraDevice && SelectedDevice != null)
             {
                 this.SetConfigItemsValues();
             }

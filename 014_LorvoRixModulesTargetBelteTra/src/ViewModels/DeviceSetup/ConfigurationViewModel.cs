@@ -124,12 +124,12 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             get { return _pelreVanMode; }
             set
             {
+                _pelreVanMode = value;
                 if (_isDefaultValuesSet)
                 {
                     SelectedConfigIndex = value.Value;
                 }
 
-                _pelreVanMode = value;
                 OnPropertyChanged("PelreVanMode");
             }
         }
@@ -340,7 +340,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
 
         private void DeviceItemsUploaded(Device conDevice)
         {
-            if (conDevice is BelteTraDevice)
+            if (conDevice is BelteTraDevice && SelectedDevice != null)
             {
                 SetConfigItemsValues();
                 // Polling in dynamicUpdate starts only after the first upload or download, not on
@@ -398,8 +398,8 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             }
         }
         /// <summary>
-        /// Each level sets its own flag and the ones below it. Only NoAuthorization clears flags;
-        /// the other cases only set flags to true. Unknown levels change nothing.
+        /// Each level sets its own flag and the ones below it, and clears the ones above it. None
+        /// clears all flags. Unknown levels change nothing.
         /// </summary>
         private void AuthorizationChanged(AuthorizationLevel level)
         {
@@ -414,11 +414,14 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                     }
                 case AuthorizationLevel.Customer:
                     {
+                        ExpertUserAccess = false;
+                        ServiceUserAccess = false;
                         CustomerUserAccess = true;
                         break;
                     }
                 case AuthorizationLevel.Service:
                     {
+                        ExpertUserAccess = false;
                         ServiceUserAccess = true;
                         CustomerUserAccess = true;
                         break;

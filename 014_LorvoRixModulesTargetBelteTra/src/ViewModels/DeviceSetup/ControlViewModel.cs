@@ -139,6 +139,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             get { return _runEnableInput; }
             set
             {
+                _runEnableInput = value;
                 // _isDefaultValuesSet stays false until the first SetConfigItemsValues finishes,
                 // so on the first load this sync is skipped and DeviceNodeSelected sets the index
                 // itself afterwards.
@@ -148,7 +149,6 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                     // 2, "Digital Input 3".
                     SelectedRunEnableInputIndex = value.Value - 1;
                 }
-                _runEnableInput = value; 
                 OnPropertyChanged("RunEnableInput");
             }
         }
@@ -158,6 +158,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             get { return _startFuelMode; }
             set
             {
+                _startFuelMode = value;
                 // Setting a radio flag to true writes the mode back into StartFuelMode, so that
                 // write lands on the incoming symbol's value, which already matches.
                 if (_isDefaultValuesSet)
@@ -176,7 +177,6 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                             throw new NotImplementedException("StartFuelMode Exception");
                     }
                 }
-                _startFuelMode = value; 
                 OnPropertyChanged("StartFuelMode");
             }
         }
@@ -441,7 +441,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
 
         private void DeviceItemsUploaded(Device conDevice)
         {
-            if (conDevice is BelteTraDevice)
+            if (conDevice is BelteTraDevice && SelectedDevice != null)
             {
                 SetConfigItemsValues();
             }

@@ -225,6 +225,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             get { return _dynamicsType; }
             set
             {
+                _dynamicsType = value;
                 if (_isDefaultValuesSet)
                 {
                     // The byte is compared through its string form, so only the exact values 1, 2
@@ -244,7 +245,6 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                             throw new System.NotImplementedException("DynamicsTypeMode Exception");
                     }
                 }
-                _dynamicsType = value;
                 OnPropertyChanged("DynamicsType");
             }
         }
@@ -254,12 +254,12 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             get { return _altDynamicsInput; }
             set
             {
+                _altDynamicsInput = value;
                 if (_isDefaultValuesSet)
                 {
                     // Device values 1..5 map to combo indices 0..4 in _altDynInputList.
                     SelectedAltDynInputIndex = value.Value - 1;
                 }
-                _altDynamicsInput = value;
                 OnPropertyChanged("AltDynamicsInput");
             }
         }
@@ -269,6 +269,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             get { return _dynamics1Config; }
             set
             {
+                _dynamics1Config = value;
                 if (_isDefaultValuesSet)
                 {
                     switch (value.Value.ToString())
@@ -290,7 +291,6 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                     }
                 }
 
-                _dynamics1Config = value;
                 OnPropertyChanged("Dynamics1Config");
             }
         }
@@ -304,6 +304,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             get { return _dynamics2Config; }
             set
             {
+                _dynamics2Config = value;
                 if (_isDefaultValuesSet)
                 {
                     if ((DynamicsType.Value == 2 || DynamicsType.Value == 3))
@@ -328,7 +329,6 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                     }
                 }
 
-                _dynamics2Config = value;
                 OnPropertyChanged("Dynamics2Config");
             }
         }
@@ -1243,7 +1243,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
         /// </summary>
         private void DeviceItemsUploaded(Device conDevice)
         {
-            if (conDevice is BelteTraDevice)
+            if (conDevice is BelteTraDevice && SelectedDevice != null)
             {
                 SetConfigItemsValues();
             }
