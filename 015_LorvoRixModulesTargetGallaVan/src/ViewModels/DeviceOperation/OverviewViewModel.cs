@@ -74,6 +74,7 @@ namespace LorvoRix.Modules.Target.GallaVan.ViewModels.DeviceOperation
             if (pauseComm)
             {
                 _tempUploadStatus = _isUpload;
+                _isUpload = false;
             }
             else
             {

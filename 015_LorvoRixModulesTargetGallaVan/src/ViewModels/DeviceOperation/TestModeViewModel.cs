@@ -62,15 +62,16 @@ namespace LorvoRix.Modules.Target.GallaVan.ViewModels.DeviceOperation
         }
 
         /// <summary>
-        /// On pause the current upload flag is saved. On resume it is restored, which undoes any
-        /// change to _isUpload made while paused. An upload that completes during the pause updates
-        /// the saved copy too, so it still counts after resuming.
+        /// On pause the current upload flag is saved and cleared. On resume it is restored, which
+        /// undoes any change to _isUpload made while paused. An upload that completes during the
+        /// pause updates the saved copy too, so it still counts after resuming.
         /// </summary>
         private void PauseCommunicationChanged(bool pauseComm)
         {
             if (pauseComm)
             {
                 _tempUploadStatus = _isUpload;
+                _isUpload = false;
             }
             else
             {
@@ -106,11 +107,11 @@ namespace LorvoRix.Modules.Target.GallaVan.ViewModels.DeviceOperation
 
         /// <summary>
         /// Handles both upload and download completion. The test item is taken from SelectedDevice,
-        /// not from conDevice, so SelectedDevice must already be set when this event arrives.
+        /// not from conDevice, so nothing is done while no device is selected.
         /// </summary>
         private void DeviceItemsUploaded(Device conDevice)
         {
-            if (conDevice is GallaVanDevice)
+            if (conDevice is GallaVanDevice && SelectedDevice != null)
             {
                 testModeItem = SelectedDevice.OperationItems.Where(i => i is GallaVanTestModeItem).Select(i => i as GallaVanTestModeItem).SingleOrDefault();
                 SetConfigItemsValues(testModeItem);

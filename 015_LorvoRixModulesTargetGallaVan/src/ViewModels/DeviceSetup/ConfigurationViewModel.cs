@@ -422,20 +422,19 @@ namespace LorvoRix.Modules.Target.GallaVan.ViewModels.DeviceSetup
         {
             switch (level)
             {
-                // None is the only level that clears flags. Going from a higher level to a lower
-                // non-None level clears nothing, so flags from the higher level remain set until
-                // None arrives.
+                // None clears all flags; a lower level clears the flags above it.
                 case AuthorizationLevel.None:
                     ExpertUserAccess = false;
                     ServiceUserAccess = false;
                     CustomerUserAccess = false;
                     break;
-                // Only sets the customer flag; it does not clear service or expert flags granted
-                // earlier.
                 case AuthorizationLevel.Customer:
+                    ExpertUserAccess = false;
+                    ServiceUserAccess = false;
                     CustomerUserAccess = true;
                     break;
                 case AuthorizationLevel.Service:
+                    ExpertUserAccess = false;
                     ServiceUserAccess = true;
                     CustomerUserAccess = true;
                     break;
@@ -833,11 +832,11 @@ namespace LorvoRix.Modules.Target.GallaVan.ViewModels.DeviceSetup
         /// <summary>
         /// The event's device only gates the refresh: the items are read from SelectedDevice, not
         /// from conDevice. An upload for a non-selected device of this type therefore rereads the
-        /// selected device's items.
+        /// selected device's items; with no device selected nothing is reread.
         /// </summary>
         private void DeviceItemsUploaded(Device conDevice)
         {
-            if (conDevice as GallaVanDevice != null)
+            if (conDevice as GallaVanDevice != null && SelectedDevice != null)
             {
                 configurationItem = SelectedDevice.ConfigurationItems.
                    Where(i => i is GallaVanConfigurationItem).
