@@ -98,10 +98,11 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceOperation
 
         private void DeviceItemsUploaded(Device conDevice)
         {
-            // Uploads from other device types are ignored. The steps assume SelectedDevice is the
-            // uploaded device and already set by a tree selection.
+            // Uploads from other device types are ignored. The uploaded device becomes
+            // SelectedDevice, which the steps use.
             if (conDevice is DranoTixStandAloneDevice)
             {
+                SelectedDevice = (DranoTixStandAloneDevice)conDevice;
                 ShowBitStream();                    
                 SelectedDevice.UpdateCylinders();
                 UpdateOutput();
