@@ -73,7 +73,12 @@ namespace LorvoRix.Tests
 
         private T Setup<T>() where T : Item
         {
-            return _device.GetCalibrationItems().OfType<T>().First();
+            return Setup<T>(_device);
+        }
+
+        private static T Setup<T>(BelteTraDevice device) where T : Item
+        {
+            return device.GetCalibrationItems().OfType<T>().First();
         }
 
         [Fact]
@@ -304,6 +309,102 @@ namespace LorvoRix.Tests
             // PosMax lies above the signed 16-bit range; GainRated2[4] is the last value written.
             Assert.Equal(new ushort[] { 26118, 36610 }, new[] { this[40310], this[40312] });
             Assert.Equal(0.1f, GetFloat(40106 + 4 * 2));
+        }
+
+        [Fact]
+        public void FirstSelectionShowsTheDevicesModes()
+        {
+            AnalogIOViewModel analogIO = new AnalogIOViewModel(_events, _service);
+            DiscreteIOViewModel discrete = new DiscreteIOViewModel(_events, _service);
+            ModifiersViewModel modifiers = new ModifiersViewModel(_events, _service);
+            Setup<AnalogIOItem>().AnalogInConfig.Value = 1;
+            Setup<DiscreteIOItem>().DigIn1Switch.Value = 0;
+            Setup<DiscreteIOItem>().DigIn1Polarity.Value = 0;
+            Setup<ModifiersItem>().DroopMode.Value = 2;
+            Setup<ModifiersItem>().BiasMode.Value = 2;
+
+            _events.GetEvent<DeviceNodeSelectedEvent>().Publish(_device);
+
+            Assert.True(analogIO.IsCurrentChecked);
+            Assert.True(discrete.IsInp1SwitchLowChecked);
+            Assert.True(discrete.IsInp1ActiveOpenChecked);
+            Assert.True(modifiers.IsOnChecked);
+            Assert.True(modifiers.IsRaiseLowerChecked);
+        }
+
+        [Fact]
+        public void SelectingAnotherDeviceLeavesTheFirstDevicesSettingsAlone()
+        {
+            new AnalogIOViewModel(_events, _service);
+            new DiscreteIOViewModel(_events, _service);
+            new FuelLimitingViewModel(_events, _service);
+            new ModifiersViewModel(_events, _service);
+            new MpuInputViewModel(_events, _service);
+            new SetPointViewModel(_events, _service);
+            BelteTraDevice other = (BelteTraDevice)TargetSite.DeviceOf(TargetSite.Load(_container.Resolve<IConfigurationService>(), _events, "PelreVan8R"));
+            foreach (BelteTraDevice device in new[] { _device, other })
+            {
+                int k = device == _device ? 0 : 1;
+                Setup<AnalogIOItem>(device).AnalogInConfig.Value = (byte)k;
+                Setup<AnalogIOItem>(device).AnalogOutput.Value = 1 + k;
+                Setup<DiscreteIOItem>(device).DigOutMode.Value = (byte)(2 * k);
+                Setup<DiscreteIOItem>(device).DigIn1Switch.Value = (byte)(1 - k);
+                Setup<FuelLimitingItem>(device).RunFuelLimitMode.Value = (byte)(1 + k);
+                Setup<FuelLimitingItem>(device).BoostFuelLimitMode.Value = (byte)(1 + k);
+                Setup<ModifiersItem>(device).DroopMode.Value = (byte)(1 + k);
+                Setup<ModifiersItem>(device).BiasMode.Value = (ushort)(1 + 2 * k);
+                Setup<MpuItem>(device).EngineCycleType.Value = (byte)k;
+                Setup<SetPointItem>(device).SpeedSpMode.Value = (ushort)(1 + k);
+            }
+
+            _events.GetEvent<DeviceNodeSelectedEvent>().Publish(_device);
+            _events.GetEvent<DeviceNodeSelectedEvent>().Publish(other);
+
+            Assert.Equal(new[] { 0, 1, 0, 1, 1, 1, 1, 1, 0, 1 }, new[]
+            {
+                Setup<AnalogIOItem>().AnalogInConfig.Value, Setup<AnalogIOItem>().AnalogOutput.Value,
+                Setup<DiscreteIOItem>().DigOutMode.Value, Setup<DiscreteIOItem>().DigIn1Switch.Value,
+                Setup<FuelLimitingItem>().RunFuelLimitMode.Value, Setup<FuelLimitingItem>().BoostFuelLimitMode.Value,
+                Setup<ModifiersItem>().DroopMode.Value, Setup<ModifiersItem>().BiasMode.Value,
+                Setup<MpuItem>().EngineCycleType.Value, Setup<SetPointItem>().SpeedSpMode.Value
+            });
+        }
+
+        [Fact]
+        public void TransfersWhileNoBelteTraDeviceIsSelectedChangeNothing()
+        {
+            new AlarmShutdownViewModel(_events, _service);
+            new AnalogIOViewModel(_events, _service);
+            new AutoFindCalViewModel(_events, _service);
+            new ConfigurationViewModel(_events, _service);
+            new ControlViewModel(_events, _service);
+            new DiscreteIOViewModel(_events, _service);
+            new DynamicsViewModel(_events, _service);
+            new FuelLimitingViewModel(_events, _service);
+            new ModifiersViewModel(_events, _service);
+            new MpuInputViewModel(_events, _service);
+            new PositionViewModel(_events, _service);
+            new SetPointViewModel(_events, _service);
+            new OverviewViewModel(_events, _service);
+
+            _events.GetEvent<DeviceSetupItemsUploadedEvent>().Publish(_device);
+            _events.GetEvent<DeviceSetupItemsDownloadedEvent>().Publish(_device);
+            _events.GetEvent<DeviceOperationItemsUploadedEvent>().Publish(_device);
+        }
+
+        [Fact]
+        public void ALowerLoginTakesBackTheHigherAccess()
+        {
+            PositionViewModel position = new PositionViewModel(_events, _service);
+            ConfigurationViewModel configuration = new ConfigurationViewModel(_events, _service);
+            AutoFindCalViewModel calibration = new AutoFindCalViewModel(_events, _service);
+
+            _events.GetEvent<AuthorizationChangedEvent>().Publish(AuthorizationLevel.Expert);
+            _events.GetEvent<AuthorizationChangedEvent>().Publish(AuthorizationLevel.Customer);
+
+            Assert.Equal(new[] { false, false, true }, new[] { position.ExpertUserAccess, position.ServiceUserAccess, position.CustomerUserAccess });
+            Assert.Equal(new[] { false, false, true }, new[] { configuration.ExpertUserAccess, configuration.ServiceUserAccess, configuration.CustomerUserAccess });
+            Assert.Equal(new[] { false, false, true }, new[] { calibration.ExpertUserAccess, calibration.ServiceUserAccess, calibration.CustomerUserAccess });
         }
 
         public void Dispose()

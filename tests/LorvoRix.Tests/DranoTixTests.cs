@@ -209,6 +209,11 @@ namespace LorvoRix.Tests
             _channel.WriteItem(bitstream);
             Assert.Equal("30", Target("PulseDuration", "[0]"));
             Assert.Equal("70", Target("PulseOffset", "[1]"));
+
+            // Moving a pulse sets its own offset from the end of the previous pulse.
+            second.X = 250;
+            Assert.Equal(120, second.Offset.Value);
+            Assert.Equal(0, second.Duration.Value);
         }
 
         [Fact]
@@ -296,6 +301,47 @@ namespace LorvoRix.Tests
             Define("IgnDiagGlobalBitRef", "", "100");
             _channel.ReadItem(item);
             Assert.Equal(100, item.IgnDiagGlobalBitRef.Value);
+        }
+
+        [Fact]
+        public void GlobalBitReferenceIsWrittenZeroBasedAndKeepsItsValue()
+        {
+            Define("IgnDiagGlobalBitRef", "", "0");
+            _channel.Connect(_device);
+            OperationItem item = (OperationItem)_device.OperationItems[0];
+
+            item.IgnDiagGlobalBitRef.Value = 3;
+            _channel.WriteItem(item);
+            _channel.WriteItem(item);
+            Assert.Equal("2", Target("IgnDiagGlobalBitRef", ""));
+            Assert.Equal(3, item.IgnDiagGlobalBitRef.Value);
+
+            item.IgnDiagGlobalBitRef.Value = 100;
+            _channel.WriteItem(item);
+            Assert.Equal("100", Target("IgnDiagGlobalBitRef", ""));
+        }
+
+        [Fact]
+        public void TheBitstreamMapKeepsTheCumminMarkerAndAMissingEntry()
+        {
+            for (int i = 0; i < 11; i++)
+                Define("BitstreamMap", "[" + i + "]", "0");
+            Define("BitstreamMap", "[1]", "100");
+            _channel.Connect(_device);
+            OutputChannelItem channel2 = (OutputChannelItem)_device.OutputChannels[1];
+            channel2.BitstreamItem = _device.BitstreamList.BitstreamItems[2];
+
+            // The last entry is not on the controller: the first read fails on it and disables it,
+            // and neither read changes it.
+            Assert.Throws<SymbolNotFoundException>(() => _channel.ReadItem(_device.BitstreamMapList));
+            _channel.ReadItem(_device.BitstreamMapList);
+            Assert.Equal(1, _device.BitstreamMapList.BitstreamMapItems[11].BitstreamMap.Value);
+
+            // Channel 2 turns Cummin; its earlier bitstream does not overwrite the marker.
+            _device.UpdateCylinders();
+            _device.UpdateItems();
+            Assert.True(channel2.Cummin);
+            Assert.Equal(100, _device.BitstreamMapList.BitstreamMapItems[1].BitstreamMap.Value);
         }
     }
 }

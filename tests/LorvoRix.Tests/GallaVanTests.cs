@@ -143,6 +143,30 @@ namespace LorvoRix.Tests
         }
 
         [Fact]
+        public void OperationScreensWaitForASelectedDeviceAndPollNotWhilePaused()
+        {
+            // With no device selected yet, an upload of this device changes nothing and throws nothing.
+            DiagnosticsViewModel diagnostics = new DiagnosticsViewModel(_events, null);
+            InternalMeasurementsViewModel internalMeasurements = new InternalMeasurementsViewModel(_events, null);
+            MeasurementsViewModel measurements = new MeasurementsViewModel(_events, null);
+            TuneEpccMeasurementsViewModel tune = new TuneEpccMeasurementsViewModel(_events, null);
+            TestModeViewModel testMode = new TestModeViewModel(_events, null);
+            _events.GetEvent<DeviceSetupItemsUploadedEvent>().Publish(_device);
+            _events.GetEvent<DeviceOperationItemsUploadedEvent>().Publish(_device);
+
+            // Selected, uploaded and then paused: no screen polls the (absent) communication service.
+            _events.GetEvent<DeviceNodeSelectedEvent>().Publish(_device);
+            _events.GetEvent<DeviceSetupItemsUploadedEvent>().Publish(_device);
+            _events.GetEvent<DeviceOperationItemsUploadedEvent>().Publish(_device);
+            _events.GetEvent<PauseCommunicationEvent>().Publish(true);
+            diagnostics.dynamicUpdate();
+            internalMeasurements.dynamicUpdate();
+            measurements.dynamicUpdate();
+            tune.dynamicUpdate();
+            testMode.dynamicUpdate();
+        }
+
+        [Fact]
         public void TestModeStartsAndStopsOnTheSelectedInjector()
         {
             GallaVanTestModeItem item = ItemOf<GallaVanTestModeItem>();

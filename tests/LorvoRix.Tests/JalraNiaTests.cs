@@ -19,6 +19,7 @@ using LorvoRix.Modules.Target.JalraNia.Configuration;
 using LorvoRix.Modules.Target.JalraNia.Entities;
 using LorvoRix.Modules.Target.JalraNia.Items;
 using LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceSetup;
+using LorvoRix.Modules.Target.Sdm.Entities;
 
 namespace LorvoRix.Tests
 {
@@ -146,6 +147,41 @@ namespace LorvoRix.Tests
             position.CriticalValueChangedCommand.Execute(position.Offset1);
 
             Assert.Same(ItemOf<PositionItem>().Offset1, Assert.Single(changed));
+        }
+
+        [Fact]
+        public void AccessFlagsDropWithTheAuthorizationLevel()
+        {
+            PositionViewModel position = new PositionViewModel(_events, _service);
+            MechanicalStopViewModel mechanicalStop = new MechanicalStopViewModel(_events, _service);
+
+            _events.GetEvent<AuthorizationChangedEvent>().Publish(AuthorizationLevel.Expert);
+            _events.GetEvent<AuthorizationChangedEvent>().Publish(AuthorizationLevel.Service);
+            Assert.False(position.ExpertUserAccess);
+            Assert.False(mechanicalStop.ExpertUserAccess);
+            Assert.True(mechanicalStop.ServiceUserAccess);
+
+            _events.GetEvent<AuthorizationChangedEvent>().Publish(AuthorizationLevel.User);
+            Assert.False(position.ServiceUserAccess);
+            Assert.False(mechanicalStop.ServiceUserAccess);
+            Assert.True(position.CustomerUserAccess);
+        }
+
+        [Fact]
+        public void SetupViewsIgnoreUploadsWithoutASelectionAndOtherDevicesConnecting()
+        {
+            AnalogIOViewModel analogIO = new AnalogIOViewModel(_events, _service);
+            PositionViewModel position = new PositionViewModel(_events, _service);
+            MechanicalStopViewModel mechanicalStop = new MechanicalStopViewModel(_events, _service);
+
+            _events.GetEvent<DeviceSetupItemsUploadedEvent>().Publish(_device);
+            _events.GetEvent<DeviceSetupItemsDownloadedEvent>().Publish(_device);
+            _events.GetEvent<DeviceNodeSelectedEvent>().Publish(_device);
+            _events.GetEvent<DeviceConnectedEvent>().Publish(new SdmDevice("SDM", new Engine()));
+
+            Assert.Same(_device, analogIO.SelectedDevice);
+            Assert.Same(_device, position.SelectedDevice);
+            Assert.Same(_device, mechanicalStop.SelectedDevice);
         }
 
         [Fact]

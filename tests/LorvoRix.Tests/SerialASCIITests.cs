@@ -1,8 +1,10 @@
 using System.Collections.Generic;
+using System.Threading;
 using Microsoft.Practices.Prism.Events;
 using Xunit;
 using LorvoRix.Common;
 using LorvoRix.Common.Exceptions;
+using LorvoRix.Modules.Communication.SerialASCII;
 using LorvoRix.Modules.Target.EvtaVex.Items;
 using LorvoRix.Modules.Target.EvtaVex.Entities;
 
@@ -32,6 +34,44 @@ namespace LorvoRix.Tests
                 item.UpperVoltLimit.Value = 0;
                 harness.Channel.Read(item.UpperVoltLimit);
                 Assert.Equal(150, item.UpperVoltLimit.Value);
+            }
+        }
+
+        [SerialDeviceFact]
+        public void ConnectingAgainKeepsTheChannelAnswering()
+        {
+            using (SerialDeviceHarness harness = new SerialDeviceHarness())
+            {
+                EvtaVexDevice device = harness.ConnectEvtaVex();
+                EvtaVexConfigurationItem item = (EvtaVexConfigurationItem)device.ConfigurationItems[0];
+                harness.Device["cfggvlh"] = "150";
+
+                // Connecting again finds the first connect's listener still running.
+                harness.Channel.Connect(device);
+                harness.Channel.Read(item.UpperVoltLimit);
+                Assert.Equal(150, item.UpperVoltLimit.Value);
+            }
+        }
+
+        [SerialDeviceFact]
+        public void ReplyArrivingAfterTheTimeoutIsNotTakenForTheNextOne()
+        {
+            using (SerialDeviceHarness harness = new SerialDeviceHarness())
+            {
+                EvtaVexDevice device = harness.ConnectEvtaVex();
+                EvtaVexConfigurationItem item = (EvtaVexConfigurationItem)device.ConfigurationItems[0];
+                MtaSmcSerialASCIIChannel channel = (MtaSmcSerialASCIIChannel)harness.Channel;
+                int readTimeout = channel.ReadTimeoutMs;
+                harness.Device["cfggvlh"] = "150";
+
+                // With no time to wait, both tries time out and their replies come late.
+                channel.ReadTimeoutMs = 0;
+                Assert.Throws<CommunicationTimeoutException>(() => channel.Read(item.UpperVoltLimit));
+                Thread.Sleep(1000);
+                harness.Device["cfggvlh"] = "160";
+                channel.ReadTimeoutMs = readTimeout;
+                channel.Read(item.UpperVoltLimit);
+                Assert.Equal(160, item.UpperVoltLimit.Value);
             }
         }
 

@@ -26,6 +26,7 @@ using Xunit;
 using DranoTixStandAloneModule = LorvoRix.Modules.Target.DranoTixStandAlone.DranoTixStandAloneModule;
 using DranoTixStandAloneEngineSetup = LorvoRix.Modules.Target.DranoTixStandAlone.Configuration.EngineSetup;
 using JalraNiaSetupView = LorvoRix.Modules.Target.JalraNia.Interfaces.DeviceSetup.IConfigurationView;
+using BelteTraSetup = LorvoRix.Modules.Target.BelteTra.Configuration;
 
 namespace LorvoRix.Tests
 {
@@ -134,6 +135,24 @@ namespace LorvoRix.Tests
 
             toolSetup.RetryConnectionCommand.Execute(null);
             Assert.Same(device, Assert.Single(_communication.GetOpenChannels()).GetConnectedDevice());
+        }
+
+        [Fact]
+        public void ChoosingCanCcpMakesTheCanNodeAndItsUsbPortTheDevicesDefaults()
+        {
+            ToolSetupViewModel toolSetup = new ToolSetupViewModel(_events, _communication, _configuration);
+            Site site = new Site();
+            Engine engine = BelteTraSetup.EngineSetup.Create();
+            Device device = BelteTraSetup.DeviceSetup.Create("BelteTra", engine);
+            site.AddSiteObject(engine);
+            engine.AddSiteObject(device);
+            _events.GetEvent<SiteLoadedEvent>().Publish(site);
+            Assert.IsType<ModbusSerialProtocol>(device.DefaultProtocol);
+
+            toolSetup.CanCcpSelected = true;
+
+            Assert.IsType<CanCcpProtocol>(device.DefaultProtocol);
+            Assert.IsType<UsbPort>(device.DefaultPort);
         }
 
         [Fact]
