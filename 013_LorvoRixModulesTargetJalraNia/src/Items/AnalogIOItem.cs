@@ -1,4 +1,4 @@
-using useful = LorvoRix.Modules.Target.JalraNia.Configuration.DeviceSetup;
+using DeviceSetup = LorvoRix.Modules.Target.JalraNia.Configuration.DeviceSetup;
 using System.Runtime.Serialization;
 
 using LorvoRix.Common;
@@ -30,7 +30,7 @@ namespace LorvoRix.Modules.Target.JalraNia.Items
         {
             // Builds the symbols before the stored values are read in, so the deserializer fills
             // existing objects.
-            useful.setupAnalogIOSymbols(this);
+            DeviceSetup.setupAnalogIOSymbols(this);
 
             // A value loaded from a file has not been checked against the device, so every symbol
             // is marked unsafe until it is checked.

@@ -1,4 +1,4 @@
-using useful = LorvoRix.Modules.Target.JalraNia.Configuration.DeviceSetup;
+using DeviceSetup = LorvoRix.Modules.Target.JalraNia.Configuration.DeviceSetup;
 using System.Runtime.Serialization;
 
 using LorvoRix.Common;
@@ -26,7 +26,7 @@ namespace LorvoRix.Modules.Target.JalraNia.Items
         [OnDeserializing]
         private void OnDeserializing(StreamingContext context)
         {
-            useful.setupMechanicalStopSymbols(this);
+            DeviceSetup.setupMechanicalStopSymbols(this);
 
             foreach (Symbol e in this)
             {

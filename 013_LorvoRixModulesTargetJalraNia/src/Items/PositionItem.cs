@@ -1,4 +1,4 @@
-using useful = LorvoRix.Modules.Target.JalraNia.Configuration.DeviceSetup;
+using DeviceSetup = LorvoRix.Modules.Target.JalraNia.Configuration.DeviceSetup;
 using System.Runtime.Serialization;
 
 using LorvoRix.Common;
@@ -27,7 +27,7 @@ namespace LorvoRix.Modules.Target.JalraNia.Items
         [OnDeserializing]
         private void OnDeserializing(StreamingContext context)
         {
-            useful.setupPositionSymbols(this);
+            DeviceSetup.setupPositionSymbols(this);
 
             // Marks every reloaded value unverified. Without this, values from a file would look
             // the same as values checked on the device.
