@@ -36,7 +36,7 @@ namespace LorvoRix.Common.TestEngine
             return TestSchedule.Count - 1;
         }
 
-        public void ClearTesetSteps()
+        public void ClearTestSteps()
         {
             TestSchedule.Clear();
         }

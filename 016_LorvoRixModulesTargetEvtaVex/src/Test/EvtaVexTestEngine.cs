@@ -92,7 +92,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Test
                 }
 
                 // Programming test steps for test procedures
-                testProc.ClearTesetSteps();
+                testProc.ClearTestSteps();
                 // The step lists are rebuilt before every run, because maxSteps is read from the
                 // device each time.
                 switch (testProc.TestId)
