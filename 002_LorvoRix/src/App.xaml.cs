@@ -55,7 +55,7 @@ namespace LorvoRix
 
         private void Application_Deactivated(object sender, EventArgs e)
         {
-            bootstrapper.AppDeactitvated();
+            bootstrapper.AppDeactivated();
         }
     }
 }

@@ -319,7 +319,7 @@ namespace LorvoRix.Desktop
             this.eventAggregator.GetEvent<ProgramActiveEvent>().Publish(true);
         }
 
-        public void AppDeactitvated()
+        public void AppDeactivated()
         {
             this.eventAggregator.GetEvent<ProgramActiveEvent>().Publish(false);
         }
