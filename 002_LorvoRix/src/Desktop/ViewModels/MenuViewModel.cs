@@ -74,7 +74,7 @@ namespace LorvoRix.Desktop.ViewModels {
             this._eventAggregator.GetEvent<A2LFileLoadedEvent>().Subscribe(this.A2LFileLoaded);
       
   
-            SelectAhtorizationLevelCommand  = new DelegateCommand<object>(this.SelectAuthorizationLevel);
+            SelectAuthorizationLevelCommand  = new DelegateCommand<object>(this.SelectAuthorizationLevel);
             LoginCommand                    = new DelegateCommand<object>(this.Login);
             LogoutCommand                   = new DelegateCommand(this.Logout);
             NavigateToHomeCommand           = new DelegateCommand(this.NavigateToHome);
@@ -131,7 +131,7 @@ namespace LorvoRix.Desktop.ViewModels {
                     break;
             }
         }
-        #region eventhanlders
+        #region eventhandlers
 
         private void DevNodeSelected(Device dev)
         {
@@ -620,7 +620,7 @@ namespace LorvoRix.Desktop.ViewModels {
             }
         }
 
-        public DelegateCommand<object> SelectAhtorizationLevelCommand { get; private set; }
+        public DelegateCommand<object> SelectAuthorizationLevelCommand { get; private set; }
         public DelegateCommand<object> LoginCommand { get; private set; }
         public DelegateCommand LogoutCommand { get; private set; }
         public DelegateCommand NavigateToToolSetupCommand { get; private set; }
