@@ -116,7 +116,7 @@ namespace LorvoRix.Desktop.View
                 // Keyboard.Focus only succeeds on a focusable, visible element, so focus is moved
                 // when the box becomes visible.
                 pwdBox.Focusable=true;
-                System.Windows.Input.Keyboard.Focus(pwdBox as IInputElement);
+                System.Windows.Input.Keyboard.Focus(pwdBox);
             }
         }
 
@@ -129,9 +129,9 @@ namespace LorvoRix.Desktop.View
             // so Enter takes the same login path as the button.
             ButtonAutomationPeer peer = new ButtonAutomationPeer(btnLogin);
 
-            IInvokeProvider inokeProv = peer.GetPattern(PatternInterface.Invoke) as IInvokeProvider;
+            IInvokeProvider invokeProv = peer.GetPattern(PatternInterface.Invoke) as IInvokeProvider;
             // Invoke throws ElementNotEnabledException when btnLogin is disabled.
-            inokeProv.Invoke();
+            invokeProv.Invoke();
         }
         #endregion
     }
