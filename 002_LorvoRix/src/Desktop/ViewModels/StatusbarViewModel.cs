@@ -32,7 +32,7 @@ namespace LorvoRix.Desktop.ViewModels
         private string _FaultCodeImg;
         private string _ConfigCoherentImg;
         private string _connectedImg = "/LorvoRix.Common;component/Resources/Images/connection.png";
-        private string _notNonnectedImg = "/LorvoRix.Common;component/Resources/Images/notConnection.png";
+        private string _notConnectedImg = "/LorvoRix.Common;component/Resources/Images/notConnection.png";
         private string _buttonNotEnabled = "/LorvoRix.Common;component/Resources/Images/help-icon.png";
         private bool _isOnline = false;
         private bool _pausedCommunication;
@@ -248,7 +248,7 @@ namespace LorvoRix.Desktop.ViewModels
             // is an empty string.
             _channelStatusMessage = _offlineMessage;
             _selectedDeviceMessage = "";
-            _isConnectedImg = _notNonnectedImg;
+            _isConnectedImg = _notConnectedImg;
             eventAggregator.GetEvent<StatusbarMessageEvent>().Subscribe(AddStatusbarText);
             eventAggregator.GetEvent<DeviceFaultCodeEvent>().Subscribe(ViewFaultCode);
             eventAggregator.GetEvent<FaultCodeViewedEvent>().Subscribe(FaultCodeViewed);
@@ -366,7 +366,7 @@ namespace LorvoRix.Desktop.ViewModels
             _connectedDevice = null;
             IsDisconnected = true;
             IsConnected = false;
-            IsConnectedImg = _notNonnectedImg;
+            IsConnectedImg = _notConnectedImg;
             SetSystemModeButton(IsConnected);
             SetDeviceRunningButton(IsConnected);
             
@@ -387,7 +387,7 @@ namespace LorvoRix.Desktop.ViewModels
             _aLevel = level;
             // Any level above None counts as logged in, and the level name is shown in the
             // message.
-            if (level > 0)
+            if (level > AuthorizationLevel.None)
             {
                 _eventAggregator.GetEvent<StatusbarMessageEvent>().Publish(new StatusbarMessage(String.Format("You are logged in as {0}", level.ToString()), "Login Success", UrgencyLevel.None));
             }
@@ -730,18 +730,18 @@ namespace LorvoRix.Desktop.ViewModels
         /// </summary>
         private void CopyMessageQueueToArray()
         {
-            object[] myarr = MessageQueue.ToArray();
-            object[] ary = MessagetypeQueue.ToArray();
-            object[] myaryColor = UrgencyLevelColorQueue.ToArray();
+            object[] messages = MessageQueue.ToArray();
+            object[] messageTypes = MessagetypeQueue.ToArray();
+            object[] urgencyLevelColors = UrgencyLevelColorQueue.ToArray();
 
                 // Only the slots that are filled become visible. Slots are never hidden again,
                 // because the queues never shrink below their previous size.
                 for (int i = 0; i < MessageQueue.Count; i++)
                 {
                     this.ErrorVisibility[i] = Visibility.Visible.ToString();
-                    MessageArray[i] = (string)myarr[MessageQueue.Count - i-1];
-                    MessageTypeArray[i] = (string)ary[MessageQueue.Count - i - 1];
-                    UrgencyLevelColorArray[i] = (string)myaryColor[MessageQueue.Count - i - 1];
+                    MessageArray[i] = (string)messages[MessageQueue.Count - i-1];
+                    MessageTypeArray[i] = (string)messageTypes[MessageQueue.Count - i - 1];
+                    UrgencyLevelColorArray[i] = (string)urgencyLevelColors[MessageQueue.Count - i - 1];
                 }
             
             // The arrays are changed in place rather than replaced, so the property setters do not
