@@ -178,12 +178,12 @@ namespace LorvoRix.ChartControls
         /// </summary>
         private double calculatePulsePixels(double pulseValue, double maxValue, double availablePixels)
         {
-            return (double)pulseValue / (double)maxValue * availablePixels;
+            return pulseValue / maxValue * availablePixels;
         }
 
         private double calculatePulseValue(double pulsePixels, double maxValue, double availablePixels)
         {
-            return (double)pulsePixels * maxValue / availablePixels;
+            return pulsePixels * maxValue / availablePixels;
         }
 
         /// <summary>
@@ -202,13 +202,13 @@ namespace LorvoRix.ChartControls
             {
                 // GetProperty throws AmbiguousMatchException when more than one property has this
                 // name, such as one hidden with new in a derived type.
-                PropertyInfo item2 = item.GetType().GetProperty(propertyPath);
-                if (item2 == null)
+                PropertyInfo propertyInfo = item.GetType().GetProperty(propertyPath);
+                if (propertyInfo == null)
                     return returnValue;
 
                 try
                 {
-                    returnValue = item2.GetValue(item, null);
+                    returnValue = propertyInfo.GetValue(item, null);
                 }
                 catch (System.InvalidCastException)
                 {

@@ -158,7 +158,7 @@ namespace LorvoRix.ChartControls
 
         private double calculatePulsePixels(double pulseValue, double maxValue, double availablePixels)
         {
-            return (double)pulseValue / (double)maxValue * availablePixels;
+            return pulseValue / maxValue * availablePixels;
         }
 
         /// <summary>
@@ -167,7 +167,7 @@ namespace LorvoRix.ChartControls
         /// </summary>
         private double calculatePulseValue(double pulsePixels, double maxValue, double availablePixels)
         {
-            return (double)pulsePixels * maxValue / availablePixels;
+            return pulsePixels * maxValue / availablePixels;
         }
 
         private void MouseButtonDown(object sender, MouseButtonEventArgs e)
@@ -185,17 +185,17 @@ namespace LorvoRix.ChartControls
         {
             // Only moves that come from a MoveThumb with a PulseItem DataContext are applied.
             MoveThumb moveSource = e.OriginalSource as MoveThumb;
-            FrameworkElement moveSource2 = e.OriginalSource as FrameworkElement;
+            FrameworkElement moveSourceElement = e.OriginalSource as FrameworkElement;
 
             if (moveSource != null)
             {
                 PulseItem pulse = moveSource.DataContext as PulseItem;
                 bool canMove = true;
-                if (pulse != null && moveSource2 != null)
+                if (pulse != null && moveSourceElement != null)
                 {
                     // This value is in chart units, not pixels.
-                    double currentXPixelMove = calculatePulseValue(pulse.MoveDelta.X, this.XMax, this.ActualWidth);                    
-                    double newOffset = pulse.Offset + currentXPixelMove;
+                    double currentXValueMove = calculatePulseValue(pulse.MoveDelta.X, this.XMax, this.ActualWidth);                    
+                    double newOffset = pulse.Offset + currentXValueMove;
                     // A move shifts the pulse between its neighbours. Its own Offset grows by the
                     // move and the next pulse's Offset shrinks by the same amount, so later pulses
                     // stay put. Moving +10 with offsets 100 and 50 gives 110 and 40.
@@ -211,7 +211,7 @@ namespace LorvoRix.ChartControls
 
                     if (pulse.NextPulse != null)
                     {
-                        newNextOffset = pulse.NextPulse.Offset - currentXPixelMove;
+                        newNextOffset = pulse.NextPulse.Offset - currentXValueMove;
                         if (newNextOffset < pulse.NextPulse.MinOffset)
                         {
                             canMove = false;
@@ -219,7 +219,7 @@ namespace LorvoRix.ChartControls
                     }
                     else
                     {
-                        if (pulse.XRising + pulse.Duration + currentXPixelMove > XMax)
+                        if (pulse.XRising + pulse.Duration + currentXValueMove > XMax)
                         {
                             canMove = false;
                         }
@@ -230,7 +230,7 @@ namespace LorvoRix.ChartControls
                         pulse.Offset = newOffset;
                         // ArrangeOverride recomputes XRising from the offsets anyway. This keeps
                         // it current until then.
-                        pulse.XRising = pulse.XRising + currentXPixelMove;
+                        pulse.XRising = pulse.XRising + currentXValueMove;
                         if (pulse.NextPulse != null)
                         {
                             pulse.NextPulse.Offset = newNextOffset;
@@ -250,7 +250,7 @@ namespace LorvoRix.ChartControls
                 PulseItem pulse = resizeSource.DataContext as PulseItem;
                 if (pulse != null)
                 {
-                    double currentXPixelMove = calculatePulseValue(pulse.PulseResize.DragDelta.X, this.XMax, this.ActualWidth);
+                    double currentXValueMove = calculatePulseValue(pulse.PulseResize.DragDelta.X, this.XMax, this.ActualWidth);
                     double newDuration;
                     double newOffset;
                     double newNextOffset;
@@ -262,20 +262,20 @@ namespace LorvoRix.ChartControls
                     // rejected.
                     switch (pulse.PulseResize.ThumbHorizontal) { 
                         case HorizontalAlignment.Left:
-                            newOffset = pulse.Offset + currentXPixelMove;
-                            newDuration = pulse.Duration - currentXPixelMove;
+                            newOffset = pulse.Offset + currentXValueMove;
+                            newDuration = pulse.Duration - currentXValueMove;
                             if (newOffset > pulse.MinOffset && newDuration > pulse.MinDuration)
                             {
                                 pulse.Duration = newDuration;
                                 pulse.Offset = newOffset;
-                                pulse.XRising = pulse.XRising + currentXPixelMove;
+                                pulse.XRising = pulse.XRising + currentXValueMove;
                             }
                             break;
                         case HorizontalAlignment.Right:
-                            newDuration = pulse.Duration + currentXPixelMove;
+                            newDuration = pulse.Duration + currentXValueMove;
                             if (pulse.NextPulse != null)
                             {
-                                newNextOffset = pulse.NextPulse.Offset - currentXPixelMove;
+                                newNextOffset = pulse.NextPulse.Offset - currentXValueMove;
                                 if (newNextOffset > pulse.NextPulse.MinOffset && newDuration > pulse.MinDuration)
                                 {
                                     pulse.Duration = newDuration;
