@@ -67,8 +67,7 @@ namespace LorvoRix.ChartControls
         }
         private void RaiseMovePulseEvent()
         {
-            RoutedEventArgs dragEvent = new RoutedEventArgs(MoveThumb.MovePulseEvent);
-            RaiseEvent(dragEvent);
+            RaiseEvent(new RoutedEventArgs(MoveThumb.MovePulseEvent));
         }
         private void RaisePulseDoubleClickEvent()
         {

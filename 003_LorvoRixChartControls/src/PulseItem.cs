@@ -14,7 +14,7 @@ namespace LorvoRix.ChartControls
         private Point _moveDelta;
         private PulseResize _pulseResize;
         private bool _selected;
-        private bool _isMeasurementVisisble;
+        private bool _isMeasurementVisible;
         private PulseItem _previousPulse;
         private PulseItem _nextPulse;
         private double _xRising;
@@ -55,8 +55,7 @@ namespace LorvoRix.ChartControls
         /// </summary>
         private static void OnDurationChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            RoutedEventArgs eventArgs = new RoutedEventArgs(PulseValueChangedEvent);
-            ((PulseItem)d).RaiseEvent(eventArgs);
+            ((PulseItem)d).RaiseEvent(new RoutedEventArgs(PulseValueChangedEvent));
         }
 
         public PulseItem()
@@ -171,11 +170,11 @@ namespace LorvoRix.ChartControls
         {
             get
             {
-                return _isMeasurementVisisble;
+                return _isMeasurementVisible;
             }
             set
             {
-                _isMeasurementVisisble = value;
+                _isMeasurementVisible = value;
             }
         }
 
@@ -277,9 +276,7 @@ namespace LorvoRix.ChartControls
         {
             //calculate the size
 
-            Size MeasuredSize = base.MeasureOverride(constraint);
-
-            return MeasuredSize;
+            return base.MeasureOverride(constraint);
         }
 
         /// <summary>
@@ -301,8 +298,7 @@ namespace LorvoRix.ChartControls
 
         void RaisePulseValueChangedEvent()
         {
-            RoutedEventArgs eventArgs = new RoutedEventArgs(PulseValueChangedEvent);
-            RaiseEvent(eventArgs);
+            RaiseEvent(new RoutedEventArgs(PulseValueChangedEvent));
         }
     }
 }
