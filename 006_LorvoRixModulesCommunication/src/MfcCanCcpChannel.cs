@@ -622,7 +622,7 @@ namespace LorvoRix.Modules.Communication
                 _communicationPort = device.DefaultPort;
                 _communicationProtocol = device.DefaultProtocol;
 
-                var cca_property = _communicationProtocol as CanCcpProtocol;
+                var cca_protocol = _communicationProtocol as CanCcpProtocol;
                 var cca_port = _communicationPort as UsbPort;
 
                 _targetConfiguration = _configurationService.GetTargetConfiguration(
@@ -642,7 +642,7 @@ namespace LorvoRix.Modules.Communication
                 // Many slaves can be connected for the purpose of loading multiple A2L files.
                 if (!MfcCanCcpDll.hasSlave(ChannelID))
                 {
-                    MfcCanCcpDll.initSlave(ChannelID, cca_property.TxId, cca_property.RxId, cca_property.StationAddress, baudrate, hw, port);
+                    MfcCanCcpDll.initSlave(ChannelID, cca_protocol.TxId, cca_protocol.RxId, cca_protocol.StationAddress, baudrate, hw, port);
                 }
                 result = MfcCanCcpDll.setActiveSlave(ChannelID);
                 if (result > 0) //setActiveCAN is equal to 1
@@ -674,7 +674,7 @@ namespace LorvoRix.Modules.Communication
                         if (result > 0)
                         {
                             _connectedDevice.TargetSwId = sb_sw.ToString();
-                            _eventAggregator.GetEvent<TargetSwInfoUpdatedEvent>().Publish(new Pair<string, string>(cca_property.StationName, sb_sw.ToString()));
+                            _eventAggregator.GetEvent<TargetSwInfoUpdatedEvent>().Publish(new Pair<string, string>(cca_protocol.StationName, sb_sw.ToString()));
                         }
                         else
                         {
@@ -1219,7 +1219,7 @@ namespace LorvoRix.Modules.Communication
             return _connectedDevice == device;
         }
 
-        private void GenerateRadomSymbolValue(Symbol symbol)
+        private void GenerateRandomSymbolValue(Symbol symbol)
         {
             if (symbol is Symbol<Int32>)
             {
