@@ -329,12 +329,12 @@ namespace LorvoRix.Modules.Communication.Modbus
             string retValue = ReadSymbol(symbol);
             if (symbol is ListSymbol<string>)
             {
-                var symbol1 = (ListSymbol<string>)symbol;
+                var listSymbol = (ListSymbol<string>)symbol;
                 // If no option matches the value read, FirstOrDefault returns a pair with a null
                 // key and value 0. Convert.ToInt32 throws when the text is "True"/"False" from a
                 // bit read.
-                var value = symbol1.Options.FirstOrDefault(x => x.Value.Equals(Convert.ToInt32(retValue)));
-                symbol1.Value = new KeyValuePair<string, int>(value.Key, value.Value);
+                var value = listSymbol.Options.FirstOrDefault(x => x.Value.Equals(Convert.ToInt32(retValue)));
+                listSymbol.Value = new KeyValuePair<string, int>(value.Key, value.Value);
             }
             else
                 symbol.SetValue(retValue.ToString());
@@ -530,7 +530,7 @@ namespace LorvoRix.Modules.Communication.Modbus
             else
             {
                 var addr = (ushort)(address - 40001);
-                WriteHoldingRegister(addr, Convert.ToByte(Convert.ToByte(value)));
+                WriteHoldingRegister(addr, Convert.ToByte(value));
             }
         }
         private void WriteFloat(ushort address, string value)
@@ -775,7 +775,7 @@ namespace LorvoRix.Modules.Communication.Modbus
         /// after their catch blocks only satisfy the compiler's return rules. Derived classes may
         /// override it.
         /// </summary>
-        protected virtual void HandleModbusExecption(Exception exception)
+        protected virtual void HandleModbusException(Exception exception)
         {
             // This branch handles exceptions whose Source is "Modbus"; all others are mapped by
             // type below.
@@ -793,20 +793,20 @@ namespace LorvoRix.Modules.Communication.Modbus
                 msg = msg.Remove(0, msg.IndexOf("\r\n") + 17);
                 // Everything before the next line break is parsed as the function code; a
                 // non-numeric remainder makes Convert throw here, inside the handler.
-                int temp1 = Convert.ToInt16(msg.Remove(msg.IndexOf("\r\n")));
+                int functionCode = Convert.ToInt16(msg.Remove(msg.IndexOf("\r\n")));
                 // Get exception number
                 msg = msg.Remove(0, msg.IndexOf("\r\n") + 17);
                 // The exception number is the text before the first dash; it becomes the key into
                 // the device's error dictionary.
-                int temp2 = Convert.ToInt16(msg.Remove(msg.IndexOf("-")).Trim());
+                int exceptionCode = Convert.ToInt16(msg.Remove(msg.IndexOf("-")).Trim());
 
                 // Match with stored erro msgs
                 string strErrorCode;
                 // When the code is not in the dictionary, TryGetValue leaves strErrorCode null, so
                 // the message is just the hex function code and a trailing space.
-                _deviceConfiguration.ErrorDictionary.TryGetValue(temp2, out strErrorCode);
+                _deviceConfiguration.ErrorDictionary.TryGetValue(exceptionCode, out strErrorCode);
                 // The function code is shown in hex, e.g. 16 becomes "10" and 6 becomes "6".
-                strErrorCode = temp1.ToString("X") + " " + strErrorCode;
+                strErrorCode = functionCode.ToString("X") + " " + strErrorCode;
                 throw new CommunicationException(strErrorCode, _communicationPort.ToString(), _communicationProtocol.ProtocolType.ToString());
             }
             // Invalid-operation and timeout exceptions keep their own message, and only timeouts
@@ -825,7 +825,7 @@ namespace LorvoRix.Modules.Communication.Modbus
             try
             {
                 // Any failure of this single holding-register read counts as offline.
-                // HandleModbusExecption converts it into a CommunicationException, which the catch
+                // HandleModbusException converts it into a CommunicationException, which the catch
                 // below swallows.
                 ReadHoldingRegister(30);
                 return true;
@@ -850,7 +850,7 @@ namespace LorvoRix.Modules.Communication.Modbus
             }
             catch (Exception ex)
             {
-                HandleModbusExecption(ex);
+                HandleModbusException(ex);
             }
             throw new CommunicationException(LorvoRix_Resources.ModbusChannel_LibError, _communicationPort.ToString(), _communicationProtocol.ProtocolType.ToString());
         }
@@ -872,7 +872,7 @@ namespace LorvoRix.Modules.Communication.Modbus
             {
                 _modbusMaster.WriteSingleCoil(_slaveId, address, value);
             }
-            catch (Exception ex) { HandleModbusExecption(ex); }
+            catch (Exception ex) { HandleModbusException(ex); }
         }
         private void WriteCoils(ushort startAddress, bool[] values)
         {
@@ -880,7 +880,7 @@ namespace LorvoRix.Modules.Communication.Modbus
             {
                 _modbusMaster.WriteMultipleCoils(_slaveId, startAddress, values);
             }
-            catch (Exception ex) { HandleModbusExecption(ex); }
+            catch (Exception ex) { HandleModbusException(ex); }
         }
 
         // Note: Modbus.ReadCoils works only with FCxx=01, use ReadInputs for FCxx=02
@@ -890,7 +890,7 @@ namespace LorvoRix.Modules.Communication.Modbus
             {
                 return _modbusMaster.ReadCoils(_slaveId, startAddress, numOfPoints);
             }
-            catch (Exception ex) { HandleModbusExecption(ex); }
+            catch (Exception ex) { HandleModbusException(ex); }
             throw new CommunicationException(LorvoRix_Resources.ModbusChannel_LibError, _communicationPort.ToString(), _communicationProtocol.ProtocolType.ToString());
         }
         private bool ReadCoil(ushort address)
@@ -911,7 +911,7 @@ namespace LorvoRix.Modules.Communication.Modbus
             }
             catch (Exception ex)
             {
-                HandleModbusExecption(ex);
+                HandleModbusException(ex);
             }
             throw new CommunicationException(LorvoRix_Resources.ModbusChannel_LibError, _communicationPort.ToString(), _communicationProtocol.ProtocolType.ToString());
         }
@@ -935,7 +935,7 @@ namespace LorvoRix.Modules.Communication.Modbus
             }
             catch (Exception ex)
             {
-                HandleModbusExecption(ex);
+                HandleModbusException(ex);
             }
         }
         private void WriteHoldingRegister(ushort address, ushort value)
@@ -946,7 +946,7 @@ namespace LorvoRix.Modules.Communication.Modbus
             }
             catch (Exception ex)
             {
-                HandleModbusExecption(ex);
+                HandleModbusException(ex);
             }
         }
         private ushort[] ReadHoldingRegisters(ushort startAddress, ushort numOfPoints)
@@ -958,9 +958,9 @@ namespace LorvoRix.Modules.Communication.Modbus
             }
             catch (Exception ex)
             {
-                HandleModbusExecption(ex);
+                HandleModbusException(ex);
             }
-            // Returns null only if an override of HandleModbusExecption returns without throwing;
+            // Returns null only if an override of HandleModbusException returns without throwing;
             // ReadHoldingRegister would then fail on value.Length.
             return value;
         }

@@ -196,7 +196,7 @@ namespace LorvoRix.Modules.Communication.Modbus
             }
         }
 
-        protected override void HandleModbusExecption(Exception exception)
+        protected override void HandleModbusException(Exception exception)
         {
             // Exceptions whose source is "System" are taken as transport failures: the link is
             // marked down and the time is kept so the next Read or Write reconnects.
@@ -209,7 +209,7 @@ namespace LorvoRix.Modules.Communication.Modbus
             }
             else
             {
-                base.HandleModbusExecption(exception);
+                base.HandleModbusException(exception);
             }
         }
     }

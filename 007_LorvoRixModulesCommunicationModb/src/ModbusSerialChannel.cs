@@ -130,7 +130,7 @@ namespace LorvoRix.Modules.Communication.Modbus
             base.Connect(device);
         }
 
-        protected override void HandleModbusExecption(Exception exception)
+        protected override void HandleModbusException(Exception exception)
         {
             // Exceptions from "System" are rethrown as channel errors carrying the port and
             // protocol; there is no reconnect here, unlike the TCP channel.
@@ -141,7 +141,7 @@ namespace LorvoRix.Modules.Communication.Modbus
             }
             else
             {
-                base.HandleModbusExecption(exception);
+                base.HandleModbusException(exception);
             }
         }
 
