@@ -36,7 +36,7 @@ namespace LorvoRix.Modules.Communication.SerialASCII
         /// <summary>
         /// Target id for broadcasts; no reply is read for these.
         /// </summary>
-        private const string PROROCOL_BROADCAST_ID = "255";
+        private const string PROTOCOL_BROADCAST_ID = "255";
 
         private const string PROTOCOL_OK = "OK";
         private const string PROTOCOL_ERROR = "ERROR";
@@ -205,11 +205,11 @@ namespace LorvoRix.Modules.Communication.SerialASCII
             }
             else if (_connectedDevice is PelreVan3PlusDevice )
             {
-                PelreVan3PlusOperationItem evtaVexItem = _connectedDevice.OperationItems
+                PelreVan3PlusOperationItem pelreVan3PlusItem = _connectedDevice.OperationItems
                     .Where(i => i is PelreVan3PlusOperationItem)
                     .Select(i => i as PelreVan3PlusOperationItem).SingleOrDefault();
-                errors = evtaVexItem.Errors;
-                warnings = evtaVexItem.Warnings;
+                errors = pelreVan3PlusItem.Errors;
+                warnings = pelreVan3PlusItem.Warnings;
             }
 
             Read(errors);
@@ -539,7 +539,7 @@ namespace LorvoRix.Modules.Communication.SerialASCII
         private String FormatWriteBroadcastString(String cmd, string arg)
         {
             // The argument is always appended; e.g. "cmd" and "5" give "0 255 cmd 5".
-            return PROTOCOL_SERVER_ID + " " + PROROCOL_BROADCAST_ID + " " + cmd + " " + arg;
+            return PROTOCOL_SERVER_ID + " " + PROTOCOL_BROADCAST_ID + " " + cmd + " " + arg;
         }
 
         private void Write(String message)

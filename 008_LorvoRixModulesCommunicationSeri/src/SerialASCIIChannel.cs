@@ -195,9 +195,9 @@ namespace LorvoRix.Modules.Communication.SerialASCII
             {
                 // A list of ints is sent as its values separated by single spaces. For example,
                 // [1, 20, 3] becomes "1 20 3", and an empty list gives an empty string.
-                var synbol = symbol as Symbol<System.Collections.Generic.List<int>>;
+                var intListSymbol = symbol as Symbol<System.Collections.Generic.List<int>>;
                 bool first = true;
-                foreach (var value in synbol.Value)
+                foreach (var value in intListSymbol.Value)
                 {
                     if (!first)
                     {
@@ -276,9 +276,9 @@ namespace LorvoRix.Modules.Communication.SerialASCII
             else if (symbol is Symbol<System.Collections.Generic.List<int>>)
             {
                 // This uses the same space-separated format as Write: [4, 5] becomes "4 5".
-                Symbol<System.Collections.Generic.List<int>> synbol = symbol as Symbol<System.Collections.Generic.List<int>>;
+                Symbol<System.Collections.Generic.List<int>> intListSymbol = symbol as Symbol<System.Collections.Generic.List<int>>;
                 bool first = true;
-                foreach (int value in synbol.Value)
+                foreach (int value in intListSymbol.Value)
                 {
                     if (!first)
                     {
