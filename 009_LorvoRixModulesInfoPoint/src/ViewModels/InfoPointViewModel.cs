@@ -135,7 +135,7 @@ namespace LorvoRix.Modules.InfoPoint.ViewModels
             _eventAggregator.GetEvent<DeviceDisconnectedEvent>().Subscribe(Disconnected);
             _eventAggregator.GetEvent<NavigatePageShortcutEvent>().Subscribe(NavigatePageShortcut);
 
-            _eventAggregator.GetEvent<StatusbarMessageEvent>().Subscribe(StatusbarTextRecieved);
+            _eventAggregator.GetEvent<StatusbarMessageEvent>().Subscribe(StatusbarTextReceived);
             _eventAggregator.GetEvent<CriticalSymbolChangedEvent>().Subscribe(CriticalSymbolChanged);
 
             _communicationService = communicationService;
@@ -258,13 +258,13 @@ namespace LorvoRix.Modules.InfoPoint.ViewModels
                 {
                     // For counter 0 nothing is created here, and the first append creates the
                     // file. For a rollover to a higher index, the empty file is created at once.
-                    // The status message published next comes back through StatusbarTextRecieved,
+                    // The status message published next comes back through StatusbarTextReceived,
                     // which calls this method again and finds the new empty file.
                     if (counter > 0)
                     {
                         using (StreamWriter stream = new StreamWriter(logFile, append: true))
                         { }
-                        // This publish re-enters StatusbarTextRecieved on the same path. That
+                        // This publish re-enters StatusbarTextReceived on the same path. That
                         // works only because the file already exists at this point. Without the
                         // create step above, the nested call would land on this same branch again.
                         _eventAggregator.GetEvent<StatusbarMessageEvent>().Publish(new StatusbarMessage(String.Format("You have now generated logfiles that uses {0} Megabytes", counter), "New logfile is created.", UrgencyLevel.INFO));
@@ -303,7 +303,7 @@ namespace LorvoRix.Modules.InfoPoint.ViewModels
             }
         }
 
-        private void StatusbarTextRecieved(StatusbarMessage SbMsg)
+        private void StatusbarTextReceived(StatusbarMessage SbMsg)
         {
             _logBookItems.Add(new LogbookInfo
             {
@@ -340,7 +340,7 @@ namespace LorvoRix.Modules.InfoPoint.ViewModels
 
             // Only non-zero MtaSmc codes are forwarded to the status bar, in either the 6-digit or
             // the 8-digit zero form. Each forwarded message is then logged again through
-            // StatusbarTextRecieved, so it appears in both the logbook and the trace file.
+            // StatusbarTextReceived, so it appears in both the logbook and the trace file.
             if (faultCode is MtaSmcFaultCode && faultCode.Message != "0x000000" && faultCode.Message != "0x00000000")
             {
                 ((MtaSmcFaultCode)faultCode).UsePrefix = false;
