@@ -38,7 +38,7 @@ namespace LorvoRix.Modules.Plotter.ViewModels
         /// </summary>
         private TimeSpan _MaxCount = new TimeSpan(0, 0, 0, 20);
         private int _visibleLines;
-        private List<LineValue> _allRecievedLineValues;
+        private List<LineValue> _allReceivedLineValues;
 
         //MODEL:
         private PlotModel _Plotmodel;
@@ -91,7 +91,7 @@ namespace LorvoRix.Modules.Plotter.ViewModels
         public OxyPlotterViewModel(EventAggregator eventAggregator)
         {
             _eventAggregator = eventAggregator;
-            _allRecievedLineValues = new List<LineValue>();
+            _allReceivedLineValues = new List<LineValue>();
             PlotModel = new PlotModel { Title = LorvoRix_Resources.Plot_PlotTitle };
             SetUpModel();
             Subscribe();
@@ -262,7 +262,7 @@ namespace LorvoRix.Modules.Plotter.ViewModels
                 LineValue lineValue = arg.Second;
                 // Every value is recorded for saving, even when no line with that name is shown or
                 // the plot is paused.
-                _allRecievedLineValues.Add(lineValue);
+                _allReceivedLineValues.Add(lineValue);
                 int lineId = FindIdFromTitle(lineValue.LineName);
                 // Values for unknown line names are recorded but not plotted.
                 if (lineId != -1)
@@ -309,11 +309,11 @@ namespace LorvoRix.Modules.Plotter.ViewModels
                 {
                     string type = arg.Second;
                     // The background thread works on a copy. AddValueToLine can keep appending to
-                    // _allRecievedLineValues while the file is being written.
+                    // _allReceivedLineValues while the file is being written.
                     List<LineValue> tempLineValList = new List<LineValue>();
-                    for (int i = 0; i < _allRecievedLineValues.Count; i++)
+                    for (int i = 0; i < _allReceivedLineValues.Count; i++)
                     {
-                        LineValue lv = _allRecievedLineValues[i];
+                        LineValue lv = _allReceivedLineValues[i];
                         tempLineValList.Add(new LineValue(lv.LineName, lv.Value, lv.Datetime));
                     }
 
@@ -377,12 +377,12 @@ namespace LorvoRix.Modules.Plotter.ViewModels
                                             // previous setting is restored afterwards.
                                             System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
                                             {
-                                                bool aux = PlotModel.IsLegendVisible;
+                                                bool wasLegendVisible = PlotModel.IsLegendVisible;
                                                 PlotModel.IsLegendVisible = true;
                                                 // The image is 900 by 600 at 96 dpi on a white
                                                 // background.
                                                 OxyPlot.Wpf.PngExporter.Export(PlotModel, stream, 900, 600, OxyColor.FromRgb(255, 255, 255), 96);
-                                                PlotModel.IsLegendVisible = aux;
+                                                PlotModel.IsLegendVisible = wasLegendVisible;
                                             }));
                                         }
                                         
@@ -425,8 +425,7 @@ namespace LorvoRix.Modules.Plotter.ViewModels
         {
             // Only the exact text "NaN NaN" is removed. Any other value string is written
             // unchanged.
-            string res = valueString.Replace("NaN NaN","");
-            return res;
+            return valueString.Replace("NaN NaN","");
         }
 
         //REMOVE LINE EVENT:
@@ -563,8 +562,7 @@ namespace LorvoRix.Modules.Plotter.ViewModels
                 // still to be checked.
                 for (int i = 0; i < pointList.Count; i++)
                 {
-                    var point = pointList[i];
-                    lc.Points.Remove(point);
+                    lc.Points.Remove(pointList[i]);
                 }
                 pointList.Clear();
 
@@ -586,23 +584,23 @@ namespace LorvoRix.Modules.Plotter.ViewModels
         {
             double d = 0.0;
             OxyPlot.Series.LineSeries lc = null;
-            foreach (OxyPlot.Series.LineSeries temp in PlotModel.Series)
+            foreach (OxyPlot.Series.LineSeries series in PlotModel.Series)
             {
-                if ((int)temp.Tag == id)
+                if ((int)series.Tag == id)
                 {
-                    lc = temp;
+                    lc = series;
                     break;
                 }
             }
             if (lc == null)
                 return;
 
-            DataPoint aux;
+            DataPoint point;
             // A DataPoint keeps its own X and ignores dateTime. int, float and double values are
             // plotted at dateTime's position.
             if (value is DataPoint)
             {
-                aux = (DataPoint)value;
+                point = (DataPoint)value;
             }
             else
             {
@@ -617,10 +615,10 @@ namespace LorvoRix.Modules.Plotter.ViewModels
                     // String values are not plotted.
                     return;
                 } 
-                aux = new DataPoint(DateTimeAxis.ToDouble(dateTime), d);
+                point = new DataPoint(DateTimeAxis.ToDouble(dateTime), d);
             }
 
-            lc.Points.Add(aux);
+            lc.Points.Add(point);
         }
 
         private void AddLineSerie(PlotLine plotLine)

@@ -201,8 +201,8 @@ namespace LorvoRix.Modules.Plotter.ViewModels
         /// <param name="arg"></param>
         private void LinePauseChanged(Pair<string, bool> arg)
         {
-            String doReact = arg.First;
-            if (ContainingRegionContext != null && doReact != null && doReact.Equals(ContainingRegionContext))
+            String regionId = arg.First;
+            if (ContainingRegionContext != null && regionId != null && regionId.Equals(ContainingRegionContext))
             {
                 IsPaused = arg.Second;
             }
@@ -291,11 +291,10 @@ namespace LorvoRix.Modules.Plotter.ViewModels
         /// <param name="arg"></param>
         private void IsTrendDataReadActive(Pair<String, bool> arg)
         {
-            String doReact = arg.First;
-            if (ContainingRegionContext != null && doReact != null && doReact.Equals(ContainingRegionContext))
+            String regionId = arg.First;
+            if (ContainingRegionContext != null && regionId != null && regionId.Equals(ContainingRegionContext))
             {
-                Boolean trendDataReadActive = arg.Second;
-                _isTrendDataReadActive = trendDataReadActive;
+                _isTrendDataReadActive = arg.Second;
             }
         }
 
@@ -340,8 +339,8 @@ namespace LorvoRix.Modules.Plotter.ViewModels
         /// </summary>
         private void MaxDataCountChanged(Pair<string, int> arg)
         {
-            String doReact = arg.First;
-            if (ContainingRegionContext != null && doReact != null && doReact.Equals(ContainingRegionContext))
+            String regionId = arg.First;
+            if (ContainingRegionContext != null && regionId != null && regionId.Equals(ContainingRegionContext))
             {
                 _MaxDataCount = arg.Second;
                 OnPropertyChanged("MaxDataCount");
@@ -354,14 +353,14 @@ namespace LorvoRix.Modules.Plotter.ViewModels
         /// </summary>
         private void PlotSelecterLoaded(Pair<string, bool> arg)
         {
-            String doReact = arg.First;
-            if (ContainingRegionContext != null && doReact != null && doReact.Equals(ContainingRegionContext))
+            String regionId = arg.First;
+            if (ContainingRegionContext != null && regionId != null && regionId.Equals(ContainingRegionContext))
             {
                 Boolean useSelectorView = arg.Second;
                 List<PlotSymbol> plotSymbols = new List<PlotSymbol>();
-                foreach (PlotLineInfo plii in PlotSymbolList)
+                foreach (PlotLineInfo plotLineInfo in PlotSymbolList)
                 {
-                    plotSymbols.Add(plii.PlotSymbol);
+                    plotSymbols.Add(plotLineInfo.PlotSymbol);
                 }
                 // Sends this chart's current symbols and device, so a newly opened selector starts
                 // from the same selection.
@@ -377,8 +376,8 @@ namespace LorvoRix.Modules.Plotter.ViewModels
         /// <param name="arg"></param>
         private void UsedValuesChanged(Pair<string, List<PlotSymbol>> arg)
         {
-            String doReact = arg.First;
-            if (ContainingRegionContext != null && doReact != null && doReact.Equals(ContainingRegionContext))
+            String regionId = arg.First;
+            if (ContainingRegionContext != null && regionId != null && regionId.Equals(ContainingRegionContext))
             {
                 ObservableCollection<PlotLineInfo> psl = new ObservableCollection<PlotLineInfo>();
                 List<PlotSymbol> ps = arg.Second;
@@ -661,8 +660,8 @@ namespace LorvoRix.Modules.Plotter.ViewModels
         /// <param name="arg"></param>
         private void RemoveAllLines(Pair<string, object> arg)
         {
-            String doReact = arg.First;
-            if (ContainingRegionContext != null && doReact != null && doReact.Equals(ContainingRegionContext))
+            String regionId = arg.First;
+            if (ContainingRegionContext != null && regionId != null && regionId.Equals(ContainingRegionContext))
             {
                 PlotSymbolList.Clear();
             }
