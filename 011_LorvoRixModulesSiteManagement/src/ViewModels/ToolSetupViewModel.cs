@@ -125,14 +125,14 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
         private List<int> _selectedTransportTypeIndex;
         private List<int> _lastChosenTransportTypeIndex;
         private List<string> _selectedTransportType;
-        private bool _modbusTcpIpFiledsVisible;
+        private bool _modbusTcpIpFieldsVisible;
         private bool _modbusSerialFieldsVisible;
         private ObservableCollection<CanCcpConnection> _CanConnectionList;
         private int _selectedCanDeviceId;
         private ObservableCollection<CanDevice> _canDeviceList;
         private CommunicationDeviceChannel _selectedCanChannel;
         private List<CommunicationDeviceChannel> _canChannelList;
-        public bool _canCpcSelected = false;
+        public bool _canCcpSelected = false;
         public bool _Rs485AsciiSelected = false;
         public bool _ModbSelected = false;
         public bool _ModbSerialSelected = false;
@@ -650,7 +650,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                 {
                     if (n is ModbusProtocol)
                     {
-                        ModbusProtocol modbn = (ModbusProtocol)n as ModbusProtocol;
+                        ModbusProtocol modbn = (ModbusProtocol)n;
                         SelectedModbusMode = modbn.Mode.ToString();
                     }
                 }
@@ -660,7 +660,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                 {
                     if (p is UartPort)
                     {
-                        UartPort uartp = (UartPort)p as UartPort;
+                        UartPort uartp = (UartPort)p;
                         // Every UART port of the device takes the remembered interface name, so
                         // all UART ports share one port name.
                         uartp.PortName = _modbusInterfaceList[_lastChosenModbusInterfaceIndex];
@@ -676,7 +676,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     }
                     if (p is NicPort)
                     {
-                        NicPort nicp = (NicPort)p as NicPort;
+                        NicPort nicp = (NicPort)p;
                         SelectedTransportType = nicp.TransportType.ToString();
                     }
                 }
@@ -811,7 +811,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                 {
                     if (p is UartPort)
                     {
-                        UartPort uartp = (UartPort)p as UartPort;
+                        UartPort uartp = (UartPort)p;
                         uartp.PortName = _serialAsciiInterfaceList[_lastChosenSerialAsciiInterfaceIndex];
                         SelectedSerialAsciiStopBit = ((int)uartp.StopBit).ToString();
                         SelectedSerialAsciiFlowControl = uartp.FlowControl.ToString();
@@ -892,7 +892,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is UartPort)
                         {
-                            UartPort uartp = (UartPort)p as UartPort;
+                            UartPort uartp = (UartPort)p;
                             uartp.PortName = SelectedSerialAsciiInterface;
                         }
                     }
@@ -960,7 +960,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is UartPort)
                         {
-                            UartPort uartp = (UartPort)p as UartPort;
+                            UartPort uartp = (UartPort)p;
                             uartp.StopBit = (StopBit)Enum.Parse(typeof(StopBit), SelectedSerialAsciiStopBit);
                         }
                     }
@@ -1021,7 +1021,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is UartPort)
                         {
-                            UartPort uartp = (UartPort)p as UartPort;
+                            UartPort uartp = (UartPort)p;
                             uartp.FlowControl = (FlowControl)Enum.Parse(typeof(FlowControl), SelectedSerialAsciiFlowControl);
                         }
                     }
@@ -1082,7 +1082,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is UartPort)
                         {
-                            UartPort uartp = (UartPort)p as UartPort;
+                            UartPort uartp = (UartPort)p;
                             uartp.Parity = (Parity)Enum.Parse(typeof(Parity), SelectedSerialAsciiParity);
                         }
                     }
@@ -1143,7 +1143,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is UartPort)
                         {
-                            UartPort uartp = (UartPort)p as UartPort;
+                            UartPort uartp = (UartPort)p;
                             uartp.DataBit = (DataBit)Enum.Parse(typeof(DataBit), SelectedSerialAsciiDataBit);
                         }
                     }
@@ -1204,7 +1204,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is UartPort)
                         {
-                            UartPort uartp = (UartPort)p as UartPort;
+                            UartPort uartp = (UartPort)p;
                             // The baud rate is kept as the list text and stored unparsed on the
                             // port.
                             uartp.UartBaudrate = SelectedSerialAsciiBaudrate;
@@ -1243,7 +1243,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (protocol is SerialASCIIProtocol)
                         {
-                            SerialASCIIProtocol serialAsciip = (SerialASCIIProtocol)protocol as SerialASCIIProtocol;
+                            SerialASCIIProtocol serialAsciip = (SerialASCIIProtocol)protocol;
                             // One value sets both the read and the write timeout, unlike
                             // ModbusTimeout, which sets only ReadTimeout.
                             serialAsciip.ReadTimeout = SerialAsciiTimeout;
@@ -1272,7 +1272,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                         // protocols are left unchanged.
                         if (protocol is MtaSmcSerialASCIIProtocol)
                         {
-                            MtaSmcSerialASCIIProtocol serialAsciip = (MtaSmcSerialASCIIProtocol)protocol as MtaSmcSerialASCIIProtocol;
+                            MtaSmcSerialASCIIProtocol serialAsciip = (MtaSmcSerialASCIIProtocol)protocol;
                             serialAsciip.TargetId = SerialAsciiTargetID;
                         }
                     }
@@ -1322,7 +1322,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                 // The localized TCP/IP label is the only entry that shows the IP fields; every
                 // other entry shows the serial fields. A null value throws here, which
                 // ModbusInterfaceSelected prevents.
-                setModbusFiledVisibility(_selectedModbusInterface.Equals(LanguageStrings.LorvoRix_Resources.Tool_Modbus_Interface_TCPIP),!_selectedModbusInterface.Equals(LanguageStrings.LorvoRix_Resources.Tool_Modbus_Interface_TCPIP));
+                setModbusFieldVisibility(_selectedModbusInterface.Equals(LanguageStrings.LorvoRix_Resources.Tool_Modbus_Interface_TCPIP),!_selectedModbusInterface.Equals(LanguageStrings.LorvoRix_Resources.Tool_Modbus_Interface_TCPIP));
                 if (_device != null)
                 {
                     // Loop through ports in device and set values ("PORT") 
@@ -1330,7 +1330,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is UartPort)
                         {
-                            UartPort uartp = (UartPort)p as UartPort;
+                            UartPort uartp = (UartPort)p;
                             // The Modbus and Serial ASCII setters both write to every UartPort, so
                             // whichever panel changes a value last decides the port settings.
                             uartp.PortName = SelectedModbusInterface;
@@ -1397,7 +1397,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (n is ModbusProtocol)
                         {
-                            ModbusProtocol modb = (ModbusProtocol)n as ModbusProtocol;
+                            ModbusProtocol modb = (ModbusProtocol)n;
                             // The list text goes straight to Enum.Parse, so the localized RTU and
                             // ASCII labels must equal ModbusMode member names, or this throws
                             // ArgumentException.
@@ -1461,7 +1461,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is UartPort)
                         {
-                            UartPort uartp = (UartPort)p as UartPort;
+                            UartPort uartp = (UartPort)p;
                             // Stop bit text "0" or "1" parses as a numeric StopBit value, matching
                             // the (int) rendering used when a port is read.
                             uartp.StopBit = (StopBit)Enum.Parse(typeof(StopBit), SelectedModbusStopBit);
@@ -1524,7 +1524,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is UartPort)
                         {
-                            UartPort uartp = (UartPort)p as UartPort;
+                            UartPort uartp = (UartPort)p;
                             // The localized parity labels must equal Parity member names for this
                             // parse to succeed.
                             uartp.Parity = (Parity)Enum.Parse(typeof(Parity), SelectedModbusParity);
@@ -1587,7 +1587,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is UartPort)
                         {
-                            UartPort uartp = (UartPort)p as UartPort;
+                            UartPort uartp = (UartPort)p;
                             // Data bit text "5" to "9" parses as a numeric DataBit value, the
                             // inverse of ((int)DataBit).ToString().
                             uartp.DataBit = (DataBit)Enum.Parse(typeof(DataBit), SelectedModbusDataBit);
@@ -1650,7 +1650,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is UartPort)
                         {
-                            UartPort uartp = (UartPort)p as UartPort;
+                            UartPort uartp = (UartPort)p;
                             uartp.UartBaudrate = SelectedModbusBaudrate;
                         }
                     }
@@ -1713,7 +1713,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is NicPort)
                         {
-                            NicPort nicp = (NicPort)p as NicPort;
+                            NicPort nicp = (NicPort)p;
                             // The localized UDP and TCP labels must equal IpTransportProtocol
                             // member names for this parse to succeed.
                             nicp.TransportType = (IpTransportProtocol)Enum.Parse(typeof(IpTransportProtocol), SelectedTransportType);
@@ -1752,7 +1752,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (protocol is ModbusProtocol)
                         {
-                            ModbusProtocol modbprot = (ModbusProtocol)protocol as ModbusProtocol;
+                            ModbusProtocol modbprot = (ModbusProtocol)protocol;
                             modbprot.Retries = ModbusRetries;
                         }
                     }
@@ -1777,7 +1777,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                         {
                             if (protocol is ModbusProtocol)
                             {
-                                ModbusProtocol modbprot = (ModbusProtocol)protocol as ModbusProtocol;
+                                ModbusProtocol modbprot = (ModbusProtocol)protocol;
                                 // Only the read timeout is set here; write timeouts keep their
                                 // value.
                                 modbprot.ReadTimeout = ModbusTimeout;
@@ -1804,7 +1804,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (protocol is ModbusProtocol)
                         {
-                            ModbusProtocol modbprot = (ModbusProtocol)protocol as ModbusProtocol;
+                            ModbusProtocol modbprot = (ModbusProtocol)protocol;
                             modbprot.SlaveId = ModbusSlaveId;
                         }
                     }
@@ -1828,7 +1828,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (protocol is ModbusIpProtocol)
                         {
-                            ModbusIpProtocol modbprot = (ModbusIpProtocol)protocol as ModbusIpProtocol;
+                            ModbusIpProtocol modbprot = (ModbusIpProtocol)protocol;
                             // Written to every ModbusIpProtocol of the device; serial Modbus
                             // protocols are left unchanged.
                             modbprot.RemoteAddress = ModbusRemoteServerIp;
@@ -1854,7 +1854,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                         
                         if (protocol is ModbusIpProtocol)
                         {
-                            ModbusIpProtocol modbprot = (ModbusIpProtocol)protocol as ModbusIpProtocol;
+                            ModbusIpProtocol modbprot = (ModbusIpProtocol)protocol;
                             modbprot.RemotePort = ModbusRemoteServerPort;
                         }
                     }
@@ -1862,20 +1862,20 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                 OnPropertyChanged("ModbusRemoteServerPort");
             }
         }
-        private void setModbusFiledVisibility(bool tcpIpFiledsVisible, bool serialFieldsVisible)
+        private void setModbusFieldVisibility(bool tcpIpFieldsVisible, bool serialFieldsVisible)
         {
-            ModbusTcpIpFieldsVisible = tcpIpFiledsVisible;
+            ModbusTcpIpFieldsVisible = tcpIpFieldsVisible;
             ModbusSerialFieldsVisible = serialFieldsVisible;
         }
         public bool ModbusTcpIpFieldsVisible
         {
             get
             {
-                return _modbusTcpIpFiledsVisible;
+                return _modbusTcpIpFieldsVisible;
             }
             set
             {
-                _modbusTcpIpFiledsVisible = value;
+                _modbusTcpIpFieldsVisible = value;
                 OnPropertyChanged("ModbusTcpIpFieldsVisible");
             }
         }
@@ -1951,10 +1951,10 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is UsbPort)
                         {
-                            var uart = p as UsbPort;
+                            var usbPort = p as UsbPort;
                             // An id not in AvailableCanDevices leaves the ports with a null
                             // device. Every USB port receives the same CanDevice instance.
-                            uart.Device = AvailableCanDevices.FirstOrDefault(a => a.ConfigId == value);
+                            usbPort.Device = AvailableCanDevices.FirstOrDefault(a => a.ConfigId == value);
                         }
                     }
                 }
@@ -1995,8 +1995,8 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is UsbPort)
                         {
-                            var uart = p as UsbPort;
-                            uart.Channel = value;
+                            var usbPort = p as UsbPort;
+                            usbPort.Channel = value;
                         }
                     }
                 }
@@ -2093,10 +2093,10 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is UsbPort)
                         {
-                            var uart = p as UsbPort;
+                            var usbPort = p as UsbPort;
                             // The text must be a Baudrate member name; the list entries come from
                             // Baudrate ToString, so they qualify.
-                            uart.Baudrate = (Baudrate)Enum.Parse(typeof(Baudrate), SelectedBaudrate);
+                            usbPort.Baudrate = (Baudrate)Enum.Parse(typeof(Baudrate), SelectedBaudrate);
                             // Only the first USB port takes the rate, whereas the device and
                             // channel setters write to every USB port.
                             break;
@@ -2132,11 +2132,11 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
 
             if (con != null)
             {
-                var b = new OpenFileDialog { Filter = "A2L files (*.a2l)|*.a2l|All files (*.*)|*.*" };
+                var dialog = new OpenFileDialog { Filter = "A2L files (*.a2l)|*.a2l|All files (*.*)|*.*" };
                 // A cancelled dialog changes nothing and writes no file.
-                if (b.ShowDialog() == true) 
+                if (dialog.ShowDialog() == true) 
                 {
-                    con.A2lFile = b.FileName;
+                    con.A2lFile = dialog.FileName;
                     PersistCanConfigFile();
                 }
 
@@ -2188,10 +2188,10 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
 
                     using (StreamReader sr = System.IO.File.OpenText(canConfigFile))
                     {
-                        string file;
-                        while ((file = sr.ReadLine()) != null)
+                        string line;
+                        while ((line = sr.ReadLine()) != null)
                         {
-                            string[] split = file.Split(',');
+                            string[] split = line.Split(',');
                             // Lines with any other field count are skipped whole. An A2L path
                             // containing a comma splits into more than four fields, so such a row
                             // is never read back.
@@ -2236,13 +2236,13 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                                     switch (split[3])
                                     {
                                         case "0":
-                                            c.Port.Channel = (CommunicationDeviceChannel)0;
+                                            c.Port.Channel = CommunicationDeviceChannel.Channel1;
                                             break;
                                         case "1":
-                                            c.Port.Channel = (CommunicationDeviceChannel)1;
+                                            c.Port.Channel = CommunicationDeviceChannel.Channel2;
                                             break;
                                         default:
-                                            c.Port.Channel = (CommunicationDeviceChannel)0;
+                                            c.Port.Channel = CommunicationDeviceChannel.Channel1;
                                             break;
                                     }
                                 }
@@ -2265,7 +2265,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     if (c.Port.Device == null)
                     {
                         c.Port.Device = new CanDevice(0, "Kvaser", 2);
-                        c.Port.Channel = 0;
+                        c.Port.Channel = CommunicationDeviceChannel.Channel1;
                     }
                 }
             }
@@ -2275,7 +2275,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                 foreach (var c in CanConnectionList)
                 {
                     c.Port.Device = new CanDevice(0, "Kvaser", 2);
-                    c.Port.Channel = 0;
+                    c.Port.Channel = CommunicationDeviceChannel.Channel1;
                 }
             }
         }
@@ -2324,10 +2324,10 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
         // Radiobutton selected
         public bool CanCcpSelected
         {
-            get { return _canCpcSelected; }
+            get { return _canCcpSelected; }
             set
             {
-                _canCpcSelected = value;
+                _canCcpSelected = value;
                 // Only a true value clears the other choices. A false assignment stops here, which
                 // keeps the radio setters from recursing into each other endlessly. _device must
                 // be set whenever true is assigned.
@@ -2342,7 +2342,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is CanCcpProtocol)
                         {
-                            _device.DefaultProtocol = p as Protocol;
+                            _device.DefaultProtocol = p;
                             break;
                         }
                     }
@@ -2350,7 +2350,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is UsbPort)
                         {
-                            _device.DefaultPort = p as Port;
+                            _device.DefaultPort = p;
                             break;
                         }
                     }
@@ -2382,7 +2382,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                         {
                             // The first SerialASCIIProtocol and the first UartPort become the
                             // device's defaults.
-                            _device.DefaultProtocol = p as Protocol;
+                            _device.DefaultProtocol = p;
                             break;
                         }
                     }
@@ -2390,7 +2390,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is UartPort)
                         {
-                            _device.DefaultPort = p as Port;
+                            _device.DefaultPort = p;
                             break;
                         }
                     }
@@ -2437,7 +2437,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is ModbusSerialProtocol)
                         {
-                            _device.DefaultProtocol = p as Protocol;
+                            _device.DefaultProtocol = p;
                             break;
                         }
                     }
@@ -2445,7 +2445,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is UartPort)
                         {
-                            _device.DefaultPort = p as Port;
+                            _device.DefaultPort = p;
                             break;
                         }
                     }
@@ -2480,7 +2480,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is ModbusIpProtocol)
                         {
-                            _device.DefaultProtocol = p as Protocol;
+                            _device.DefaultProtocol = p;
                             break;
                         }
                     }
@@ -2488,7 +2488,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
                     {
                         if (p is NicPort)
                         {
-                            _device.DefaultPort = p as Port;
+                            _device.DefaultPort = p;
                             break;
                         }
                     }
