@@ -137,8 +137,7 @@ namespace LorvoRix.Modules.SiteManagement.Services
 
             // The device is taken as the first child of the first site object; an empty tree
             // throws, and a non-device node fails the cast.
-            Device device = (Device)_loadedSite.SiteObjects[0].SiteObjects[0];
-            return device;
+            return (Device)_loadedSite.SiteObjects[0].SiteObjects[0];
         }
 
         /*SAVES SITE DEFINITION*/

@@ -68,14 +68,14 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
         {
             CollapseAll();
 
-            IEnumerable<TargetViewMapper> sourceDevices = _container.ResolveAll<TargetViewMapper>();
+            IEnumerable<TargetViewMapper> viewMappers = _container.ResolveAll<TargetViewMapper>();
             // Matches on the exact runtime type, not subclasses; more than one mapper with the
             // same key makes SingleOrDefault throw.
-            var childDevice = sourceDevices.Where(d => d.Key == device.GetType()).SingleOrDefault();
+            var viewMapper = viewMappers.Where(d => d.Key == device.GetType()).SingleOrDefault();
             List<Type> availableViews = null;
-            if (childDevice != null)
+            if (viewMapper != null)
             {
-                availableViews = childDevice.MappedViews.ToList();
+                availableViews = viewMapper.MappedViews.ToList();
                 // The overview tab is shown when any mapped view type name contains
                 // "DeviceOperation".
                 if (availableViews.Any(v => v.FullName.Contains("DeviceOperation")))

@@ -418,9 +418,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
         /// </summary>
         private void ActivateTargetViews(IRegion region, SiteObject target, List<Type> targetViewInterfaceTypes)
         {
-            var views1 = region.Views;
-
-            foreach (object o in views1)
+            foreach (object o in region.Views)
             {
                 if (targetViewInterfaceTypes != null)
                 {
@@ -460,7 +458,7 @@ namespace LorvoRix.Modules.SiteManagement.ViewModels
         {
             // Assumes the first child of the first site object is a Device. An empty tree throws,
             // and a non-Device makes connectDevice null, which throws further down.
-            Device connectDevice = ((Site)loadedSite).SiteObjects.ElementAt(0).SiteObjects.ElementAt(0) as Device;
+            Device connectDevice = loadedSite.SiteObjects.ElementAt(0).SiteObjects.ElementAt(0) as Device;
             // Reloading the connected device's own site returns before Site is replaced or the
             // warning is raised.
             if (connectDevice == _connectedDevice)
