@@ -11,7 +11,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Entities
 			get;
 			set;
 		}
-		public string Descripton
+		public string Description
 		{
 			get;
 			set;

@@ -101,7 +101,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Entities
 			// Each fault's description goes on its own line, followed by the question.
 			foreach (ConfigurationFault fault in faultArray)
 			{
-				message += fault.Descripton + "\n";
+				message += fault.Description + "\n";
 			}
 
 			message += "Continue with download?";
@@ -145,7 +145,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Entities
 					controllingMessage = "PWM";
 				}
 
-				faultArray.Add(new ConfigurationFault { Symbol = configItem.DI1RS, Descripton = "The Controlling Type is set to " + controllingMessage + " and Digital Input start source is active with Low Equal Active Run/Stop.", Severity = ConfigurationFaultSeverity.Warning });
+				faultArray.Add(new ConfigurationFault { Symbol = configItem.DI1RS, Description = "The Controlling Type is set to " + controllingMessage + " and Digital Input start source is active with Low Equal Active Run/Stop.", Severity = ConfigurationFaultSeverity.Warning });
 
 			}
 
@@ -180,7 +180,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Entities
 
 			if (!mstepIsOk)
 			{
-				faultArray.Add(new ConfigurationFault { Symbol = configItem.MSStepMode, Descripton = "The Maximum traveling distance has a non standard value.", Severity = ConfigurationFaultSeverity.Warning });
+				faultArray.Add(new ConfigurationFault { Symbol = configItem.MSStepMode, Description = "The Maximum traveling distance has a non standard value.", Severity = ConfigurationFaultSeverity.Warning });
 			}
 		}
 		#endregion

@@ -534,7 +534,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceOperation
         {
             // The running total counts seconds: each Time unit becomes a wait of
             // TREND_READ_DEFAULT_INTERVAL_MS, which is 1000 ms.
-            int testModeTimeLength_10sInCyles = 0;
+            int testModeTimeLengthSeconds = 0;
             // The schedule is rebuilt from scratch on every start, so edits made to the grid since
             // the last run take effect.
             proc.TestSchedule.Clear();
@@ -560,7 +560,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceOperation
                 // Time is given in seconds. For example, Time = 5 becomes TestStepWait(5000).
                 var testStepWait = new TestStepWait((userTestStep.Time) * TREND_READ_DEFAULT_INTERVAL_MS);
                 proc.AddTestStep(testStepWait);
-                testModeTimeLength_10sInCyles += userTestStep.Time;
+                testModeTimeLengthSeconds += userTestStep.Time;
             }
 
             if (loopTestCase)
@@ -571,10 +571,10 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceOperation
                 {
                     var testStepWait = new TestStepWait((loopIdleTime) * TREND_READ_DEFAULT_INTERVAL_MS);
                     proc.AddTestStep(testStepWait);
-                    testModeTimeLength_10sInCyles += loopIdleTime;
+                    testModeTimeLengthSeconds += loopIdleTime;
                 }
                 else // If loop without idle. 10s pad.
-                    testModeTimeLength_10sInCyles += 10;
+                    testModeTimeLengthSeconds += 10;
 
                 var gotoTestStep = new TestStepGoto(0);
                 proc.AddTestStep(gotoTestStep);
@@ -582,16 +582,16 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceOperation
 
             // The trend display window is bounded to 20..60 s. For example, two steps of 5 s with
             // no loop total 10, which is raised to 20 and gives 20000 ms.
-            if (testModeTimeLength_10sInCyles < 20)
+            if (testModeTimeLengthSeconds < 20)
             {
-                testModeTimeLength_10sInCyles = 20;
+                testModeTimeLengthSeconds = 20;
             }
-            if (testModeTimeLength_10sInCyles > 60)
+            if (testModeTimeLengthSeconds > 60)
             {
-                testModeTimeLength_10sInCyles = 60;
+                testModeTimeLengthSeconds = 60;
             }
 
-            proc.TrendDisplayTimeMs = testModeTimeLength_10sInCyles * TREND_READ_DEFAULT_INTERVAL_MS;
+            proc.TrendDisplayTimeMs = testModeTimeLengthSeconds * TREND_READ_DEFAULT_INTERVAL_MS;
         }
 
         /// <summary>
@@ -1957,8 +1957,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceOperation
         /// <returns>machine procent</returns>
         private double convertToProcent(double val, double valMin, double valMax)
         {
-            double CurrentValProcent = Convert.ToDouble(lineFuncConverter.Convert(val, valMin, valMax, 0.0, 100.0));
-            return CurrentValProcent;
+            return Convert.ToDouble(lineFuncConverter.Convert(val, valMin, valMax, 0.0, 100.0));
         }
 
         /// <summary>
@@ -1970,8 +1969,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceOperation
         /// <returns>destination set value</returns>
         private double convertFromProcent(double val, double valMin, double valMax)
         {
-            int CurrentValStep = Convert.ToInt32(lineFuncConverter.ConvertBack(val, valMin, valMax, 0.0, 100.0));
-            return CurrentValStep;
+            return Convert.ToInt32(lineFuncConverter.ConvertBack(val, valMin, valMax, 0.0, 100.0));
         }
 
         /// <summary>
@@ -1983,8 +1981,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceOperation
         /// <returns>machine degree</returns>
         private double convertToDegree(double val, double valMin, double valMax)
         {
-            double CurrentValDeg = Convert.ToDouble(lineFuncConverter.Convert(val, valMin, valMax, 0.0, getMaxAngle(configurationItem.MSStepMode.Value)));
-            return CurrentValDeg;
+            return Convert.ToDouble(lineFuncConverter.Convert(val, valMin, valMax, 0.0, getMaxAngle(configurationItem.MSStepMode.Value)));
         }
 
         /// <summary>
@@ -1996,8 +1993,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceOperation
         /// <returns>destination set value</returns>
         private double convertFromDegree(double val, double valMin, double valMax)
         {
-            int CurrentValStep = Convert.ToInt32(lineFuncConverter.ConvertBack(val, valMin, valMax, 0.0, getMaxAngle(configurationItem.MSStepMode.Value)));
-            return CurrentValStep;
+            return Convert.ToInt32(lineFuncConverter.ConvertBack(val, valMin, valMax, 0.0, getMaxAngle(configurationItem.MSStepMode.Value)));
         }
 
         private double getMaxAngle(double stepModeVal)
@@ -2031,7 +2027,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceOperation
             {
                 try
                 {
-                    readPositionSymblos();
+                    readPositionSymbols();
                     readStatusSymbols();
                 }
                 catch (CommunicationException)
@@ -2047,7 +2043,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceOperation
         /// ActualPosition
         /// ActualPositionMotorController
         /// </summary>
-        private void readPositionSymblos()
+        private void readPositionSymbols()
         {
             _communicationService.GetChannel(SelectedDevice).Read(TargetPosition);
             OnPropertyChanged("DisplayTargetPosition");
@@ -2248,7 +2244,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceOperation
 
         #endregion Test Mode
 
-        #region Trend read symbol conteiner
+        #region Trend read symbol container
 
         /// <summary>
         /// Container class for holding trended symbols.
@@ -2297,7 +2293,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceOperation
             /// </summary>
             public String Unit { get; set; }
         }
-        #endregion Trend read symbol conteiner
+        #endregion Trend read symbol container
 
         #region Trend management
 

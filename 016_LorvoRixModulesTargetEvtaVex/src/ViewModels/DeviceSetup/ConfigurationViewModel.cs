@@ -33,7 +33,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceSetup
         private IEventAggregator _eventAggregator;
         public ICommunicationService _communicationService;
 
-        #region Conmmon
+        #region Common
         private EvtaVexConfigurationItem configurationItem;
         private EvtaVexDevice _selectedDevice;
         private bool _isUpload;
@@ -147,7 +147,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceSetup
         private int _SampleTime;
         private bool _IsEnableCyclicTransmission;
         private bool _IsActualPositionMotorControllerPeriodic;
-        private bool _IsActualPostionEncoderPeriodic;
+        private bool _IsActualPositionEncoderPeriodic;
         private bool _IsTargetPositionPeriodic;
         private bool _IsReleasedTargetPositionPeriodic;
         private bool _IsVoltagePeriodic;
@@ -439,7 +439,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceSetup
                     {
                         // The previous and current indices are set together through the fields,
                         // not through the property. This keeps the detection from writing
-                        // StepMotorType and from giving MotorTypeSelctionChanged a stale ratio.
+                        // StepMotorType and from giving MotorTypeSelectionChanged a stale ratio.
                         _PrevDisplayStepMotorTypeIndex = 0;
                         _DisplayStepMotorTypeIndex = 0;
                     }
@@ -1560,7 +1560,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceSetup
             }
             set
             {
-                // The index before the change is remembered so that MotorTypeSelctionChanged can
+                // The index before the change is remembered so that MotorTypeSelectionChanged can
                 // scale by the old-to-new FullStep ratio. Indices 0, 1 and 4 write StepMotorType
                 // 0, indices 2 and 3 write 1, and any other value leaves it untouched.
                 this._PrevDisplayStepMotorTypeIndex = this._DisplayStepMotorTypeIndex;
@@ -1677,16 +1677,16 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceSetup
                 OnPropertyChanged("IsActualPositionMotorControllerPeriodic");
             }
         }
-        public bool IsActualPostionEncoderPeriodic
+        public bool IsActualPositionEncoderPeriodic
         {
             get
             {
-                return _IsActualPostionEncoderPeriodic;
+                return _IsActualPositionEncoderPeriodic;
             }
             set
             {
-                _IsActualPostionEncoderPeriodic = value;
-                OnPropertyChanged("IsActualPostionEncoderPeriodic");
+                _IsActualPositionEncoderPeriodic = value;
+                OnPropertyChanged("IsActualPositionEncoderPeriodic");
             }
         }
         public bool IsTargetPositionPeriodic
@@ -1929,7 +1929,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceSetup
             }
         } 
 
-        public void StepModeSelctionChanged()
+        public void StepModeSelectionChanged()
         {
             if (this.MaxTravelDistSteps != null)
             {
@@ -1947,7 +1947,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.ViewModels.DeviceSetup
             }
         }
 
-        public void MotorTypeSelctionChanged()
+        public void MotorTypeSelectionChanged()
         {
             // While _PrevDisplayStepMotorTypeIndex is still -1, no motor type has been identified
             // yet. Scaling is skipped, because the ratio would index MotorTypes[-1].

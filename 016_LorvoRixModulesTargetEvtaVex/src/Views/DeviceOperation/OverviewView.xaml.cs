@@ -82,7 +82,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Views.DeviceOperation
         /// Timer instance.
         /// </summary>
         private DispatcherTimer _timer;
-        #endregion Priavete Members ----------
+        #endregion Private Members ----------
         #region --- Constructors ---
         /// <summary>
         /// Constructor

@@ -80,7 +80,7 @@ namespace LorvoRix.Modules.Target.EvtaVex.Views.DeviceSetup
         /// Timer instance.
         /// </summary>
         private DispatcherTimer _timer;
-        #endregion Priavete Members ----------
+        #endregion Private Members ----------
         #region --- Constructors ---
         /// <summary>
         /// Constructor
@@ -110,12 +110,12 @@ namespace LorvoRix.Modules.Target.EvtaVex.Views.DeviceSetup
             ConfigurationViewModel parent = (ConfigurationViewModel)ViewModel;
             // Every selection change, including ones made while the list is filled, reaches the
             // view model.
-            parent.StepModeSelctionChanged();
+            parent.StepModeSelectionChanged();
         }
         private void MotorTypeComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             ConfigurationViewModel parent = (ConfigurationViewModel)ViewModel;
-            parent.MotorTypeSelctionChanged();
+            parent.MotorTypeSelectionChanged();
         }
         private void VoltLimit_SourceUpdated(object sender, DataTransferEventArgs e)
         {
