@@ -178,7 +178,7 @@ namespace LorvoRix.Modules.Target.Sdm.ViewModels.DeviceOperation
                                     select i as SdmOperationItem).SingleOrDefault();
                 // The symbol properties are rebound only here, so a new selection is the point
                 // where the view switches to another device's symbols.
-                SetConfigItemsValues(operationItems);
+                SetOperationItemsValues(operationItems);
                 // A fixed placeholder symbol, recreated on each selection. It raises a change
                 // notification through the TBI setter.
                 TBI = new Symbol<string> { Name = "TBI", Title = "TBI" };TBI.Value = "TBI";
@@ -628,7 +628,7 @@ namespace LorvoRix.Modules.Target.Sdm.ViewModels.DeviceOperation
 	    /// </summary>
 	    public void LostControlFocus()
         {
-	        // The index assignments need the five entries created in SetConfigItemsValues. The
+	        // The index assignments need the five entries created in SetOperationItemsValues. The
 	        // collection is null until a device node has been selected with a loaded definition
 	        // file.
 	        if(FuelDurStep!=null)
@@ -677,7 +677,7 @@ namespace LorvoRix.Modules.Target.Sdm.ViewModels.DeviceOperation
         /// Rebinds every property to the symbol instances held by operationItem. Each setter raises
         /// a change notification, so bound controls pick up the new instances.
         /// </summary>
-        private void SetConfigItemsValues(SdmOperationItem operationItem)
+        private void SetOperationItemsValues(SdmOperationItem operationItem)
         {
             this.CrankReset_NoOfTeeth = operationItem.CrankReset_NoOfTeeth;
 		    this.Cam_NoOfTeeth = operationItem.Cam_NoOfTeeth;

@@ -366,12 +366,12 @@ namespace LorvoRix.Modules.Target.Sdm.ViewModels.DeviceSetup
         /// </summary>
         public void CalibrationChanged(string text)
         {
-            CalibrationIndex = 0;
+            CalibrationIndex = (int)SDMCalibrationEnum.Normal;
         }
 
         public void CalibrationBChanged(string text)
         {
-            CalibrationBIndex = 0;
+            CalibrationBIndex = (int)SDMCalibrationEnum.Normal;
         }
 
         #endregion
@@ -438,8 +438,8 @@ namespace LorvoRix.Modules.Target.Sdm.ViewModels.DeviceSetup
 
                     // Both preset combos go back to entry 0, because uploaded values need not
                     // match a preset.
-                    CalibrationIndex = 0;
-                    CalibrationBIndex = 0;
+                    CalibrationIndex = (int)SDMCalibrationEnum.Normal;
+                    CalibrationBIndex = (int)SDMCalibrationEnum.Normal;
 
                     GetHyperBalanceConf();
 
@@ -3928,9 +3928,7 @@ namespace LorvoRix.Modules.Target.Sdm.ViewModels.DeviceSetup
         {
             string SymbolTargetName = _communicationService.GetChannel(SelectedDevice).GetSymbolTargetName(Symbol);
 
-            string Result = _communicationService.GetChannel(_selectedDevice).Read(SymbolTargetName, false);
-
-            return Result;
+            return _communicationService.GetChannel(_selectedDevice).Read(SymbolTargetName, false);
         }
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace LorvoRix.Modules.Target.Sdm.Views.DeviceSetup {
         /// </summary>
         private DispatcherTimer _timer;
 
-        #region Contructor(s)
+        #region Constructor(s)
 
         /// <summary>
         /// Initializes a new instance of the <see cref="ConfigurationView"/> class.
