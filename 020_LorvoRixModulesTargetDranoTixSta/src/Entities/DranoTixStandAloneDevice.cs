@@ -524,10 +524,10 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.Entities
             int counter1=0, counter2; //used to count first and second dimention of an array
             itemCounter = 0;
 
-            foreach (BitstreamItem biststream in item.BitstreamItems)
+            foreach (BitstreamItem bitstream in item.BitstreamItems)
             {
                 counter2 = 0;
-                foreach (SparkPulseItem pattern in biststream.Patterns)
+                foreach (SparkPulseItem pattern in bitstream.Patterns)
                 {
                     ReadSymbol(channel, pattern.Duration, counter1, counter2);
                     ReadSymbol(channel, pattern.Offset, counter1, counter2);
@@ -680,10 +680,10 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.Entities
             int counter1 = 0, counter2; //used to count first and second dimention of an array
             itemCounter = 0;
 
-            foreach (BitstreamItem biststream in item.BitstreamItems)
+            foreach (BitstreamItem bitstream in item.BitstreamItems)
             {
                 counter2 = 0;
-                foreach (SparkPulseItem pattern in biststream.Patterns)
+                foreach (SparkPulseItem pattern in bitstream.Patterns)
                 {
                     WriteSymbol(channel, pattern.Duration, counter1, counter2);
                     WriteSymbol(channel, pattern.Offset, counter1, counter2);
