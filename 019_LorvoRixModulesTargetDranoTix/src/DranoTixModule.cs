@@ -42,7 +42,7 @@ namespace LorvoRix.Modules.Target.DranoTix
             IRegion configurationDranotixRegion = regionmanager.Regions[RegionNames.DeviceSetupConfigurationDranotixSlaveRegion];
             configurationDranotixRegion.Add(_container.Resolve<IConfigurationView>(), "DeviceSetupConfigurationDranoTixSlaveView");
 
-            List<Type> knownTypes = (List<Type>)_container.Resolve<List<Type>>("KnownTypes");
+            List<Type> knownTypes = _container.Resolve<List<Type>>("KnownTypes");
             if (knownTypes != null)
             {
                 knownTypes.Add(typeof(DranoTixEngine));

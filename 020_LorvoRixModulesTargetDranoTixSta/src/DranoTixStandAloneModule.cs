@@ -107,8 +107,8 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone
             IRegion engineconfigDranotixRegion = regionmanager.Regions[LorvoRix.Common.RegionNames.DeviceSetupEngineConfigDranoTixStandAloneRegion];
             engineconfigDranotixRegion.Add(_container.Resolve<IEngineConfigView>(), "DeviceSetupEngineConfigDranoTixStandAloneView");
 
-            IRegion ftDranotixRegion = regionmanager.Regions[LorvoRix.Common.RegionNames.DeviceSetupFunctionalityDranoTixStandAloneRegion];
-            ftDranotixRegion.Add(_container.Resolve<IFunctionalityView>(), "DeviceSetupFunctionalityDranoTixStandAloneView");
+            IRegion functionalityDranotixRegion = regionmanager.Regions[LorvoRix.Common.RegionNames.DeviceSetupFunctionalityDranoTixStandAloneRegion];
+            functionalityDranotixRegion.Add(_container.Resolve<IFunctionalityView>(), "DeviceSetupFunctionalityDranoTixStandAloneView");
 
             IRegion diagDranotixRegion = regionmanager.Regions[LorvoRix.Common.RegionNames.DeviceSetupDiagnosticsDranoTixStandAloneRegion];
             diagDranotixRegion.Add(_container.Resolve<IDiagnosticsView>(), "DeviceSetupDiagnosticsDranoTixStandAloneView");
@@ -129,7 +129,7 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone
         {
             // If no list is registered under that name, Resolve builds a new empty list, so these
             // additions are lost rather than failing.
-            List<Type> knownTypes = (List<Type>)_container.Resolve<List<Type>>("KnownTypes");
+            List<Type> knownTypes = _container.Resolve<List<Type>>("KnownTypes");
             // Nothing is added if the container gives back null.
             if (knownTypes != null)
             {

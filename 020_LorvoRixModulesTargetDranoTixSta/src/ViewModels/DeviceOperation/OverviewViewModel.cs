@@ -110,7 +110,7 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceOperation
                 // SingleOrDefault throws if the device holds more than one OperationItem, and
                 // yields null if it holds none, which makes the cylinder count read fail.
                 var oprel = SelectedDevice.OperationItems.Where(i => i is OperationItem).Select(i => i as OperationItem).SingleOrDefault();
-                readCylinderSettings((int)oprel.NumberOfCylinders.Value);
+                readCylinderSettings(oprel.NumberOfCylinders.Value);
                 // Marks the device values as loaded, which enables the cyclic reads in
                 // dynamicUpdate; going offline or losing the connection clears it.
                 _isUpload = true;
@@ -333,7 +333,7 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceOperation
             if (_selectedBitstreamItem != null && _selectedBitstreamItem.Patterns.Count > 0)
             {
                 PulseItem lastPulse = null;
-                var lastDurantion = 0D;
+                var lastDuration = 0D;
                 var lastX = 0D;
                 // Only patterns with a positive offset and a positive duration are drawn. Each
                 // rising edge sits after the previous pulse's end: with a previous rising edge at
@@ -344,7 +344,7 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceOperation
                     {
                         MinOffset = _selectedBitstreamItem.MinOffset,
                         MinDuration = _selectedBitstreamItem.MinDuration,
-                        XRising = pattern.Offset.Value + lastX + lastDurantion,
+                        XRising = pattern.Offset.Value + lastX + lastDuration,
                         Offset = pattern.Offset.Value,
                         Y = 1,
                         Duration = pattern.Duration.Value,
@@ -377,7 +377,7 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceOperation
                     }
                     _pulseItems.Add(pulse);
                     lastPulse = pulse;
-                    lastDurantion = pulse.Duration;
+                    lastDuration = pulse.Duration;
                     lastX = pulse.XRising;
 
                 }
@@ -388,7 +388,7 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceOperation
             }
         }
 
-        private void CylinderSettings(short cylinderNumber, IgnitionOrderItem firOrder, BitstreamMapItem bitpattern, IgnitionModeItem mode, IgnitionCoilCurrItem coilCurr, IgnitionDiagSampleItem diagSample, IgnitionDiagCurrItem diagCurr, SparkVoltageItem sparkVoltage, IgnitionFilteredItem rawKv, IgnitionVarianceItem covKv)
+        private void CylinderSettings(short cylinderNumber, IgnitionOrderItem firOrder, BitstreamMapItem bitpattern, IgnitionModeItem mode, IgnitionCoilCurrItem coilCurr, IgnitionDiagSampleItem diagSample, IgnitionDiagCurrItem diagCurr, SparkVoltageItem sparkVoltage, IgnitionFilteredItem cavgKv, IgnitionVarianceItem covKv)
         {
             _items.Add(new CylinderSettings
             {
@@ -400,7 +400,7 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceOperation
                 DiagSample = diagSample,
                 PrimCurr = diagCurr,
                 RawKv = sparkVoltage,
-                CavgKv = rawKv,
+                CavgKv = cavgKv,
                 CovKv = covKv,
             });
         }
@@ -466,7 +466,7 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceOperation
                 GlobalBitpatternRef = oprel.IgnDiagGlobalBitRef;
                 IgnDiagEngAvg = oprel.IgnDiagEngAvgSparkSecBrkDwn;
                 RteCounter = oprel.RteCounter;
-                readCylinderSettings((int)oprel.NumberOfCylinders.Value);
+                readCylinderSettings(oprel.NumberOfCylinders.Value);
                 UpdateOutput();
             }
         }
@@ -523,13 +523,13 @@ namespace LorvoRix.Modules.Target.DranoTixStandAlone.ViewModels.DeviceOperation
             // The output list is rebuilt from scratch. If the device has no bitstream items, it
             // stays empty and the chart selection is left unchanged.
             _outputViewModels.Clear();
-            var selectedChannel = SelectedDevice.BitstreamList.BitstreamItems.FirstOrDefault();
-            if (selectedChannel != null)
+            var selectedBitStreamItem = SelectedDevice.BitstreamList.BitstreamItems.FirstOrDefault();
+            if (selectedBitStreamItem != null)
             {
                 // Setting the selection redraws the chart and pushes this bitstream to the current
                 // output view models, which were just cleared. Each new output view model then
                 // gets its own channel's bitstream below.
-                SelectedBitstreamItem = selectedChannel;
+                SelectedBitstreamItem = selectedBitStreamItem;
                 foreach (OutputChannelItem oc in SelectedDevice.OutputChannels)
                 {
                     var outputViewModel = new OutputViewModel();
