@@ -127,7 +127,7 @@ namespace LorvoRix.Modules.WPFMessageBox.Views
 
         private void CloseButtonClick(object sender, System.Windows.RoutedEventArgs e)
         {
-            var parentWindow = Window.GetWindow(this) as Window;
+            var parentWindow = Window.GetWindow(this);
             parentWindow.Close();
         }
 
