@@ -16,7 +16,7 @@ namespace LorvoRix.Modules.Target.JalraNia.Converters
         private double MaxDegree { get; set; }
         private double ScaleFactor { get; set; }
 
-        private ProcentToMilliAmpereConverter procentToMillAmpereConverter;
+        private ProcentToMilliAmpereConverter procentToMilliAmpereConverter;
 
         /// <summary>
         /// The eleven current points are passed on unchanged to the inner percent-to-mA converter,
@@ -39,7 +39,7 @@ namespace LorvoRix.Modules.Target.JalraNia.Converters
             MaxDegree = maxDegree;
             ScaleFactor = scaleFactor;
 
-            procentToMillAmpereConverter = new ProcentToMilliAmpereConverter(currentIntP0
+            procentToMilliAmpereConverter = new ProcentToMilliAmpereConverter(currentIntP0
                                                                            , currentIntP1
                                                                            , currentIntP2
                                                                            , currentIntP3
@@ -59,8 +59,7 @@ namespace LorvoRix.Modules.Target.JalraNia.Converters
             double pos = System.Convert.ToDouble(value) * (ScaleFactor / MaxDegree);
             // No parameter is passed here, because the inner converter builds its own scaling
             // array.
-            double mA = System.Convert.ToDouble(procentToMillAmpereConverter.Convert(pos, null, null, null));
-            return mA;
+            return System.Convert.ToDouble(procentToMilliAmpereConverter.Convert(pos, null, null, null));
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -94,7 +94,7 @@ namespace LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceOperation
         private Symbol<float> _TargetPosition;
         private double _DisplayTargetPosition;
         private bool _IsBusMode;
-        private bool _IsDsiplayTargetPositionEnabled;
+        private bool _IsDisplayTargetPositionEnabled;
         private Symbol<int> _SetPosition;
         private Symbol<byte> _InputSource;
         private int _PositionUnitIndex;
@@ -562,7 +562,7 @@ namespace LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceOperation
                     // Control symbols, then measurements, then status. Status is last because it
                     // uses the error and warning values.
                     ReadControlSymbols();
-                    readMeasurementSymblos();
+                    readMeasurementSymbols();
                     readStatusSymbols();
                 } catch (CommunicationException)
                 {
@@ -575,7 +575,7 @@ namespace LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceOperation
             }
         }
 
-        private void readMeasurementSymblos()
+        private void readMeasurementSymbols()
         {
             // Remembers the old value so DisplayTargetPosition is only notified when the raw
             // reading changes.
@@ -617,7 +617,7 @@ namespace LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceOperation
             OnPropertyChanged("DisplayStMaMode");
 
             // Set Device Status LED
-            if (StMaMode.Value == 10 || DeviceErrors.Value != 0)
+            if (StMaMode.Value == (int)StMa_Modes.Error || DeviceErrors.Value != 0)
             {
                 DeviceStatus.Value = 2; // Error
             }
@@ -1095,7 +1095,7 @@ namespace LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceOperation
             {
                 // The raw value is divided by 1000, for example 24150 shows 24.2.
                 if (_isConnected)
-                    return ((float)Voltage.Value / 1000).ToString("n1");
+                    return (Voltage.Value / 1000).ToString("n1");
                 else
                     return "0";
             }
@@ -1184,9 +1184,9 @@ namespace LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceOperation
                             // Maps the measured mA through the calibration table to percent. For
                             // degrees, that percent is scaled by the operating angle: 50 % of a
                             // 30° angle gives 15.0.
-                            return Math.Round(convertFromMilliAmpere((float)TargetPosition.Value),1);
+                            return Math.Round(convertFromMilliAmpere(TargetPosition.Value),1);
                         case 1: //convert into degree
-                            return Math.Round(convertFromMilliAmpere((float)TargetPosition.Value) / 100 * double.Parse((string)AngleConverter.Convert(OperatingAngle.Value, null, null, null)),1);
+                            return Math.Round(convertFromMilliAmpere(TargetPosition.Value) / 100 * double.Parse((string)AngleConverter.Convert(OperatingAngle.Value, null, null, null)),1);
                         default: // raw value
                             return Math.Round((double)TargetPosition.Value, 1);
                     }
@@ -1263,13 +1263,13 @@ namespace LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceOperation
                     break;
             }
 
-            IsDsiplayTargetPositionEnabled = IsOverrideControl && IsBusMode;
+            IsDisplayTargetPositionEnabled = IsOverrideControl && IsBusMode;
         }
 
-        public bool IsDsiplayTargetPositionEnabled
+        public bool IsDisplayTargetPositionEnabled
         {
-            get { return _IsDsiplayTargetPositionEnabled; }
-            set { _IsDsiplayTargetPositionEnabled = value; OnPropertyChanged("IsDsiplayTargetPositionEnabled"); }
+            get { return _IsDisplayTargetPositionEnabled; }
+            set { _IsDisplayTargetPositionEnabled = value; OnPropertyChanged("IsDisplayTargetPositionEnabled"); }
         }
 
         public Symbol<int> SetPosition
@@ -1306,7 +1306,7 @@ namespace LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceOperation
         public Symbol<byte> InputSource
         {
             get { return _InputSource; }
-            // Setting InputSource also refreshes IsBusMode and IsDsiplayTargetPositionEnabled.
+            // Setting InputSource also refreshes IsBusMode and IsDisplayTargetPositionEnabled.
             set { _InputSource = value; SetIsDisplayTargetEnabled(); OnPropertyChanged("InputSource"); }
         }
 
@@ -1773,7 +1773,7 @@ namespace LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceOperation
                     case StMa_Modes.Reset500Ms:
                     case StMa_Modes.Reset:
                         // All transitional modes share the busy image.
-                        EngineRunningStateImg = ENGINE_BUSEY_IMG;
+                        EngineRunningStateImg = ENGINE_BUSY_IMG;
                         break;
                     case StMa_Modes.Run:
                         EngineRunningStateImg = ENGINE_RUNNING_IMG;
@@ -1874,7 +1874,7 @@ namespace LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceOperation
         private const string ENGINE_RUNNING_IMG = "/LorvoRix.Common;component/Resources/Images/connection.png";
         private const string ENGINE_NOT_RUNNING_IMG = "/LorvoRix.Common;component/Resources/Images/disabled.png";
         private const string ENGINE_RUNNING_UNKNOWN_IMG = "/LorvoRix.Common;component/Resources/Images/help-icon.png";
-        private const string ENGINE_BUSEY_IMG = "/LorvoRix.Common;component/Resources/Images/Working.gif";
+        private const string ENGINE_BUSY_IMG = "/LorvoRix.Common;component/Resources/Images/Working.gif";
         private const string ENGINE_ERROR_IMG = "/LorvoRix.Common;component/Resources/Images/notConnection.png";
 
 
@@ -2372,7 +2372,7 @@ namespace LorvoRix.Modules.Target.JalraNia.ViewModels.DeviceOperation
             {
                 // Bit 2 (value 4) of BitsFrame0 selects 4–20 mA. When it is clear, the current
                 // range starts at 0 mA.
-                return (int)(BitsFrame0.Value & 4) == 4;
+                return (BitsFrame0.Value & 4) == 4;
             }
         }
 
