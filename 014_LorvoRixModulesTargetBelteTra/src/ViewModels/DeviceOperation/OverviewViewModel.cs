@@ -94,7 +94,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceOperation
         /// <summary>
         /// ComboBox items for the StMAMode selection.
         /// </summary>
-        private List<string> _avalibleStMAModes;
+        private List<string> _availableStMAModes;
 
         /// <summary>
         /// The selected index of the StMAModes ComboBox item.
@@ -154,7 +154,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceOperation
         private Symbol<byte> _SpeedInput;
         private Symbol<byte> _SpeedVoltage;
         private Symbol<float> _DynaGain;
-        private Symbol<float> _DynaIntergral;
+        private Symbol<float> _DynaIntegral;
         private Symbol<float> _DynaDerivate;
         private Symbol<float> _DynaGainWindow;
         private Symbol<float> _DynaGainRatio;
@@ -246,11 +246,11 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceOperation
 
             _eventAggregator.GetEvent<IsAltDynActiveEvent>().Subscribe(IsAltDynActive);
 
-            _eventAggregator.GetEvent<CommunicationExceptionEvent>().Subscribe(CommunicationExceptionEventOccured);
+            _eventAggregator.GetEvent<CommunicationExceptionEvent>().Subscribe(CommunicationExceptionEventOccurred);
 
             // StMAMode combobox initial setup.
 
-            AvalibleStMAModes = new List<string>
+            AvailableStMAModes = new List<string>
             {
                 STMAMODE_0_POWER_UP,
                 STMAMODE_1_AUTO_FIND,
@@ -332,7 +332,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceOperation
             }
         }
 
-        private void CommunicationExceptionEventOccured(CommunicationException obj)
+        private void CommunicationExceptionEventOccurred(CommunicationException obj)
         {
             // After any communication failure the mode display falls back to "N.a.", because the
             // last read mode can no longer be trusted to be current.
@@ -465,7 +465,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceOperation
             SpeedInput = operationItems.SpeedInput;
             SpeedVoltage = operationItems.SpeedVoltage;
             DynaGain = operationItems.DynaGain;
-            DynaIntergral = operationItems.DynaIntergral;
+            DynaIntegral = operationItems.DynaIntergral;
             DynaDerivate = operationItems.DynaDerivate;
             DynaGainWindow = operationItems.DynaGainWindow;
             DynaGainRatio = operationItems.DynaGainRatio;
@@ -946,16 +946,16 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceOperation
             }
         }
 
-        public Symbol<float> DynaIntergral
+        public Symbol<float> DynaIntegral
         {
             get
             {
-                return _DynaIntergral;
+                return _DynaIntegral;
             }
             set
             {
-                _DynaIntergral = value;
-                OnPropertyChanged("DynaIntergral");
+                _DynaIntegral = value;
+                OnPropertyChanged("DynaIntegral");
             }
         }
 
@@ -1056,7 +1056,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceOperation
             set
             {
                 // The index is set before the field. value.Value is the raw mode number, used
-                // directly as a position in AvalibleStMAModes. For example, 4 selects "Run" and 8
+                // directly as a position in AvailableStMAModes. For example, 4 selects "Run" and 8
                 // also shows "Run". A null value throws here, before the field is changed.
                 SelectedStMAModesIndex = value.Value;
                 _StMAMode = value;
@@ -1881,16 +1881,16 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceOperation
         /// <summary>
         /// Available StMAMode values for ComboBox.
         /// </summary>
-        public List<string> AvalibleStMAModes
+        public List<string> AvailableStMAModes
         {
             get
             {
-                return _avalibleStMAModes;
+                return _availableStMAModes;
             }
             set
             {
-                _avalibleStMAModes = value;
-                OnPropertyChanged("AvalibleStMAModes");
+                _availableStMAModes = value;
+                OnPropertyChanged("AvailableStMAModes");
             }
         }
 

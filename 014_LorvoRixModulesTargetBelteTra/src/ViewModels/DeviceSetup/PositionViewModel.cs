@@ -192,13 +192,13 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             TorqueLimit = posItem.TorqueLimit;
             OverCurrentTh = posItem.OverCurrentTh;
 
-            var aIOITem = SelectedDevice.ConfigurationItems.Where(i => i is
+            var analogIOItem = SelectedDevice.ConfigurationItems.Where(i => i is
                                               AnalogIOItem).Select(i => i as
                                                                                AnalogIOItem).SingleOrDefault();
             // The soft stops come from the analog IO item's position range, not from the position
             // item.
-            SoftStopMin = aIOITem.PosMin;
-            SoftStopMax = aIOITem.PosMax;
+            SoftStopMin = analogIOItem.PosMin;
+            SoftStopMax = analogIOItem.PosMax;
         }
 
         /// <summary>
