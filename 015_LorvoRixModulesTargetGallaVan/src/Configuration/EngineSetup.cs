@@ -16,12 +16,11 @@ namespace LorvoRix.Modules.Target.GallaVan.Configuration
         /// </summary>
         public static SdmEngine Create()
         {
-            // The constructor must already provide EngineTypeItem and a ConfigurationItems that is
-            // a List of Item; the cast below throws if it does not.
+            // The constructor must already provide EngineTypeItem and its ConfigurationItems list.
             SdmEngine engine = new SdmEngine();
 
             // Set EngineType symbol (Always dependent)
-            List<Item> items = (List<Item>)engine.EngineTypeItem.ConfigurationItems;
+            List<Item> items = engine.EngineTypeItem.ConfigurationItems;
             // Fixes the EngineType calibration value at 3 for every engine created here; calling
             // this more than once on the same engine would add a duplicate entry.
             items.Add(new CalibrationItem<int> { TargetSymbol = new Symbol<int> { Name = "EngineType", Title = "Type of Engine SDM", Value = 3 } });

@@ -129,10 +129,10 @@ namespace LorvoRix.Modules.Target.GallaVan.ViewModels.DeviceOperation
 
             if (a2lFileLoaded && this.SelectedDevice != null)
             {
-                List<ICommunicationChannel> channells = _communicationService.GetChannels(this.SelectedDevice, false);
-                if (channells != null && channells.Count > 0)
+                List<ICommunicationChannel> channels = _communicationService.GetChannels(this.SelectedDevice, false);
+                if (channels != null && channels.Count > 0)
                 {
-                    foreach (ICommunicationChannel channel in channells)
+                    foreach (ICommunicationChannel channel in channels)
                     {
                         if (channel is MfcCanCcpChannel)
                         {

@@ -151,10 +151,9 @@ namespace LorvoRix.Modules.Target.GallaVan.ViewModels.DeviceOperation
             if (_isUpload && SelectedDevice != null)
             {
                 //check for connection state 
-                var device = (GallaVanDevice)SelectedDevice;
                 // A failed connection check stops polling. Only a later upload or download event
                 // sets _isUpload back to true.
-                if (_communicationService.GetChannel(device, false).CheckConnection() == false)
+                if (_communicationService.GetChannel(SelectedDevice, false).CheckConnection() == false)
                 {
                     _isUpload = false;
                 }

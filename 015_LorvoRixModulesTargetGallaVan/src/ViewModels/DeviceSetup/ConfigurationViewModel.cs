@@ -908,9 +908,8 @@ namespace LorvoRix.Modules.Target.GallaVan.ViewModels.DeviceSetup
         {
             string TargetSymbol = _communicationService.
                 GetChannel(SelectedDevice).GetSymbolTargetName(Symbol);
-            string val = _communicationService.GetChannel(_selectedDevice).
+            return _communicationService.GetChannel(_selectedDevice).
                 Read(TargetSymbol);
-            return val;
         }
         /// <summary>
         /// Binds the position-setup symbols of the selected device. The symbols are shared by
