@@ -37,9 +37,7 @@ namespace LorvoRix.Modules.Common.DranoTix.Items
         /// </summary>
         public override string ToString()
         {
-            if (_bitstreamMap == null)
-                return "Name=, Value=";
-            return string.Format("Name={0}, Value={1}", _bitstreamMap.Name, _bitstreamMap.Value);
+            return string.Format("Name={0}, Value={1}", _bitstreamMap?.Name, _bitstreamMap?.Value);
         }
     }
 }

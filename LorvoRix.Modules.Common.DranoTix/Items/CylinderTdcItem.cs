@@ -49,9 +49,7 @@ namespace LorvoRix.Modules.Common.DranoTix.Items
         /// </summary>
         public override string ToString()
         {
-            if (_cylinderTdc == null)
-                return "Name=, Value=";
-            return String.Format("Name={0}, Value={1}", _cylinderTdc.Name, _cylinderTdc.Value);
+            return String.Format("Name={0}, Value={1}", _cylinderTdc?.Name, _cylinderTdc?.Value);
         }
         #endregion
 	}

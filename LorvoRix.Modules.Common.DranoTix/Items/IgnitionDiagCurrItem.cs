@@ -39,9 +39,7 @@ namespace LorvoRix.Modules.Common.DranoTix.Items
         /// </summary>
         public override string ToString()
         {
-            if (_ignitionDiagCurr == null)
-                return "Name=, Value=";
-            return String.Format("Name={0}, Value={1}", _ignitionDiagCurr.Name, _ignitionDiagCurr.Value);
+            return String.Format("Name={0}, Value={1}", _ignitionDiagCurr?.Name, _ignitionDiagCurr?.Value);
         }
         #endregion
 	}

@@ -51,9 +51,7 @@ namespace LorvoRix.Modules.Common.DranoTix.Items
         /// </summary>
         public override string ToString()
         {
-            if (_ignitionOrder == null)
-                return "Name=, Value=";
-            return String.Format("Name={0}, Value={1}", _ignitionOrder.Name, _ignitionOrder.Value);
+            return String.Format("Name={0}, Value={1}", _ignitionOrder?.Name, _ignitionOrder?.Value);
         }
         #endregion
 	}

@@ -44,9 +44,7 @@ namespace LorvoRix.Modules.Common.DranoTix.Items
         /// </summary>
         public override string ToString()
         {
-            if (_ignitionVariance == null)
-                return "Name=, Value=";
-            return String.Format("Name={0}, Value={1}", _ignitionVariance.Name, _ignitionVariance.Value);
+            return String.Format("Name={0}, Value={1}", _ignitionVariance?.Name, _ignitionVariance?.Value);
         }
         #endregion
 	}

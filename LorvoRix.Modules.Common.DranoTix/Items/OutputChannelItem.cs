@@ -56,7 +56,7 @@ namespace LorvoRix.Modules.Common.DranoTix.Items
         public override string ToString()
         {
             // Shows an empty bitstream id when no bitstream has been assigned.
-            return string.Format("ChannelNumber={0}, FiringOrder{1}, Bitstream.Id={2}", ChannelNumber, FiringOrder, BitstreamItem != null ? (object)BitstreamItem.Id : null);
+            return string.Format("ChannelNumber={0}, FiringOrder{1}, Bitstream.Id={2}", ChannelNumber, FiringOrder, BitstreamItem?.Id);
         }
 
         public override void InitFuncList()

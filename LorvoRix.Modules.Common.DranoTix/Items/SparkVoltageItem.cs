@@ -42,9 +42,7 @@ namespace LorvoRix.Modules.Common.DranoTix.Items
         public override string ToString()
         {
             // Reports empty values if SparkVoltage has not been set.
-            if (_sparkVoltage == null)
-                return "Name=, Value=";
-            return string.Format("Name={0}, Value={1}", _sparkVoltage.Name, _sparkVoltage.Value);
+            return string.Format("Name={0}, Value={1}", _sparkVoltage?.Name, _sparkVoltage?.Value);
         }
         #endregion Methods
     }

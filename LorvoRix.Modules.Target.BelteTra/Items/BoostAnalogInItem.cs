@@ -43,9 +43,7 @@ namespace LorvoRix.Modules.Target.BelteTra.Items
     /// </summary>
     public override string ToString()
     {
-      if (this._boostAnalogIn == null)
-        return "Name=, Value=";
-      return string.Format("Name={0}, Value={1}", (object) this._boostAnalogIn.Name, (object) this._boostAnalogIn.Value);
+      return string.Format("Name={0}, Value={1}", (object) this._boostAnalogIn?.Name, (object) this._boostAnalogIn?.Value);
     }
   }
 }

@@ -43,9 +43,7 @@ namespace LorvoRix.Modules.Target.BelteTra.Items
     /// </summary>
     public override string ToString()
     {
-      if (this._curveBoostLimit == null)
-        return "Name=, Value=";
-      return string.Format("Name={0}, Value={1}", (object) this._curveBoostLimit.Name, (object) this._curveBoostLimit.Value);
+      return string.Format("Name={0}, Value={1}", (object) this._curveBoostLimit?.Name, (object) this._curveBoostLimit?.Value);
     }
   }
 }

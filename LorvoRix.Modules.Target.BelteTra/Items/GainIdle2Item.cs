@@ -29,9 +29,7 @@ namespace LorvoRix.Modules.Target.BelteTra.Items
         /// </summary>
         public override string ToString()
         {
-            if (_gainIdle2 == null)
-                return "Name=, Value=";
-            return string.Format("Name={0}, Value={1}", _gainIdle2.Name, _gainIdle2.Value);
+            return string.Format("Name={0}, Value={1}", _gainIdle2?.Name, _gainIdle2?.Value);
         }
     }
 }

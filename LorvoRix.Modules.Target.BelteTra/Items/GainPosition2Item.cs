@@ -28,9 +28,7 @@ namespace LorvoRix.Modules.Target.BelteTra.Items
          /// </summary>
          public override string ToString()
          {
-             if (_gainPosition2 == null)
-                 return "Name=, Value=";
-             return string.Format("Name={0}, Value={1}", _gainPosition2.Name, _gainPosition2.Value);
+             return string.Format("Name={0}, Value={1}", _gainPosition2?.Name, _gainPosition2?.Value);
          }
     }
 }

@@ -28,9 +28,7 @@ namespace LorvoRix.Modules.Target.BelteTra.Items
          /// </summary>
          public override string ToString()
          {
-             if (_gainRated2 == null)
-                 return "Name=, Value=";
-             return string.Format("Name={0}, Value={1}", _gainRated2.Name, _gainRated2.Value);
+             return string.Format("Name={0}, Value={1}", _gainRated2?.Name, _gainRated2?.Value);
          }
     }
 }
