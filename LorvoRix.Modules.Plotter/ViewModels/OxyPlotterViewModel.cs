@@ -346,16 +346,9 @@ namespace LorvoRix.Modules.Plotter.ViewModels
                                 {
                                     excelFileWriter.SaveFileWithDlg();
                                 }
-                                catch (System.IO.IOException ioexception)
+                                catch (System.Exception ioexception) when (ioexception is System.IO.IOException || ioexception is System.UnauthorizedAccessException)
                                 {
                                     WPFMessageBoxView.Show(ioexception.Message,
-                                                     "IO Exception",
-                                                     WPFMessageBoxButtons.Ok,
-                                                     WPFMessageBoxImage.Error, null);
-                                }
-                                catch (System.UnauthorizedAccessException accessException)
-                                {
-                                    WPFMessageBoxView.Show(accessException.Message,
                                                      "IO Exception",
                                                      WPFMessageBoxButtons.Ok,
                                                      WPFMessageBoxImage.Error, null);
@@ -387,16 +380,9 @@ namespace LorvoRix.Modules.Plotter.ViewModels
                                         }
                                         
                                     }
-                                    catch (System.IO.IOException ioexception)
+                                    catch (System.Exception ioexception) when (ioexception is System.IO.IOException || ioexception is System.UnauthorizedAccessException)
                                     {
                                         WPFMessageBoxView.Show(ioexception.Message,
-                                                              "IO Exception",
-                                                              WPFMessageBoxButtons.Ok,
-                                                              WPFMessageBoxImage.Error, null);
-                                    }
-                                    catch (System.UnauthorizedAccessException accessException)
-                                    {
-                                        WPFMessageBoxView.Show(accessException.Message,
                                                               "IO Exception",
                                                               WPFMessageBoxButtons.Ok,
                                                               WPFMessageBoxImage.Error, null);
