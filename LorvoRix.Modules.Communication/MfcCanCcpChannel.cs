@@ -325,12 +325,13 @@ namespace LorvoRix.Modules.Communication
                     LorvoRix_Resources.MfcCanChannel_DownloadApp_ProgSuccess_Title, UrgencyLevel.UserAttention));
 
             // Cold start and SDM flashing need the device powered off first. Cancel aborts before
-            // anything is sent, and the catch still unpauses communication.
+            // anything is sent, and unpauses communication first.
             if (isColdStart || isDranotix)
             {
                 var result = WPFMessageBoxView.Show("Turn off the Device.\r\nThen click Ok", "Ready to start Download", WPFMessageBoxButtons.OkCancel);
                 if (result != Modules.WPFMessageBox.Enums.WPFMessageBoxResult.Ok)
                 {
+                    _eventAggregator.GetEvent<PauseCommunicationEvent>().Publish(false);
                     throw new CommunicationException("Download aborted unexpected!", device.Id, cca_protocol.ProtocolType.ToString());
                 }
                 WPFMessageBoxView.Show("ColdStart procedure:\r\n Click the Ok button, then turn on the power on the Device", "Ready to start Download - ColdStart");
@@ -517,12 +518,16 @@ namespace LorvoRix.Modules.Communication
                     }
 
                     // The first two characters of dtc form a 16-bit code, low byte first. For
-                    // example, dtc[0] = 0x34 and dtc[1] = 0x12 give 0x1234. With fewer than two
-                    // characters, firstPart keeps its value from the previous pass.
+                    // example, dtc[0] = 0x34 and dtc[1] = 0x12 give 0x1234. Fewer than two
+                    // characters carry no code, so reading ends as at the end marker.
                     if (dtc.Length > 1)
                     {
                         firstPart = dtc[0];
                         firstPart |= dtc[1] << 8;
+                    }
+                    else
+                    {
+                        firstPart = 65535;
                     }
 
                     // A fault is published only when the driver returns 6, the code is not the end
@@ -1069,7 +1074,7 @@ namespace LorvoRix.Modules.Communication
                 // whole wait.
                 var task = Task.Factory.StartNew(() => TTRW.TryToWrite());
                 int timeout = 20000;
-                if (task.Wait(TimeSpan.FromSeconds(timeout)))
+                if (task.Wait(TimeSpan.FromMilliseconds(timeout)))
                 {
                     result = TTRW.ResultWrite;
                 }
@@ -1098,7 +1103,7 @@ namespace LorvoRix.Modules.Communication
                 // and the buffer may be left empty.
                 var task = Task.Factory.StartNew(() => TTRW.TryToRead());
                 int timeout = 20000;
-                if (task.Wait(TimeSpan.FromSeconds(timeout)))
+                if (task.Wait(TimeSpan.FromMilliseconds(timeout)))
                 {
                     result = TTRW.ResultRead;
                 }
