@@ -217,7 +217,8 @@ namespace LorvoRix.Modules.Communication.Modbus
                     WriteLong(addr, value, false);
                     break;
                 case SymbolConfiguration.FormatType.SLong:
-                    WriteWord(addr, value, false);
+                    // A signed long goes out as the unsigned long of the same bits.
+                    WriteLong(addr, unchecked((uint)Convert.ToInt32(value)).ToString(), false);
                     break;
             }
         }
@@ -299,7 +300,7 @@ namespace LorvoRix.Modules.Communication.Modbus
                     retValue = ReadWord(addr, false, regType);
                     break;
                 case SymbolConfiguration.FormatType.SLong:
-                    retValue = ReadWord(addr, false, regType);
+                    retValue = ReadLong(addr, true, regType);
                     break;
                 case SymbolConfiguration.FormatType.SByte:
                     retValue = ReadByte(addr, true, regType);
@@ -523,9 +524,8 @@ namespace LorvoRix.Modules.Communication.Modbus
             if (isSigned)
             {
                 var addr = (ushort)(address - 40001);
-                // Convert.ToByte throws OverflowException for values outside 0-255, including
-                // negative input.
-                WriteHoldingRegister(addr, Convert.ToByte(value));
+                // A signed byte is written as its two's complement byte, so -5 becomes 251.
+                WriteHoldingRegister(addr, (byte)Convert.ToSByte(value));
             }
             else
             {
@@ -565,16 +565,16 @@ namespace LorvoRix.Modules.Communication.Modbus
                     {
                         ushort addr = (ushort)(address - 40001);
                         // The cast keeps only the low 8 bits of the register, e.g. 0x0123 reads as
-                        // 35.
+                        // 35; a signed byte 0xFB reads as -5.
                         value = (byte)ReadHoldingRegister(addr);
-                        return value.ToString();
+                        return isSigned ? ((sbyte)value).ToString() : value.ToString();
                     }
                 case ModbusSymbolConfiguration.RegisterType.Input:
                     {
                         // Input registers use 3xxxx notation, e.g. 30005 becomes offset 4.
                         ushort addr = (ushort)(address - 30001);
                         value = (byte)ReadInputRegister(addr);
-                        return value.ToString();
+                        return isSigned ? ((sbyte)value).ToString() : value.ToString();
                     }
                 case ModbusSymbolConfiguration.RegisterType.Coil:
                     {
@@ -753,7 +753,7 @@ namespace LorvoRix.Modules.Communication.Modbus
                     throw new NotImplementedException();
             }
             // Same byte reordering as ReadFloat, so a long read gives back the value that
-            // WriteLong wrote.
+            // WriteLong wrote; a signed long reads the same bits as Int32.
             byte[] tempVal = new byte[values.Length * 2];
             System.Buffer.BlockCopy(values, 0, tempVal, 0, tempVal.Length);
             byte temp = tempVal[0];
@@ -762,7 +762,7 @@ namespace LorvoRix.Modules.Communication.Modbus
             temp = tempVal[1];
             tempVal[1] = tempVal[3];
             tempVal[3] = temp;
-            return BitConverter.ToUInt32(tempVal, 0).ToString();
+            return isSigned ? BitConverter.ToInt32(tempVal, 0).ToString() : BitConverter.ToUInt32(tempVal, 0).ToString();
         }
 
         #endregion

@@ -31,6 +31,8 @@ namespace LorvoRix.Tests
             AddSymbol(deviceConfiguration, "Hours", ModbusSymbolConfiguration.RegisterType.Holding, 40041, SymbolConfiguration.FormatType.ULong);
             AddSymbol(deviceConfiguration, "Temperature", ModbusSymbolConfiguration.RegisterType.Input, 30003, SymbolConfiguration.FormatType.UWord);
             AddSymbol(deviceConfiguration, "Beyond", ModbusSymbolConfiguration.RegisterType.Holding, 40201, SymbolConfiguration.FormatType.UWord);
+            AddSymbol(deviceConfiguration, "Offset", ModbusSymbolConfiguration.RegisterType.Holding, 40051, SymbolConfiguration.FormatType.SLong);
+            AddSymbol(deviceConfiguration, "Trim", ModbusSymbolConfiguration.RegisterType.Holding, 40061, SymbolConfiguration.FormatType.SByte);
             _device.Add(new ModbusIpProtocol { RemoteAddress = "127.0.0.1", RemotePort = _modbusDevice.Port, SlaveId = 1, ReadTimeout = 2000, Retries = 0 },
                 new NicPort { TransportType = IpTransportProtocol.Tcp });
             _channel = new ModbusIpChannel(new EventAggregator(), _configuration);
@@ -70,6 +72,25 @@ namespace LorvoRix.Tests
             _channel.ReadItem(TestDevice.ItemOf(setpoint, hours));
             Assert.Equal(12.5f, setpoint.Value);
             Assert.Equal(70000, hours.Value);
+        }
+
+        [Fact]
+        public void SignedLongsAndBytesKeepTheirSignAndWidth()
+        {
+            Symbol<int> offset = new Symbol<int> { Name = "Offset", Value = -5 };
+            Symbol<int> trim = new Symbol<int> { Name = "Trim", Value = -5 };
+            _channel.Connect(_device);
+
+            _channel.WriteItem(TestDevice.ItemOf(offset, trim));
+            Assert.Equal(new ushort[] { 0xFFFF, 0xFFFB, 251 }, new[] { _modbusDevice.HoldingRegisters[50], _modbusDevice.HoldingRegisters[51], _modbusDevice.HoldingRegisters[60] });
+            offset.Value = 70000;
+            _channel.Write(offset);
+            Assert.Equal(new ushort[] { 0x0001, 0x1170 }, new[] { _modbusDevice.HoldingRegisters[50], _modbusDevice.HoldingRegisters[51] });
+
+            _modbusDevice.HoldingRegisters[50] = 0xFFFF;
+            _modbusDevice.HoldingRegisters[51] = 0xFFFE;
+            _channel.ReadItem(TestDevice.ItemOf(offset, trim));
+            Assert.Equal(new[] { -2, -5 }, new[] { offset.Value, trim.Value });
         }
 
         [Fact]
