@@ -70,10 +70,10 @@ namespace LorvoRix.Modules.Communication.SerialASCII
                 switch (port.FlowControl)
                 {
                     case FlowControl.None:
-                        _serialPort.Handshake = Handshake.XOnXOff;
+                        _serialPort.Handshake = Handshake.None;
                         break;
                     case FlowControl.XOnXOff:
-                        _serialPort.Handshake = Handshake.None;
+                        _serialPort.Handshake = Handshake.XOnXOff;
                         break;
                     case FlowControl.Hardware:
                         _serialPort.Handshake = Handshake.RequestToSend;
