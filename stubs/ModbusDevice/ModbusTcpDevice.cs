@@ -1,6 +1,7 @@
 // Stand-in for a Modbus device (devices are not rebuilt): a Modbus TCP server on 127.0.0.1 that
 // answers from the registers of ModbusRegisterDevice.
 using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -10,6 +11,7 @@ namespace ModbusDevice
     public class ModbusTcpDevice : ModbusRegisterDevice
     {
         private readonly TcpListener _listener;
+        private readonly List<Socket> _connections = new List<Socket>();
 
         public ModbusTcpDevice(int registerCount)
             : base(registerCount)
@@ -29,6 +31,10 @@ namespace ModbusDevice
                 while (true)
                 {
                     TcpClient client = _listener.AcceptTcpClient();
+                    lock (_connections)
+                    {
+                        _connections.Add(client.Client);
+                    }
                     new Thread(() => Serve(client)) { IsBackground = true }.Start();
                 }
             }
@@ -71,9 +77,19 @@ namespace ModbusDevice
             }
         }
 
+        /// <summary>
+        /// Switches the device off: no new connections, and the open ones are ended.
+        /// </summary>
         public override void Dispose()
         {
             _listener.Stop();
+            lock (_connections)
+            {
+                foreach (Socket connection in _connections)
+                {
+                    try { connection.Shutdown(SocketShutdown.Both); } catch (SocketException) { } catch (ObjectDisposedException) { }
+                }
+            }
         }
     }
 }

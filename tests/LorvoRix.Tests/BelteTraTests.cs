@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using Microsoft.Practices.Prism.Events;
 using ModbusDevice;
 using Unity;
@@ -201,6 +202,29 @@ namespace LorvoRix.Tests
         }
 
         [Fact]
+        public async Task AutoFindCalibrationGivesUpOnADeviceThatKeepsRunningAndAbortsWithoutTheAngle()
+        {
+            AutoFindCalViewModel calibration = new AutoFindCalViewModel(_events, _service);
+            List<string> messages = new List<string>();
+            _events.GetEvent<StatusbarMessageEvent>().Subscribe(m => messages.Add(m.Message), ThreadOption.PublisherThread, true, null);
+            _events.GetEvent<DeviceNodeSelectedEvent>().Publish(_device);
+            _service.GetChannel(_device);
+
+            // CalibStatus (40367) stays 0, as from a device that never finishes.
+            calibration.EnterCalModeCommand.Execute(null);
+            Task autoStart = Task.Run(() => calibration.AutoStartCommand.Execute(null));
+            Assert.Same(autoStart, await Task.WhenAny(autoStart, Task.Delay(TimeSpan.FromSeconds(45))));
+            Assert.Equal("Calibration Failure", messages.Last());
+            Assert.Equal(0, calibration.CalibrationMode);
+
+            // The device stops answering once the abort is sent, before the angle is read back.
+            calibration.EnterCalModeCommand.Execute(null);
+            _events.GetEvent<StatusbarMessageEvent>().Subscribe(m => _modbus.Dispose(), ThreadOption.PublisherThread, true, m => m.Message == "Calibration Aborted");
+            calibration.ExitCalCommand.Execute(null);
+            Assert.Equal(0, calibration.CalibrationMode);
+        }
+
+        [Fact]
         public void CurvesFollowTheDevicesTables()
         {
             DynamicsViewModel dynamics = new DynamicsViewModel(_events, _service);
@@ -317,11 +341,16 @@ namespace LorvoRix.Tests
             AnalogIOViewModel analogIO = new AnalogIOViewModel(_events, _service);
             DiscreteIOViewModel discrete = new DiscreteIOViewModel(_events, _service);
             ModifiersViewModel modifiers = new ModifiersViewModel(_events, _service);
+            AlarmShutdownViewModel alarms = new AlarmShutdownViewModel(_events, _service);
+            ControlViewModel control = new ControlViewModel(_events, _service);
             Setup<AnalogIOItem>().AnalogInConfig.Value = 1;
             Setup<DiscreteIOItem>().DigIn1Switch.Value = 0;
             Setup<DiscreteIOItem>().DigIn1Polarity.Value = 0;
             Setup<ModifiersItem>().DroopMode.Value = 2;
             Setup<ModifiersItem>().BiasMode.Value = 2;
+            Setup<AlarmShutdownItem>().PowerUpResetAct.Value = 2;
+            Setup<AlarmShutdownItem>().AnalogInpHighAct.Value = 1;
+            Setup<ControlItem>().StartFuelMode.Value = 2;
 
             _events.GetEvent<DeviceNodeSelectedEvent>().Publish(_device);
 
@@ -330,6 +359,10 @@ namespace LorvoRix.Tests
             Assert.True(discrete.IsInp1ActiveOpenChecked);
             Assert.True(modifiers.IsOnChecked);
             Assert.True(modifiers.IsRaiseLowerChecked);
+            Assert.True(alarms.IsPwrUpAlarmChecked && !alarms.IsPwrUpShutdownChecked);
+            Assert.True(alarms.IsAnalogInpHighShutdownChecked && !alarms.IsAnalogInpHighAlarmChecked);
+            Assert.Equal(new[] { 2, 1 }, new int[] { Setup<AlarmShutdownItem>().PowerUpResetAct.Value, Setup<AlarmShutdownItem>().AnalogInpHighAct.Value });
+            Assert.True(control.IsStartFuel2Checked);
         }
 
         [Fact]
@@ -341,6 +374,8 @@ namespace LorvoRix.Tests
             new ModifiersViewModel(_events, _service);
             new MpuInputViewModel(_events, _service);
             new SetPointViewModel(_events, _service);
+            new ControlViewModel(_events, _service);
+            new DynamicsViewModel(_events, _service);
             BelteTraDevice other = (BelteTraDevice)TargetSite.DeviceOf(TargetSite.Load(_container.Resolve<IConfigurationService>(), _events, "PelreVan8R"));
             foreach (BelteTraDevice device in new[] { _device, other })
             {
@@ -355,18 +390,24 @@ namespace LorvoRix.Tests
                 Setup<ModifiersItem>(device).BiasMode.Value = (ushort)(1 + 2 * k);
                 Setup<MpuItem>(device).EngineCycleType.Value = (byte)k;
                 Setup<SetPointItem>(device).SpeedSpMode.Value = (ushort)(1 + k);
+                Setup<ControlItem>(device).StartFuelMode.Value = (byte)(1 + k);
+                Setup<DynamicsItem>(device).DynamicsType.Value = (byte)(1 + k);
+                Setup<DynamicsItem>(device).Dynamcis1Config.Value = (byte)(1 + k);
+                Setup<DynamicsItem>(device).Dynamcis2Config.Value = (byte)(1 + k);
             }
 
             _events.GetEvent<DeviceNodeSelectedEvent>().Publish(_device);
             _events.GetEvent<DeviceNodeSelectedEvent>().Publish(other);
 
-            Assert.Equal(new[] { 0, 1, 0, 1, 1, 1, 1, 1, 0, 1 }, new[]
+            Assert.Equal(new[] { 0, 1, 0, 1, 1, 1, 1, 1, 0, 1, 1, 1, 1, 1 }, new[]
             {
                 Setup<AnalogIOItem>().AnalogInConfig.Value, Setup<AnalogIOItem>().AnalogOutput.Value,
                 Setup<DiscreteIOItem>().DigOutMode.Value, Setup<DiscreteIOItem>().DigIn1Switch.Value,
                 Setup<FuelLimitingItem>().RunFuelLimitMode.Value, Setup<FuelLimitingItem>().BoostFuelLimitMode.Value,
                 Setup<ModifiersItem>().DroopMode.Value, Setup<ModifiersItem>().BiasMode.Value,
-                Setup<MpuItem>().EngineCycleType.Value, Setup<SetPointItem>().SpeedSpMode.Value
+                Setup<MpuItem>().EngineCycleType.Value, Setup<SetPointItem>().SpeedSpMode.Value,
+                Setup<ControlItem>().StartFuelMode.Value, Setup<DynamicsItem>().DynamicsType.Value,
+                Setup<DynamicsItem>().Dynamcis1Config.Value, Setup<DynamicsItem>().Dynamcis2Config.Value
             });
         }
 

@@ -1485,8 +1485,9 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             var configItems = SelectedDevice.ConfigurationItems
                                     .Where(i => i is AlarmShutdownItem)
                                     .Select(i => i as AlarmShutdownItem).SingleOrDefault();
-            // Each assignment runs the symbol setter, which on reloads also updates the radio
-            // buttons for that fault.
+            // The flag is raised before the symbols are assigned, so on every load, the first
+            // included, each assigned symbol drives its row's radio buttons.
+            _isDefaultValuesSet = true;
             PowerUpResetAct = configItems.PowerUpResetAct;
             AnalogInpHighAct = configItems.AnalogInpHighAct;
             AnalogInpLowAct = configItems.AnalogInpLowAct;
@@ -1499,12 +1500,6 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             GovLowSpeedAct = configItems.GovSpeedLowAct;
             CrankSynchFaultData = configItems.CrankSynchFaultData;
             FaultLatching = configItems.FaultLatching;
-
-            // The flag is raised only after every symbol is assigned, so the setters above bind
-            // the symbols without echoing radio-button state back into them; the rows keep
-            // whatever state they already had during this first load. On later loads the flag is
-            // already true, so each assigned symbol drives its row's radio buttons.
-            _isDefaultValuesSet = true;
         }
            
             

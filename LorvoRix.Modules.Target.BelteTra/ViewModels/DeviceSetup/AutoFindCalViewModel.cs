@@ -17,6 +17,12 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
     {
         #region Private fields
 
+        /// <summary>
+        /// Status reads, one every 500 ms, before a calibration that the device still reports as
+        /// running counts as failed: 30 s.
+        /// </summary>
+        private const int MaxCalibrationStatusReads = 60;
+
         private IEventAggregator _eventAggregator;
         public ICommunicationService _communicationService;
         private BelteTraConfigurationItem configurationItem;
@@ -140,14 +146,15 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             }
 
             this.CalibStatus.Value = 0x02;
+            int statusReads = 0;
             do
             {
                 try
                 {
                     // The loop always runs at least once. It clears the status before each read,
                     // so a value left from a failed read never counts as a result. Polling goes on
-                    // while the device reports 0 and the link is online, with no limit on the
-                    // number of passes.
+                    // while the device reports 0 and the link is online, for at most
+                    // MaxCalibrationStatusReads passes.
                     System.Threading.Thread.Sleep(500);
                     this.CalibStatus.Value = 0x00;
                     _communicationService.GetChannel(SelectedDevice).Read(this.CalibStatus);
@@ -158,7 +165,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                     // so it is rarely 0x01 and the run is reported as failed.
                     break;
                 }
-            } while ((this.CalibStatus.Value == 0x00) && (_communicationService.GetIsOnline() == true));
+            } while ((this.CalibStatus.Value == 0x00) && (_communicationService.GetIsOnline() == true) && (++statusReads < MaxCalibrationStatusReads));
 
             if ((this.CalibStatus.Value == 0x01) && (_communicationService.GetIsOnline() == true))
             {
@@ -211,9 +218,15 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             if (_communicationService.GetIsOnline() == true)
             {
                 System.Threading.Thread.Sleep(500);
-                // Unlike the auto path, a read error here is not caught, so the mode would not be
-                // reset.
-                _communicationService.GetChannel(SelectedDevice).Read(this.OperatingAngle);
+                // As on the auto path, a read error is ignored so that the mode still returns to 0.
+                try
+                {
+                    _communicationService.GetChannel(SelectedDevice).Read(this.OperatingAngle);
+                }
+                catch (Exception ex)
+                {
+                    //Do Nothing
+                }
             }
             CalibrationMode = 0;
         }
@@ -247,9 +260,10 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             }
 
             // This follows the same polling rules as auto calibration: it is cleared before each
-            // read, polled while 0 and online, and a read error stops it. Success requires exactly
-            // 0x01.
+            // read, polled while 0 and online for at most MaxCalibrationStatusReads passes, and a
+            // read error stops it. Success requires exactly 0x01.
             this.ManualCalDone.Value = 0x02;
+            int statusReads = 0;
             do
             {
                 try
@@ -262,7 +276,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                 {
                     break;
                 }
-            } while ((this.ManualCalDone.Value == 0) && (_communicationService.GetIsOnline() == true));
+            } while ((this.ManualCalDone.Value == 0) && (_communicationService.GetIsOnline() == true) && (++statusReads < MaxCalibrationStatusReads));
 
             if ((this.ManualCalDone.Value == 0x01) && (_communicationService.GetIsOnline() == true))
             {
@@ -280,8 +294,15 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             if (_communicationService.GetIsOnline() == true)
             {
                 System.Threading.Thread.Sleep(500);
-                // Unlike the auto path, a read error here is not caught.
-                _communicationService.GetChannel(SelectedDevice).Read(this.OperatingAngle);
+                // As on the auto path, a read error is ignored so that the mode still returns to 0.
+                try
+                {
+                    _communicationService.GetChannel(SelectedDevice).Read(this.OperatingAngle);
+                }
+                catch (Exception ex)
+                {
+                    //Do Nothing
+                }
             }
             CalibrationMode = 0;
         }

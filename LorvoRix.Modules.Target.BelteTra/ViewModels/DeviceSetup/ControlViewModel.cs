@@ -140,9 +140,8 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             set
             {
                 _runEnableInput = value;
-                // _isDefaultValuesSet stays false until the first SetConfigItemsValues finishes,
-                // so on the first load this sync is skipped and DeviceNodeSelected sets the index
-                // itself afterwards.
+                // _isDefaultValuesSet stays false until the first SetConfigItemsValues starts;
+                // DeviceNodeSelected sets the index again once the input list is in place.
                 if (_isDefaultValuesSet)
                 {
                     // Input numbers run 1 to 5 and list indexes 0 to 4, so Value 3 selects index
@@ -398,8 +397,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                 AvailableRunEnableInputs = _runEnableInputList;
                 // Set device symbols.
                 SetConfigItemsValues();
-                // Needed on the first load, because RunEnableInput's setter skips the index sync
-                // until _isDefaultValuesSet is true.
+                // Set again after the load, so the index refers to the input list just assigned.
                 SelectedRunEnableInputIndex = (RunEnableInput.Value - 1);
             }
         }
@@ -411,6 +409,9 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
         {
             // SingleOrDefault throws if the device holds more than one ControlItem.
             var controlItem = (from i in SelectedDevice.ConfigurationItems where i is ControlItem select i as ControlItem).SingleOrDefault();
+            // Set first, so on every load, the first included, the start fuel mode selects its
+            // radio button.
+            _isDefaultValuesSet = true;
 
             RunEnableInput = controlItem.RunEnableInput;
             StartFuelMode = controlItem.StartFuelMode;
@@ -434,9 +435,6 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             GoverErrLowTime = controlItem.GoverErrLowTime;
             GoverErrHighTime = controlItem.GoverErrHighTime;
             DeEnergizeOnStop = controlItem.DeEnergizeOnStop;
-            // Set last so the setters above do not sync radio buttons or the input index against a
-            // half-loaded set of symbols.
-            _isDefaultValuesSet = true;
         }
 
         private void DeviceItemsUploaded(Device conDevice)
