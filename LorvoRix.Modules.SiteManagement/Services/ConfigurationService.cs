@@ -162,13 +162,13 @@ namespace LorvoRix.Modules.SiteManagement.Services
         }
 
         /*SAVES TARGET SPECIFIC CONFIGURATION PARAMETERS */
-        public void SaveTargetConfiguration(TargetConfiguration targetConfiguration, ProtocolType protocolType)
+        public void SaveTargetConfiguration(TargetConfiguration targetConfiguration, ProtocolType protocolType, string deviceName)
         {
             DataContractSerializer ser = new DataContractSerializer(typeof(TargetConfiguration), new DataContractSerializerSettings { KnownTypes = GetKnownTypes(), MaxItemsInObjectGraph = 200000, PreserveObjectReferences = true });
-            // Unlike the read path, this path has no device folder:
-            // Configuration\<protocol>\SymbolConfiguration.xml.
+            // The same path the read takes:
+            // Configuration\<device>\<protocol>\SymbolConfiguration.xml.
             string configPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location)
-                + "\\Configuration\\" + protocolType.ToString() + "\\SymbolConfiguration.xml";
+                + "\\Configuration\\" + deviceName + "\\" + protocolType.ToString() + "\\SymbolConfiguration.xml";
             
             XmlWriterSettings settings = new XmlWriterSettings();
             settings.Indent = true;

@@ -87,10 +87,13 @@ namespace LorvoRix.Tests
 
             TargetConfiguration target = _configuration.GetTargetConfiguration(ProtocolType.CanCcp, "JalraNia");
             CanCcp symbols = Assert.IsType<CanCcp>(target.DeviceConfigurations["JalraNia"]);
-            Directory.CreateDirectory(SerialDeviceHarness.OutputPath + "Configuration/CanCcp");
-            ((ConfigurationService)_configuration).SaveTargetConfiguration(target, ProtocolType.CanCcp);
-            Assert.Contains(symbols.SymbolDictionary["Offset1"].TargetSymbolName,
-                File.ReadAllText(SerialDeviceHarness.OutputPath + "Configuration/CanCcp/SymbolConfiguration.xml"));
+            string offsetName = symbols.SymbolDictionary["Offset1"].TargetSymbolName;
+            symbols.SymbolDictionary["Offset1"].TargetSymbolName = offsetName + "_Edited";
+            ((ConfigurationService)_configuration).SaveTargetConfiguration(target, ProtocolType.CanCcp, "JalraNia");
+            TargetConfiguration readBack = _configuration.GetTargetConfiguration(ProtocolType.CanCcp, "JalraNia");
+            symbols.SymbolDictionary["Offset1"].TargetSymbolName = offsetName;
+            ((ConfigurationService)_configuration).SaveTargetConfiguration(target, ProtocolType.CanCcp, "JalraNia");
+            Assert.Equal(offsetName + "_Edited", readBack.DeviceConfigurations["JalraNia"].SymbolDictionary["Offset1"].TargetSymbolName);
         }
 
         [Fact]
