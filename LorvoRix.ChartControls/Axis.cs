@@ -7,7 +7,8 @@ namespace LorvoRix.ChartControls
 {
     /// <summary>
     /// Canvas that draws a value axis as a line with ticks. Its children are rebuilt from
-    /// ActualWidth and ActualHeight whenever it loads and whenever its size changes.
+    /// ActualWidth and ActualHeight whenever it loads, whenever its size changes and whenever
+    /// MaxValue, MajorTick or MinorTick changes after it has loaded.
     /// </summary>
     public class Axis : Canvas
     {
@@ -23,13 +24,13 @@ namespace LorvoRix.ChartControls
             DependencyProperty.Register("AxisOrientation", typeof(System.Windows.Controls.Orientation), typeof(Axis), new PropertyMetadata(System.Windows.Controls.Orientation.Vertical));
 
         public static readonly DependencyProperty MajorTickProperty =
-            DependencyProperty.Register("MajorTick", typeof(int), typeof(Axis), new PropertyMetadata(100));
+            DependencyProperty.Register("MajorTick", typeof(int), typeof(Axis), new PropertyMetadata(100, OnTicksChanged));
 
         public static readonly DependencyProperty MaxValueProperty =
-            DependencyProperty.Register("MaxValue", typeof(int), typeof(Axis), new PropertyMetadata(2000));
+            DependencyProperty.Register("MaxValue", typeof(int), typeof(Axis), new PropertyMetadata(2000, OnTicksChanged));
 
         public static readonly DependencyProperty MinorTickProperty =
-            DependencyProperty.Register("MinorTick", typeof(int), typeof(Axis), new PropertyMetadata(10));
+            DependencyProperty.Register("MinorTick", typeof(int), typeof(Axis), new PropertyMetadata(10, OnTicksChanged));
 
         public Axis()
         {
@@ -153,6 +154,18 @@ namespace LorvoRix.ChartControls
         private void Axis_Loaded(object sender, System.Windows.RoutedEventArgs e)
         {
             CreateAxis();
+        }
+
+        /// <summary>
+        /// Before the axis has loaded, Axis_Loaded draws it with the values set by then.
+        /// </summary>
+        private static void OnTicksChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            Axis axis = (Axis)d;
+            if (axis.IsLoaded)
+            {
+                axis.CreateAxis();
+            }
         }
 
         /// <summary>

@@ -273,7 +273,10 @@ namespace LorvoRix.Modules.Plotter.ViewModels
         private void IsTrendViewAutoUpdating(Pair<string, bool> arg)
         {
             String leadView = arg.First;
-            IsStandAlone = arg.Second;
+            if (ContainingRegionContext != null && leadView != null && leadView.Equals(ContainingRegionContext))
+            {
+                IsStandAlone = arg.Second;
+            }
         }
 
         /// <summary>
