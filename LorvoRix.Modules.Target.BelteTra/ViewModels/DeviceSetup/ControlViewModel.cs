@@ -140,8 +140,8 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
             set
             {
                 _runEnableInput = value;
-                // _isDefaultValuesSet stays false until the first SetConfigItemsValues starts;
-                // DeviceNodeSelected sets the index again once the input list is in place.
+                // _isDefaultValuesSet stays false until the first SetConfigItemsValues starts, so
+                // before any device is loaded this sync is skipped.
                 if (_isDefaultValuesSet)
                 {
                     // Input numbers run 1 to 5 and list indexes 0 to 4, so Value 3 selects index
@@ -397,7 +397,7 @@ namespace LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup
                 AvailableRunEnableInputs = _runEnableInputList;
                 // Set device symbols.
                 SetConfigItemsValues();
-                // Set again after the load, so the index refers to the input list just assigned.
+                // The same index that RunEnableInput's setter gave during the load.
                 SelectedRunEnableInputIndex = (RunEnableInput.Value - 1);
             }
         }
