@@ -217,8 +217,7 @@ namespace LorvoRix.Modules.Communication.Modbus
                     WriteLong(addr, value, false);
                     break;
                 case SymbolConfiguration.FormatType.SLong:
-                    // A signed long goes out as the unsigned long of the same bits.
-                    WriteLong(addr, unchecked((uint)Convert.ToInt32(value)).ToString(), false);
+                    WriteLong(addr, value, true);
                     break;
             }
         }
@@ -481,7 +480,8 @@ namespace LorvoRix.Modules.Communication.Modbus
         {
             if (isSigned)
             {
-                throw new NotImplementedException();
+                // A signed long goes out as the unsigned long of the same bits.
+                WriteLong(address, unchecked((uint)Convert.ToInt32(value)).ToString(), false);
             }
             else
             {

@@ -324,21 +324,20 @@ namespace LorvoRix.Modules.Communication
                 new StatusbarMessage(LorvoRix_Resources.MfcCanChannel_DownloadApp_ProgStart,
                     LorvoRix_Resources.MfcCanChannel_DownloadApp_ProgSuccess_Title, UrgencyLevel.UserAttention));
 
-            // Cold start and SDM flashing need the device powered off first. Cancel aborts before
-            // anything is sent, and unpauses communication first.
-            if (isColdStart || isDranotix)
-            {
-                var result = WPFMessageBoxView.Show("Turn off the Device.\r\nThen click Ok", "Ready to start Download", WPFMessageBoxButtons.OkCancel);
-                if (result != Modules.WPFMessageBox.Enums.WPFMessageBoxResult.Ok)
-                {
-                    _eventAggregator.GetEvent<PauseCommunicationEvent>().Publish(false);
-                    throw new CommunicationException("Download aborted unexpected!", device.Id, cca_protocol.ProtocolType.ToString());
-                }
-                WPFMessageBoxView.Show("ColdStart procedure:\r\n Click the Ok button, then turn on the power on the Device", "Ready to start Download - ColdStart");
-            }
-
             try
             {
+                // Cold start and SDM flashing need the device powered off first. Cancel aborts
+                // before anything is sent, and the catch still unpauses communication.
+                if (isColdStart || isDranotix)
+                {
+                    var result = WPFMessageBoxView.Show("Turn off the Device.\r\nThen click Ok", "Ready to start Download", WPFMessageBoxButtons.OkCancel);
+                    if (result != Modules.WPFMessageBox.Enums.WPFMessageBoxResult.Ok)
+                    {
+                        throw new CommunicationException("Download aborted unexpected!", device.Id, cca_protocol.ProtocolType.ToString());
+                    }
+                    WPFMessageBoxView.Show("ColdStart procedure:\r\n Click the Ok button, then turn on the power on the Device", "Ready to start Download - ColdStart");
+                }
+
                 var work = new Action(() => DownloadCall(fileName, (Char)port.Baudrate, (Char)port.Device.ConfigId, (Char)port.Channel, deviceId, flashVersion, isColdStart, deviceType));
                 // ShowDialog blocks until the worker finishes and closes the dialog, so
                 // _download_result is final once this returns.
