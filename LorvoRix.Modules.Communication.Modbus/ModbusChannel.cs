@@ -173,11 +173,11 @@ namespace LorvoRix.Modules.Communication.Modbus
 
         public virtual void Write(Symbol symbol, string value)
         {
-            // Only holding registers are writable; every other register type is rejected before
-            // any bus traffic.
+            // Only holding registers and coils are writable; input registers and discrete inputs
+            // are rejected before any bus traffic.
             ModbusSymbolConfiguration.RegisterType regType = GetSymbolRegisterType(symbol.Name);
 
-            if (regType != ModbusSymbolConfiguration.RegisterType.Holding)
+            if (regType != ModbusSymbolConfiguration.RegisterType.Holding && regType != ModbusSymbolConfiguration.RegisterType.Coil)
                 throw new CommunicationException(LorvoRix_Resources.ModbusChannel_Write_ReadOnlyError, _communicationPort.ToString(), _communicationProtocol.ProtocolType.ToString());
             
             ushort addr;

@@ -13,6 +13,7 @@ using LorvoRix.Common.Entities;
 using LorvoRix.Common.Exceptions;
 using LorvoRix.Common.Interfaces;
 using LorvoRix.Modules.Communication;
+using LorvoRix.Desktop.ViewModels;
 using LorvoRix.Modules.Target.BelteTra;
 using LorvoRix.Modules.Target.BelteTra.Configuration;
 using LorvoRix.Modules.Target.BelteTra.Entities;
@@ -20,6 +21,11 @@ using LorvoRix.Modules.Target.BelteTra.Enumerations;
 using LorvoRix.Modules.Target.BelteTra.Items;
 using LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceOperation;
 using LorvoRix.Modules.Target.BelteTra.ViewModels.DeviceSetup;
+using LorvoRix.Modules.UserAccess;
+using Microsoft.Practices.Prism.Logging;
+using Microsoft.Practices.Prism.Modularity;
+using Microsoft.Practices.Prism.Regions;
+using Microsoft.Practices.Prism.UnityExtensions;
 
 namespace LorvoRix.Tests
 {
@@ -222,6 +228,39 @@ namespace LorvoRix.Tests
             _events.GetEvent<StatusbarMessageEvent>().Subscribe(m => _modbus.Dispose(), ThreadOption.PublisherThread, true, m => m.Message == "Calibration Aborted");
             calibration.ExitCalCommand.Execute(null);
             Assert.Equal(0, calibration.CalibrationMode);
+        }
+
+        [Fact]
+        public void ManualCalibrationEndsWithoutTheAngleWhenTheDeviceStopsAnswering()
+        {
+            AutoFindCalViewModel calibration = new AutoFindCalViewModel(_events, _service);
+            _events.GetEvent<DeviceNodeSelectedEvent>().Publish(_device);
+            _service.GetChannel(_device);
+
+            Setup<AutoFindCalItem>().ManualModeSelected.Value = 1;
+            calibration.EnterCalModeCommand.Execute(null);
+            this[40379] = 1;                // ManualCalDone
+            _events.GetEvent<StatusbarMessageEvent>().Subscribe(m => _modbus.Dispose(), ThreadOption.PublisherThread, true, m => m.Message == "Calibration Complete");
+            calibration.CatchCalOpeningCommand.Execute(null);
+            Assert.Equal(0, calibration.CalibrationMode);
+        }
+
+        [Fact]
+        public void AFailedSaveIsReportedByTheMenu()
+        {
+            // DeviceConnected, which the connect event reaches, names WPF's message box: the menu
+            // is made after the connect, and its two fields are set as DeviceConnected sets them.
+            _service.GetChannel(_device);
+            MenuViewModel menu = new MenuViewModel(_container, new RegionManager(), new AuthenticationService(_events), new ModuleManager(new UnityServiceLocatorAdapter(_container), new ModuleCatalog(), new TextLogger()),
+                _events, _service, _container.Resolve<IConfigurationService>());
+            typeof(MenuViewModel).GetField("_connectedDevice", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(menu, _device);
+            typeof(MenuViewModel).GetField("_isConnected", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(menu, true);
+            List<string> messages = new List<string>();
+            _events.GetEvent<StatusbarMessageEvent>().Subscribe(m => messages.Add(m.Message), ThreadOption.PublisherThread, true, null);
+
+            _modbus.Dispose();
+            menu.SaveItemsCommand.Execute(null);
+            Assert.StartsWith("Failed to save", messages.Last());
         }
 
         [Fact]

@@ -33,6 +33,7 @@ namespace LorvoRix.Tests
             AddSymbol(deviceConfiguration, "Beyond", ModbusSymbolConfiguration.RegisterType.Holding, 40201, SymbolConfiguration.FormatType.UWord);
             AddSymbol(deviceConfiguration, "Offset", ModbusSymbolConfiguration.RegisterType.Holding, 40051, SymbolConfiguration.FormatType.SLong);
             AddSymbol(deviceConfiguration, "Trim", ModbusSymbolConfiguration.RegisterType.Holding, 40061, SymbolConfiguration.FormatType.SByte);
+            AddSymbol(deviceConfiguration, "Running", ModbusSymbolConfiguration.RegisterType.Coil, 5, SymbolConfiguration.FormatType.Boolean);
             _device.Add(new ModbusIpProtocol { RemoteAddress = "127.0.0.1", RemotePort = _modbusDevice.Port, SlaveId = 1, ReadTimeout = 2000, Retries = 0 },
                 new NicPort { TransportType = IpTransportProtocol.Tcp });
             _channel = new ModbusIpChannel(new EventAggregator(), _configuration);
@@ -94,10 +95,13 @@ namespace LorvoRix.Tests
         }
 
         [Fact]
-        public void InputRegistersAreNotWritten()
+        public void CoilsAreWrittenAndInputRegistersAreNot()
         {
             _channel.Connect(_device);
             _modbusDevice.InputRegisters[2] = 215;
+
+            _channel.Write(new Symbol<bool> { Name = "Running", Value = true });
+            Assert.True(_modbusDevice.Coils[5]);
 
             Assert.Throws<CommunicationException>(() => _channel.Write(new Symbol<int> { Name = "Temperature", Value = 5 }));
             Assert.Equal(215, _modbusDevice.InputRegisters[2]);

@@ -1276,22 +1276,29 @@ namespace LorvoRix.Desktop.ViewModels {
 
             if (this._isConnected)
             {
-                foreach (ICommunicationChannel channel in this._communicationService.GetChannels(this._connectedDevice))
+                try
                 {
-                    // For DCU, channels of type MfcCanCcpChannel are skipped. Every other channel
-                    // of the device is persisted in order.
-                    if(_devType == ActiveDeviceType.LorvoRix_DCU && (channel is MfcCanCcpChannel)){
-                        continue;
-                     }
-                    // An exception from Persist is not caught here. It leaves the loop and skips
-                    // the "saved" message and the flag reset.
-                    channel.Persist();
+                    foreach (ICommunicationChannel channel in this._communicationService.GetChannels(this._connectedDevice))
+                    {
+                        // For DCU, channels of type MfcCanCcpChannel are skipped. Every other channel
+                        // of the device is persisted in order.
+                        if(_devType == ActiveDeviceType.LorvoRix_DCU && (channel is MfcCanCcpChannel)){
+                            continue;
+                         }
+                        // An exception from Persist leaves the loop, skips the "saved" message and
+                        // the flag reset, and is reported by the catch below.
+                        channel.Persist();
+                    }
+                    this._eventAggregator.GetEvent<StatusbarMessageEvent>().Publish(new StatusbarMessage("Calibration is saved on the device.", "Saved", UrgencyLevel.Normal));
+                    // Only a successful persist clears the unsaved-write state and tells other
+                    // listeners about it.
+                    this.SentWithoutPersist = false;
+                    this._eventAggregator.GetEvent<SentDataWithoutPersistEvent>().Publish(false);
                 }
-                this._eventAggregator.GetEvent<StatusbarMessageEvent>().Publish(new StatusbarMessage("Calibration is saved on the device.", "Saved", UrgencyLevel.Normal));
-                // Only a successful persist clears the unsaved-write state and tells other
-                // listeners about it.
-                this.SentWithoutPersist = false;
-                this._eventAggregator.GetEvent<SentDataWithoutPersistEvent>().Publish(false);
+                catch (Exception ex)
+                {
+                    this._eventAggregator.GetEvent<StatusbarMessageEvent>().Publish(new StatusbarMessage("Failed to save calibration on the device. \r\n" + ex.Message, "Save Items", UrgencyLevel.Hi));
+                }
             }
             else
             {
