@@ -184,7 +184,7 @@ namespace LorvoRix.Tests
         }
 
         [Fact]
-        public void AutoFindCalibrationEntersCatchesAndExits()
+        public void AutoFindCalibrationEntersCatchesAndExitsAndEndsWithoutTheAngle()
         {
             AutoFindCalViewModel calibration = new AutoFindCalViewModel(_events, _service);
             _events.GetEvent<DeviceNodeSelectedEvent>().Publish(_device);
@@ -205,6 +205,13 @@ namespace LorvoRix.Tests
 
             calibration.ExitCalCommand.Execute(null);
             Assert.Equal(1, this[40365]);   // ExitCalMode
+
+            // The device stops answering once the manual calibration is done, before the angle is
+            // read back.
+            calibration.EnterCalModeCommand.Execute(null);
+            _events.GetEvent<StatusbarMessageEvent>().Subscribe(m => _modbus.Dispose(), ThreadOption.PublisherThread, true, m => m.Message == "Calibration Complete");
+            calibration.CatchCalOpeningCommand.Execute(null);
+            Assert.Equal(0, calibration.CalibrationMode);
         }
 
         [Fact]
@@ -227,21 +234,6 @@ namespace LorvoRix.Tests
             calibration.EnterCalModeCommand.Execute(null);
             _events.GetEvent<StatusbarMessageEvent>().Subscribe(m => _modbus.Dispose(), ThreadOption.PublisherThread, true, m => m.Message == "Calibration Aborted");
             calibration.ExitCalCommand.Execute(null);
-            Assert.Equal(0, calibration.CalibrationMode);
-        }
-
-        [Fact]
-        public void ManualCalibrationEndsWithoutTheAngleWhenTheDeviceStopsAnswering()
-        {
-            AutoFindCalViewModel calibration = new AutoFindCalViewModel(_events, _service);
-            _events.GetEvent<DeviceNodeSelectedEvent>().Publish(_device);
-            _service.GetChannel(_device);
-
-            Setup<AutoFindCalItem>().ManualModeSelected.Value = 1;
-            calibration.EnterCalModeCommand.Execute(null);
-            this[40379] = 1;                // ManualCalDone
-            _events.GetEvent<StatusbarMessageEvent>().Subscribe(m => _modbus.Dispose(), ThreadOption.PublisherThread, true, m => m.Message == "Calibration Complete");
-            calibration.CatchCalOpeningCommand.Execute(null);
             Assert.Equal(0, calibration.CalibrationMode);
         }
 
